@@ -1,0 +1,11 @@
+namespace AM.Services
+{
+	public enum DeviceStatus
+	{
+		Unknown,
+		Determining,
+		Offline,
+		OfflineConnected,
+		Online
+	}
+}

@@ -1,0 +1,10 @@
+namespace AM.Services
+{
+	public enum ReadDeviceRawResult
+	{
+		ReadFailure,
+		RunawayFailure,
+		MalformedPacketFailure,
+		Success
+	}
+}

@@ -1,0 +1,23 @@
+using System.Windows.Forms;
+using Alletor.Framework.Dialogs;
+using AM.Protocol;
+using AM.Protocol.Dsp;
+using AM.Protocol.JScript;
+using AM.Gui.Controls;
+
+namespace AM.Gui.Dialogs
+{
+    public partial class InputEqStereoDialog : BaseConfigDialog
+    {
+        public InputEqStereoDialog()
+        {
+            InitializeComponent();
+        }
+
+        public InputEqStereoDialog(int chanIndex)
+            : this()
+        {
+            inputEqStereoControl.SetBlockInformation(ChannelTypes.Channel, chanIndex);
+        }
+    }
+}

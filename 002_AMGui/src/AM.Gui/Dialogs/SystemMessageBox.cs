@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace AM.Gui.Dialogs
+{
+    public class SystemMessageBox : Alletor.Framework.Dialogs.SystemMessageBox
+    {
+        public override DialogResult Show(string message, string caption, MessageBoxButtons buttons)
+        {
+            MessageBoxDialog boxDialog = new MessageBoxDialog(message, caption, buttons);
+            return boxDialog.ShowDialog();
+        }
+    }
+}

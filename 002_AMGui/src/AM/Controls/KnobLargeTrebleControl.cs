@@ -1,0 +1,102 @@
+#region Using Directives
+
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+using AM.Protocol.Parameters;
+
+#endregion
+
+
+
+namespace AM.Gui.Controls
+{
+	public class KnobLargeTrebleControl : KnobLargeEditorControl
+	{
+		private System.ComponentModel.IContainer components;
+
+		public KnobLargeTrebleControl()
+		{
+			InitializeComponent();
+            this.minValue = -10;
+            this.maxValue = 10;
+            this.editValue.NumericValue = this.maxValue;
+        }
+
+        public override void OnKnobValueChanged(object sender, ValueChangedEventArgs e)
+        {
+            double val = Math.Round(ConvertPercentageToValue(e.Value));
+           
+            this.editValue.NumericValue = val;
+
+            OnValueChanged(this.eventArgs);
+        }
+
+		/// <summary>
+		/// Gets or sets the Hex value of the Treble.
+		/// </summary>
+		public byte ValueAsParameterFilter 
+		{
+			get
+			{
+				return VirtualFilterConverter.GetVirtualFilterFromDb(this.editValue.NumericValue);             
+			}
+			set 
+			{
+				this.editValue.NumericValue = VirtualFilterConverter.GetVirtualFilter(value);
+				
+                knobLargeControl1.SetGripperPosition(ConvertValueToPercentage(this.editValue.NumericValue));
+            }
+		}
+
+        public override void FormatEditString()
+        {
+            this.editValue.Text = this.editValue.NumericValue.ToString("N0");
+            this.editValue.SelectAll();
+        }
+        
+        #region components 
+		/// <summary> 
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing && (components != null) )
+			{
+				components.Dispose();
+			}
+			base.Dispose( disposing );
+		}
+		
+		
+		private void InitializeComponent()
+		{
+            this.SuspendLayout();
+            // 
+            // knobLargeControl1
+            // 
+            this.knobLargeControl1.TabStop = false;
+            // 
+            // editValue
+            // 
+            this.editValue.TabIndex = 1;
+            // 
+            // muteButton
+            // 
+            this.muteButton.TabIndex = 2;
+            this.muteButton.TabStop = false;
+            // 
+            // KnobLargeTrebleControl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.Name = "KnobLargeTrebleControl";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+		}
+		#endregion
+
+	}
+}

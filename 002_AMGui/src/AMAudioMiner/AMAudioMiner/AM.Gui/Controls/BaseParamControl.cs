@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using AM.Protocol.Usb;
+using AM.Services;
+using Alletor.Framework.Config;
+using Alletor.Framework.WinformsApplication;
+
+namespace AM.Gui.Controls
+{
+    public class BaseParamControl : BaseCommsControl
+    {
+        protected void TransmitUsbParameter(BaseUsbPacket pkt)
+        {
+            var ndSvc = ServiceControlManager.GetService<DeviceNonVolatileSchedulerService>();
+
+            DeviceCommsData data = new DeviceCommsData();
+            data.Packet = pkt;
+            data.Verb = DeviceCommsVerb.CommitNonvolatile;
+
+            List<DeviceCommsData> dataList = new List<DeviceCommsData>(1);
+            dataList.Add(data);
+
+            ndSvc.Notify(dataList, true);
+        }
+    }
+}

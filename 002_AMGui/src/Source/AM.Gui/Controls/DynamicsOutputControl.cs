@@ -1,0 +1,284 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+using AM.Protocol.Config;
+using AM.Protocol.Dsp;
+using AM.Protocol.Usb;
+using AM.Gui.Windows;
+using AM.Services;
+
+namespace AM.Gui.Controls
+{
+  public class DynamicsOutputControl : BaseDspControl
+  {
+    private bool ignoreGraphEvents = false;
+
+    private System.ComponentModel.IContainer components = null;
+    private AM.Gui.Controls.Dynamics2BaseControl dynamicsControl;
+
+    public DynamicsOutputControl( )
+    {
+      InitializeComponent();
+    }
+
+    public override void OnInitialUpdate( )
+    {
+      base.OnInitialUpdate();
+      SetupControls();
+
+      this.dynamicsControl.compAttack.ValueChanged += new EventHandler( this.OnDspChanged );
+      this.dynamicsControl.compRelease.ValueChanged += new EventHandler( this.OnDspChanged );
+      this.dynamicsControl.compThreshold.ValueChanged += new EventHandler( this.OnDspChanged );
+      this.dynamicsControl.compRatio.ValueChanged += new EventHandler( this.OnDspChanged );
+      this.dynamicsControl.compOutputGain.ValueChanged += new EventHandler( this.OnDspChanged );
+      this.dynamicsControl.bypassButton.Click += new EventHandler( this.OnDspChanged );
+      this.dynamicsControl.compressorGraph.GraphModified += new EventHandler( this.OnGraphModified );
+
+      ChangeFormTitle();
+    }
+
+    public override void OnUpdate( )
+    {
+      base.OnUpdate();
+      if ( !this.configured )
+        return;
+
+      AM.Protocol.Config.AM am = (AM.Protocol.Config.AM)Document;
+      int chanIndx = chanIndex - 1;
+
+      CompressorBlock comp = ((BasicChannelAM)am.OutputChannels[chanIndx]).CompressorBlocks[0];
+
+      this.blockUpdateFlag = true;
+
+      this.dynamicsControl.compAttack.Value = comp.Attack;
+      this.dynamicsControl.compRelease.Value = comp.Release;
+      this.dynamicsControl.compRatio.Value = comp.Ratio;      
+      this.dynamicsControl.compThreshold.Value = comp.Threshold;
+      this.dynamicsControl.compOutputGain.Value = comp.OutputGain;
+      this.dynamicsControl.bypassButton.Activated = !comp.CompressorEnabled;
+
+      this.blockUpdateFlag = false;
+
+      OnDspChanged(null, null);
+    }
+
+    public override bool OnSave( )
+    {
+      if ( !this.configured )
+        return false;
+
+      AM.Protocol.Config.AM am = (AM.Protocol.Config.AM)Document;
+      int chanIndx = chanIndex - 1;
+      int numChannelsToSave = 1;
+      
+      if ( chanIndex == 1 || chanIndex == 2 )
+      {
+        chanIndx = 0;
+        numChannelsToSave = 2;
+      }
+
+      for ( int i = 0; i < numChannelsToSave; i++ )
+      {
+        CompressorBlock comp = ((BasicChannelAM)am.OutputChannels[ chanIndx + i ]).CompressorBlocks[0];
+
+        comp.GateRatio = 1.0;
+        comp.GateThreshold = 10.0;
+        comp.Attack = this.dynamicsControl.compAttack.Value;
+        comp.Release = this.dynamicsControl.compRelease.Value;
+        comp.Ratio = this.dynamicsControl.compRatio.Value;
+        comp.Threshold = this.dynamicsControl.compThreshold.Value;
+        comp.OutputGain = this.dynamicsControl.compOutputGain.Value;
+        comp.CompressorEnabled = !this.dynamicsControl.bypassButton.Activated;       
+
+      }
+
+      return true;
+    }
+
+    private void SetupControls( )
+    {
+      this.dynamicsControl.compAttack.MaxValue = 100;
+      this.dynamicsControl.compAttack.MinValue = 10.0;
+      this.dynamicsControl.compAttack.Value = 10.0;
+      this.dynamicsControl.compAttack.KnobRounding = 1;
+
+      this.dynamicsControl.compRelease.MaxValue = 2000;
+      this.dynamicsControl.compRelease.MinValue = 200.0;
+      this.dynamicsControl.compRelease.Value = 500;
+      this.dynamicsControl.compRelease.KnobRounding = 1;
+
+      this.dynamicsControl.compRatio.MaxValue = 20.0;
+      this.dynamicsControl.compRatio.MinValue = 1;
+      this.dynamicsControl.compRatio.Value = 2.0;
+      this.dynamicsControl.compRatio.KnobRounding = 1;
+      
+      this.dynamicsControl.compThreshold.MaxValue = 0.0;
+      this.dynamicsControl.compThreshold.MinValue = -40.0;
+      this.dynamicsControl.compThreshold.Value = -20.0;
+      this.dynamicsControl.compThreshold.KnobRounding = 1;
+
+      this.dynamicsControl.compOutputGain.MaxValue = 24.0;
+      this.dynamicsControl.compOutputGain.MinValue = -24.0;
+      this.dynamicsControl.compOutputGain.Value = 0.0;
+      this.dynamicsControl.compOutputGain.KnobRounding = 2;
+
+      this.dynamicsControl.bypassButton.Activated = true;
+
+      this.dynamicsControl.compressorGraph.RatioMax = 20.0;
+      this.dynamicsControl.compressorGraph.RatioMin = 1.0;
+      this.dynamicsControl.compressorGraph.ThresholdMax = 0.0;
+      this.dynamicsControl.compressorGraph.ThresholdMin = -40.0;
+      this.dynamicsControl.compressorGraph.PostGainMax = 24.0;
+      this.dynamicsControl.compressorGraph.PostGainMin = -24.0;
+
+      CompressorBlock comp = new CompressorBlock();
+
+      comp.Ratio = 2.0;
+      comp.Threshold = -20.0;
+      comp.OutputGain = 0.0;
+
+      this.dynamicsControl.compressorGraph.UpdateGraph( comp );
+    }
+
+    public override void OnDeviceStatusChanged( DeviceStatus status )
+    {
+      base.OnDeviceStatusChanged( status );
+
+      if ( status != DeviceStatus.ClipLiveConnected )
+      {
+        this.dynamicsControl.metreIn.Value = 0.0;
+        this.dynamicsControl.metreGR.Value = 0.0;
+      }
+
+    }
+
+    //  --  Monitor Output packets  --
+    public override void OnMonitorOutputPacketReceived( UsbPacketMoo packet )
+    {
+      if ( !this.configured )
+        return;
+
+      double newValue = 0.0;  
+
+      double lowRaw = 0.0;
+
+      switch ( chanIndex )
+      {
+        case 1:
+        case 2:
+          if ( packet.MonitorLineOutRightCompIn > packet.MonitorLineOutLeftCompIn )
+            lowRaw = packet.MonitorLineOutRightCompIn;
+          else
+            lowRaw = packet.MonitorLineOutLeftCompIn;
+
+          break;
+        case 3:
+          lowRaw = packet.MonitorAmpOutMonoCompIn;
+          break;
+      }
+
+      newValue = MetreControl.ScaleInto40( lowRaw );
+      this.dynamicsControl.metreIn.Value = newValue;
+      this.dynamicsControl.metreIn.UpdatePeak();
+      AM.Protocol.Config.AM am = (AM.Protocol.Config.AM)this.Document;
+      this.dynamicsControl.metreGR.Value = this.dynamicsControl.GetGainReductionMeterPercentage( lowRaw, ((BasicChannelAM)am.OutputChannels[ chanIndex - 1 ]).CompressorBlocks[0] );
+      this.dynamicsControl.metreGR.UpdatePeak();
+    }
+
+    private void OnDspChanged( object sender, EventArgs e )
+    {
+      // record slider event so as not to generate MDA commands in transmit process
+      if ( this.blockUpdateFlag )
+        return;
+
+      this.ignoreGraphEvents = true;
+      
+      AM.Protocol.Config.AM am = (AM.Protocol.Config.AM)Document;
+      int chanIndx = chanIndex - 1;
+      int numChannelsToSave = 1;
+      
+      if ( chanIndex == 1 || chanIndex == 2 )
+      {
+        chanIndx = 0;
+        numChannelsToSave = 2;
+      }
+
+      CompressorBlock comp = null;
+
+      for ( int i = 0; i < numChannelsToSave; i++ )
+      {
+        comp = ((BasicChannelAM)am.OutputChannels[ chanIndx + i ]).CompressorBlocks[0];
+
+        comp.Attack = this.dynamicsControl.compAttack.Value;
+        comp.Release = this.dynamicsControl.compRelease.Value;
+        comp.Ratio = this.dynamicsControl.compRatio.Value;
+        comp.Threshold = this.dynamicsControl.compThreshold.Value;
+        comp.OutputGain = this.dynamicsControl.compOutputGain.Value;
+        comp.GateRatio = 1.0;
+        comp.GateThreshold = -90.0;
+        comp.CompressorEnabled = !this.dynamicsControl.bypassButton.Activated;
+
+        NotifyObserver( DspBlockTypes.Compressor );
+        TransmitDspBlock( comp );
+
+      }
+      
+      this.dynamicsControl.compressorGraph.UpdateGraph( comp );
+
+      this.ignoreGraphEvents = false;   
+    }
+
+    private void OnGraphModified( object sender, EventArgs e )
+    {
+      if ( this.ignoreGraphEvents )
+        return;
+
+      this.blockUpdateFlag = true;
+
+      this.dynamicsControl.compRatio.Value = this.dynamicsControl.compressorGraph.GraphRatio;
+      this.dynamicsControl.compThreshold.Value = this.dynamicsControl.compressorGraph.GraphThreshold;
+      this.dynamicsControl.compOutputGain.Value = this.dynamicsControl.compressorGraph.GraphPostGain;
+
+      this.blockUpdateFlag = false;
+
+      OnDspChanged( null, null );
+    }
+
+    protected override void Dispose( bool disposing )
+    {
+      if( disposing && (components != null) )
+      {
+        components.Dispose();
+      }
+      base.Dispose( disposing );
+    }
+
+    private void InitializeComponent( )
+    {
+      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DynamicsOutputControl));
+      this.dynamicsControl = new AM.Gui.Controls.Dynamics2BaseControl();
+      ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();
+      this.SuspendLayout();
+      // 
+      // dynamics2BaseControl1
+      // 
+      this.dynamicsControl.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("dynamics2BaseControl1.BackgroundImage")));
+      this.dynamicsControl.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+      this.dynamicsControl.Location = new System.Drawing.Point(0, 0);
+      this.dynamicsControl.Name = "dynamics2BaseControl1";
+      this.dynamicsControl.Size = new System.Drawing.Size(659, 278);
+      this.dynamicsControl.TabIndex = 0;
+      // 
+      // DynamicsOutputControl
+      // 
+      this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+      this.Controls.Add(this.dynamicsControl);
+      this.Name = "DynamicsOutputControl";
+      this.Size = new System.Drawing.Size(658, 278);
+      ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).EndInit();
+      this.ResumeLayout(false);
+
+    }
+  }
+}

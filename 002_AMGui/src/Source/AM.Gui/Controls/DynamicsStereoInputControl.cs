@@ -1,0 +1,257 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+using AM.Protocol.Config;
+using AM.Protocol.Dsp;
+using AM.Protocol.Usb;
+using AM.Gui.Windows;
+using Alletor.Framework;
+using AM.Services;
+
+namespace AM.Gui.Controls
+{
+  public class DynamicsStereoInputControl : BaseDspControl
+  {
+    private bool ignoreGraphEvents = false;
+
+    private System.ComponentModel.IContainer components = null;
+    private AM.Gui.Controls.Dynamics2BaseControl dynamicsControl;
+
+    public DynamicsStereoInputControl( )
+    {
+      // This call is required by the Windows.Forms Designer
+      InitializeComponent();
+    }
+
+    public override void OnInitialUpdate( )
+    {
+      base.OnInitialUpdate();
+      SetupControls();
+
+      this.dynamicsControl.compAttack.ValueChanged += new EventHandler( this.OnDspChanged );
+      this.dynamicsControl.compRelease.ValueChanged += new EventHandler( this.OnDspChanged );
+      this.dynamicsControl.compThreshold.ValueChanged += new EventHandler( this.OnDspChanged );
+      this.dynamicsControl.compRatio.ValueChanged += new EventHandler( this.OnDspChanged );
+      this.dynamicsControl.compOutputGain.ValueChanged += new EventHandler( this.OnDspChanged );
+      this.dynamicsControl.bypassButton.Click += new EventHandler( this.OnDspChanged );
+      this.dynamicsControl.compressorGraph.GraphModified += new EventHandler( this.OnGraphModified );
+
+      ChangeFormTitle();
+    }
+
+    public override void OnUpdate( )
+    {
+      base.OnUpdate();
+      if ( !this.configured )
+        return;
+
+      AM.Protocol.Config.AM am = (AM.Protocol.Config.AM)Document;
+      int chanIndx = chanIndex - 1;
+
+      StCompressorBlock comp = ((BasicChannelAM)am.StereoChannels[ chanIndx ]).StCompressorBlocks[0];
+
+      this.blockUpdateFlag = true;
+
+      this.dynamicsControl.compAttack.Value = comp.Attack;
+      this.dynamicsControl.compRelease.Value = comp.Release;
+      this.dynamicsControl.compRatio.Value = comp.Ratio;
+      this.dynamicsControl.compThreshold.Value = comp.Threshold;
+      this.dynamicsControl.compOutputGain.Value = comp.OutputGain;
+      this.dynamicsControl.bypassButton.Activated =  !comp.CompressorEnabled;
+
+      this.blockUpdateFlag = false;
+
+      OnDspChanged(null,null);  
+    }
+
+    public override bool OnSave( )
+    {
+      if ( !this.configured )
+        return false;
+
+      AM.Protocol.Config.AM am = (AM.Protocol.Config.AM)Document;
+      int chanIndx = chanIndex - 1;
+  
+      
+      StCompressorBlock comp = ((BasicChannelAM)am.StereoChannels[ chanIndx ]).StCompressorBlocks[0];
+
+      comp.GateRatio = 1.0;
+      comp.GateThreshold = -90.0;
+      comp.Attack = this.dynamicsControl.compAttack.Value;
+      comp.Release = this.dynamicsControl.compRelease.Value;
+      comp.Ratio = this.dynamicsControl.compRatio.Value;
+      comp.Threshold = this.dynamicsControl.compThreshold.Value;
+      comp.OutputGain = this.dynamicsControl.compOutputGain.Value;
+      comp.CompressorEnabled = !this.dynamicsControl.bypassButton.Activated;
+
+      return true;
+    }
+
+    private void SetupControls( )
+    {
+      this.dynamicsControl.compAttack.MaxValue = 100;
+      this.dynamicsControl.compAttack.MinValue = 10.0;
+      this.dynamicsControl.compAttack.Value = 10.0;
+      this.dynamicsControl.compAttack.KnobRounding = 1;
+
+      this.dynamicsControl.compRelease.MaxValue = 2000;
+      this.dynamicsControl.compRelease.MinValue = 200.0;
+      this.dynamicsControl.compRelease.Value = 500;
+      this.dynamicsControl.compRelease.KnobRounding = 1;
+
+      this.dynamicsControl.compRatio.MaxValue = 20.0;
+      this.dynamicsControl.compRatio.MinValue = 1;
+      this.dynamicsControl.compRatio.Value = 2.0;
+      this.dynamicsControl.compRatio.KnobRounding = 1;
+      
+      this.dynamicsControl.compThreshold.MaxValue = 0.0;
+      this.dynamicsControl.compThreshold.MinValue = -40.0;
+      this.dynamicsControl.compThreshold.Value = -20.0;
+      this.dynamicsControl.compThreshold.KnobRounding = 1;
+
+      this.dynamicsControl.compOutputGain.MaxValue = 24.0;
+      this.dynamicsControl.compOutputGain.MinValue = -24.0;
+      this.dynamicsControl.compOutputGain.Value = 0.0;
+      this.dynamicsControl.compOutputGain.KnobRounding = 2;
+
+      this.dynamicsControl.bypassButton.Activated = true;
+
+      this.dynamicsControl.compressorGraph.RatioMax = 20.0;
+      this.dynamicsControl.compressorGraph.RatioMin = 1.0;
+      this.dynamicsControl.compressorGraph.ThresholdMax = 0.0;
+      this.dynamicsControl.compressorGraph.ThresholdMin = -40.0;
+      this.dynamicsControl.compressorGraph.PostGainMax = 24.0;
+      this.dynamicsControl.compressorGraph.PostGainMin = -24.0;
+
+      StCompressorBlock comp = new StCompressorBlock();
+
+      comp.Ratio = 2.0;
+      comp.Threshold = -20.0;
+      comp.OutputGain = 0.0;
+
+      this.dynamicsControl.compressorGraph.UpdateGraph( comp );
+    }
+
+    public override void OnDeviceStatusChanged( DeviceStatus status )
+    {
+      base.OnDeviceStatusChanged( status );
+
+      if ( status != DeviceStatus.ClipLiveConnected )
+      {
+        this.dynamicsControl.metreIn.Value = 0.0;
+        this.dynamicsControl.metreGR.Value = 0.0;
+      }
+    }
+
+    //  --  Monitor Input packets  --
+    public override void OnMonitorInputPacketReceived( UsbPacketMoi packet )
+    {
+      double newValue = 0.0;
+
+      FrameWindow frameWin = (FrameWindow)WinformsApplication.FrameWindow;
+
+      if ( (int)frameWin.mainMixerControl.mainStereoInputControl1.BgmChannel == this.chanIndex )
+      {
+        newValue = packet.MonitorStereoIn;
+      }
+      else
+      {
+        newValue = -100.0;
+      }
+
+      double newScaledValue = MetreControl.ScaleInto40( newValue );
+      this.dynamicsControl.metreIn.Value = newScaledValue;
+      this.dynamicsControl.metreIn.UpdatePeak();
+      AM.Protocol.Config.AM am = (AM.Protocol.Config.AM)this.Document;
+      this.dynamicsControl.metreGR.Value = this.dynamicsControl.GetGainReductionMeterPercentage( newValue, ((BasicChannelAM)am.StereoChannels[ chanIndex - 1 ]).StCompressorBlocks[0] );
+      this.dynamicsControl.metreGR.UpdatePeak();
+    }
+
+    private void OnDspChanged( object sender, EventArgs e )
+    {
+      // record slider event so as not to generate MDA commands in transmit process
+      if ( this.blockUpdateFlag )
+        return;
+
+      this.ignoreGraphEvents = true;
+
+      AM.Protocol.Config.AM am = (AM.Protocol.Config.AM)Document;
+      StCompressorBlock comp = ((BasicChannelAM)am.StereoChannels[ chanIndex - 1 ]).StCompressorBlocks[0];
+
+      comp.Attack = this.dynamicsControl.compAttack.Value;
+      comp.Release = this.dynamicsControl.compRelease.Value;
+      comp.Ratio = this.dynamicsControl.compRatio.Value;
+      comp.Threshold = this.dynamicsControl.compThreshold.Value;
+      comp.OutputGain = this.dynamicsControl.compOutputGain.Value;
+      comp.GateRatio = 1.0;
+      comp.GateThreshold = -90.0;
+      comp.CompressorEnabled = !this.dynamicsControl.bypassButton.Activated;
+      this.dynamicsControl.compressorGraph.UpdateGraph( comp );
+
+      this.ignoreGraphEvents = false;
+
+      NotifyObserver( DspBlockTypes.StCompressor );
+      TransmitDspBlock( comp );
+    }
+
+    private void OnGraphModified( object sender, EventArgs e )
+    {
+      if ( this.ignoreGraphEvents )
+        return;
+
+      this.blockUpdateFlag = true;
+
+      this.dynamicsControl.compRatio.Value = this.dynamicsControl.compressorGraph.GraphRatio;
+      this.dynamicsControl.compThreshold.Value = this.dynamicsControl.compressorGraph.GraphThreshold;
+      this.dynamicsControl.compOutputGain.Value = this.dynamicsControl.compressorGraph.GraphPostGain;
+
+      this.blockUpdateFlag = false;
+
+      OnDspChanged( null, null );
+    }
+
+    protected override void Dispose( bool disposing )
+    {
+      if( disposing && (components != null) )
+      {
+        components.Dispose();
+      }
+      base.Dispose( disposing );
+    }
+
+    #region Component Designer generated code
+    /// <summary>
+    /// Required method for Designer support - do not modify 
+    /// the contents of this method with the code editor.
+    /// </summary>
+    private void InitializeComponent( )
+    {
+      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DynamicsStereoInputControl));
+      this.dynamicsControl = new AM.Gui.Controls.Dynamics2BaseControl();
+      ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();
+      this.SuspendLayout();
+      // 
+      // dynamics2BaseControl1
+      // 
+      this.dynamicsControl.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("dynamics2BaseControl1.BackgroundImage")));
+      this.dynamicsControl.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+      this.dynamicsControl.Location = new System.Drawing.Point(0, 0);
+      this.dynamicsControl.Name = "dynamics2BaseControl1";
+      this.dynamicsControl.Size = new System.Drawing.Size(659, 278);
+      this.dynamicsControl.TabIndex = 0;
+      // 
+      // DynamicsStereoInputControl
+      // 
+      this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+      this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+      this.Controls.Add(this.dynamicsControl);
+      this.Name = "DynamicsStereoInputControl";
+      this.Size = new System.Drawing.Size(658, 278);
+      ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).EndInit();
+      this.ResumeLayout(false);
+
+    }
+    #endregion
+  }
+}

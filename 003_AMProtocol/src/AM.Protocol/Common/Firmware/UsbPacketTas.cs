@@ -1,0 +1,80 @@
+using System;
+using AM.Protocol.Usb;
+
+namespace AM.Protocol.Firmware
+{
+    /// <summary>
+    /// ADAV4604 test packet.
+    /// </summary>
+    public class UsbPacketTas : BaseUsbPacket
+    {
+        public const int MAXIMUM_DATA_LENGTH = 64;
+
+        private UInt16 _startAddr;
+        private byte[] _data;
+
+        /// <summary>
+        /// Default constructor.
+        /// </summary>
+        public UsbPacketTas()
+        {
+            _cmdStr = "TAS";
+        }
+
+        /// <summary>
+        /// Starting address of the data payload.
+        /// </summary>
+        public UInt16 StartAddress
+        {
+            get { return _startAddr; }
+            set { _startAddr = value; }
+        }
+
+        /// <summary>
+        /// Data associated with the firmware.
+        /// </summary>
+        public byte[] Data
+        {
+            get { return _data; }
+
+            set
+            {
+                if (value == null)
+                {
+                    _data = null;
+                    return;
+                }
+
+                if (value.Length <= MAXIMUM_DATA_LENGTH)
+                {
+                    _data = value;
+                }
+                else throw new ArgumentException("UsbPacketTas::Data::Array length too long.");
+            }
+        }
+
+        /// <summary>
+        /// Overridden to return the byte stream of the TAS packet.
+        /// </summary>
+        public override byte[] ByteStream
+        {
+            get
+            {
+                //Create a byte stream.
+                UsbDataStream pkt = new UsbDataStream();
+
+                pkt.StartPacket();
+                pkt.AddCommandString(_cmdStr);
+                pkt.AddTransactionId(1);
+
+                pkt.AddData(_startAddr);
+                pkt.AddData((byte)_data.Length);
+                pkt.AddData(_data);
+
+                pkt.EndPacket();
+
+                return pkt.ToByteStream();
+            }
+        }
+    }
+}

@@ -1,0 +1,5 @@
+namespace AM.Protocol.Usb {
+    public interface INonVolatilePacket {
+        bool WriteParamToNVMemory { get; set; }
+    }
+}

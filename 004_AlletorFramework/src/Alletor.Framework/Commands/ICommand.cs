@@ -1,0 +1,13 @@
+namespace Alletor.Framework.Commands
+{
+    public interface ICommand
+    {
+        bool Enabled
+        {
+            get;
+            set;
+        }
+
+        bool Execute();
+    }
+}

@@ -1,0 +1,11 @@
+namespace Alletor.Framework.Commands
+{
+    interface ICommandHolder
+    {
+        ICommand Command
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace Alletor.Framework.Config
+{
+    public delegate void DocumentOpenedHandler(object sender, BaseConfigDocument document);
+}

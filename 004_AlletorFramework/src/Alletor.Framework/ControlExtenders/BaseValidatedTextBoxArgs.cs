@@ -1,0 +1,4 @@
+namespace Alletor.Framework.ControlExtenders
+{
+    public delegate void ErrorEventHandler(object sender, string message);
+}

@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+namespace Alletor.Framework.Controls
+{
+    public enum EditValidationRule
+    {
+        None,
+        NonNull,
+    }
+}

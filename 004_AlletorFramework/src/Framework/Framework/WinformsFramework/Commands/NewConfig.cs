@@ -1,0 +1,10 @@
+namespace Alletor.Framework.Commands
+{
+    public class NewConfig : BaseCommand
+    {
+        public override bool Execute()
+        {
+            return WinformsApplication.DocumentManager.OpenConfigDocument(string.Empty) != null;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace Alletor.Framework.Commands
+{
+    public class OpenConfig : BaseCommand
+    {
+        public override bool Execute()
+        {
+            return WinformsApplication.DocumentManager.OpenConfigDocument() != null;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Alletor.Framework.Commands
+{
+    public class SaveAsConfig : SaveConfig
+    {
+        public override bool Execute()
+        {
+            return WinformsApplication.DocumentManager.OnFileSaveAs();
+        }
+    }
+}

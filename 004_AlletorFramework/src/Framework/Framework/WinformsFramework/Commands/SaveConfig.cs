@@ -1,0 +1,10 @@
+namespace Alletor.Framework.Commands
+{
+    public class SaveConfig : BaseCommand
+    {
+        public override bool Execute()
+        {
+            return WinformsApplication.DocumentManager.OnFileSave();
+        }
+    }
+}
