@@ -16,7 +16,7 @@ namespace AM.Gui.Dialogs
         public StereoInputDialog(int chanIndex)
             : this()
         {
-            stInputControl.SetBlockInformation(ChannelTypes.Channel, chanIndex);
+            stInputControl.SetBlockInformation(ChannelTypes.StereoInput, chanIndex);
         }
     }
 }

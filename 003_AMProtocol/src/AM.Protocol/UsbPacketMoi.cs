@@ -1,5 +1,6 @@
 namespace AM.Protocol.Usb {
     public class UsbPacketMoi : BaseUsbMonPacket {
+        public const string COMMAND_ID = UsbDataStream.PACKET_MOI;
         private UsbDataStream _dataStream;
 
         public UsbPacketMoi() {

@@ -1,5 +1,6 @@
 namespace AM.Protocol.Usb {
     public class UsbPacketMoo : BaseUsbMonPacket {
+        public const string COMMAND_ID = UsbDataStream.PACKET_MOO;
         private UsbDataStream _dataStream;
 
         public UsbPacketMoo() {

@@ -2,6 +2,7 @@ namespace AM.Protocol.Usb {
     using System;
 
     public class UsbPacketPaw : BaseUsbPacket, INonVolatilePacket {
+        public const string COMMAND_ID = UsbDataStream.PACKET_PAW;
         public const int MAXIMUM_DATA_LENGTH = 32*2;
 
         private byte _paramId;

@@ -26,13 +26,13 @@ namespace AM.Services
 			
             switch (controlCode)
             {
-                case ServiceControlCode.Start:
+                case ServiceControlCode.SERVICE_CONTROL_CONTINUE:
                     break;
 
-                case ServiceControlCode.Stop:
+                case ServiceControlCode.SERVICE_CONTROL_STOP:
                     break;
 
-                case ServiceControlCode.Pause:
+                case ServiceControlCode.SERVICE_CONTROL_PAUSE:
                     break;
             }
         }

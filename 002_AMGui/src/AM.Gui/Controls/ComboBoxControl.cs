@@ -168,7 +168,7 @@ namespace AM.Gui.Controls
 
         public bool ValidateControl(ErrorProvider errorProvider)
         {
-            if (editValidationRule == EditValidationRule.Required)
+            if (editValidationRule == EditValidationRule.NonNull)
             {
                 if (string.IsNullOrEmpty(editControl.Text))
                 {

@@ -398,7 +398,7 @@ namespace AM.Gui.Controls {
 				((System.Drawing.Image)(resources.GetObject(
 					"mainStereoInputControl1.BackgroundImage")));
 			this.mainStereoInputControl1.BgmChannel =
-				AM.Protocol.Parameters.ParamActiveBgm.BgmChannel.PcUsbStereoIn12;
+				AM.Protocol.Parameters.ParamActiveBgm.BgmChannel.BGM_OFF;
 			this.mainStereoInputControl1.Location = new System.Drawing.Point(92, 117);
 			this.mainStereoInputControl1.Name = "mainStereoInputControl1";
 			this.mainStereoInputControl1.Size = new System.Drawing.Size(96, 212);

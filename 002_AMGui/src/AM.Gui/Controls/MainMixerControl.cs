@@ -8,7 +8,7 @@ using AM.Protocol.Usb;
 using AM.Services;
 using Alletor.Framework.Config;
 using Alletor.Framework.Controls;
-using Alletor.Framework.WinformsApplication;
+using static Alletor.Framework.WinformsApplication;
 
 namespace AM.Gui.Controls {
 	public partial class MainMixerControl : BaseCommsControl {
@@ -80,7 +80,7 @@ namespace AM.Gui.Controls {
 
 			switch ((BaseParameter.AppParams) p.GetParameterIndex()) {
 				// Bgm stereo channel
-				case BaseParameter.AppParams.ActiveBgmChannel: {
+				case BaseParameter.AppParams.PARAM_ACTIVE_BGM: {
 					ParamActiveBgm pab = (ParamActiveBgm)p;
 					if (mainStereoInputControl1.BgmChannel != pab.ActiveBgmChannel) {
 						mainStereoInputControl1.BgmChannel = pab.ActiveBgmChannel;
@@ -89,7 +89,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Zone name
-				case BaseParameter.AppParams.ZoneName: {
+				case BaseParameter.AppParams.PARAM_ZONE_NAME: {
 					ParamZoneName pzn = (ParamZoneName)p;
 					if (editZone.Text != pzn.ZoneName) {
 						editZone.Text = pzn.ZoneName;
@@ -98,7 +98,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Mic line volume 1
-				case BaseParameter.AppParams.VirtualVolumeChan1: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_C1_VALUE: {
 					if (micLineControl1.EditorHasFocus) { break; }
 					ParamVirtualVolumeValue vvv = (ParamVirtualVolumeValue)p;
 					if (micLineControl1.ValueAsParameterVolume.
@@ -110,7 +110,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Mic line volume 2
-				case BaseParameter.AppParams.VirtualVolumeChan2: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_C2_VALUE: {
 					if (micLineControl2.EditorHasFocus) { break; }
 					ParamVirtualVolumeValue vvv = (ParamVirtualVolumeValue)p;
 					if (micLineControl2.ValueAsParameterVolume.Equals(vvv.VVValue) == false) {
@@ -120,7 +120,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Mic line volume 3
-				case BaseParameter.AppParams.VirtualVolumeChan3: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_C3_VALUE: {
 					if (micLineControl3.EditorHasFocus) { break; }
 					ParamVirtualVolumeValue vvv = (ParamVirtualVolumeValue)p;
 					if (micLineControl3.ValueAsParameterVolume.Equals(vvv.VVValue) == false) {
@@ -130,7 +130,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Mic line volume 4
-				case BaseParameter.AppParams.VirtualVolumeChan4: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_C4_VALUE: {
 					if (micLineControl4.EditorHasFocus) { break; }
 					ParamVirtualVolumeValue vvv = (ParamVirtualVolumeValue)p;
 					if (micLineControl4.ValueAsParameterVolume.Equals(vvv.VVValue) == false) {
@@ -140,7 +140,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Mic line volume 5
-				case BaseParameter.AppParams.VirtualVolumeChan5: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_C5_VALUE: {
 					if (micLineControl5.EditorHasFocus) { break; }
 					ParamVirtualVolumeValue vvv = (ParamVirtualVolumeValue)p;
 					if (micLineControl5.ValueAsParameterVolume.Equals(vvv.VVValue) == false) {
@@ -150,7 +150,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Mic line volume 6
-				case BaseParameter.AppParams.VirtualVolumeChan6: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_C6_VALUE: {
 					if (micLineControl6.EditorHasFocus) { break; }
 					ParamVirtualVolumeValue vvv = (ParamVirtualVolumeValue)p;
 					if (micLineControl6.ValueAsParameterVolume.Equals(vvv.VVValue) == false) {
@@ -160,7 +160,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Mic line volume 7
-				case BaseParameter.AppParams.VirtualVolumeChan7: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_C7_VALUE: {
 					if (micLineControl7.EditorHasFocus) { break; }
 					ParamVirtualVolumeValue vvv = (ParamVirtualVolumeValue)p;
 					if (micLineControl7.ValueAsParameterVolume.Equals(vvv.VVValue) == false) {
@@ -170,7 +170,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Mic line volume 8
-				case BaseParameter.AppParams.VirtualVolumeChan8: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_C8_VALUE: {
 					if (micLineControl8.EditorHasFocus) { break; }
 					ParamVirtualVolumeValue vvv = (ParamVirtualVolumeValue)p;
 					if (micLineControl8.ValueAsParameterVolume.Equals(vvv.VVValue) == false) {
@@ -180,7 +180,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// BGM volume
-				case BaseParameter.AppParams.VirtualVolumeBgm: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_BGM_VALUE: {
 					if (stereoLevelControl.EditorHasFocus) { break; }
 					ParamVirtualVolumeValue vvv = (ParamVirtualVolumeValue)p;
 					if (stereoLevelControl.ValueAsParameterVolume.Equals(vvv.VVValue) == false) {
@@ -190,7 +190,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Master volume
-				case BaseParameter.AppParams.VirtualVolumeMaster: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_MASTER_VALUE: {
 					if (masterLevelControl.EditorHasFocus) { break; }
 					ParamVirtualVolumeValue vvv = (ParamVirtualVolumeValue)p;
 					if (masterLevelControl.ValueAsParameterVolume.Equals(vvv.VVValue) == false) {
@@ -200,7 +200,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Mic 1 line mute.
-				case BaseParameter.AppParams.VirtualVolumeChan1Flags: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_C1_FLAGS: {
 					ParamVirtualVolumeFlags vvf = (ParamVirtualVolumeFlags)p;
 					if (micLineControl1.Muted !=
 						Convert.ToBoolean(vvf.VVFlags)
@@ -213,7 +213,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Mic 2 line mute.
-				case BaseParameter.AppParams.VirtualVolumeChan2Flags: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_C2_FLAGS: {
 					ParamVirtualVolumeFlags vvf = (ParamVirtualVolumeFlags)p;
 					if (micLineControl2.Muted !=
 						Convert.ToBoolean(vvf.VVFlags)
@@ -226,7 +226,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Mic 3 line mute.
-				case BaseParameter.AppParams.VirtualVolumeChan3Flags: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_C3_FLAGS: {
 					ParamVirtualVolumeFlags vvf = (ParamVirtualVolumeFlags)p;
 					if (micLineControl3.Muted !=
 						Convert.ToBoolean(vvf.VVFlags)
@@ -239,7 +239,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Mic 4 line mute.
-				case BaseParameter.AppParams.VirtualVolumeChan4Flags: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_C4_FLAGS: {
 					ParamVirtualVolumeFlags vvf = (ParamVirtualVolumeFlags)p;
 					if (micLineControl4.Muted !=
 						Convert.ToBoolean(vvf.VVFlags)
@@ -252,7 +252,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Mic 5 line mute.
-				case BaseParameter.AppParams.VirtualVolumeChan5Flags: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_C5_FLAGS: {
 					ParamVirtualVolumeFlags vvf = (ParamVirtualVolumeFlags)p;
 					if (micLineControl5.Muted !=
 						Convert.ToBoolean(vvf.VVFlags)
@@ -265,7 +265,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Mic 6 line mute.
-				case BaseParameter.AppParams.VirtualVolumeChan6Flags: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_C6_FLAGS: {
 					ParamVirtualVolumeFlags vvf = (ParamVirtualVolumeFlags)p;
 					if (micLineControl6.Muted !=
 						Convert.ToBoolean(vvf.VVFlags)
@@ -278,7 +278,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Mic 7 line mute.
-				case BaseParameter.AppParams.VirtualVolumeChan7Flags: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_C7_FLAGS: {
 					ParamVirtualVolumeFlags vvf = (ParamVirtualVolumeFlags)p;
 					if (micLineControl7.Muted !=
 						Convert.ToBoolean(vvf.VVFlags)
@@ -291,7 +291,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Mic 8 line mute.
-				case BaseParameter.AppParams.VirtualVolumeChan8Flags: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_C8_FLAGS: {
 					ParamVirtualVolumeFlags vvf = (ParamVirtualVolumeFlags)p;
 					if (micLineControl8.Muted !=
 						Convert.ToBoolean(vvf.VVFlags)
@@ -304,7 +304,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Bgm mute.
-				case BaseParameter.AppParams.VirtualVolumeBgmFlags: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_BGM_FLAGS: {
 					ParamVirtualVolumeFlags vvf = (ParamVirtualVolumeFlags)p;
 					if (stereoLevelControl.MuteButton.Activated !=
 						Convert.ToBoolean(vvf.VVFlags)
@@ -317,7 +317,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Master mute.
-				case BaseParameter.AppParams.VirtualVolumeMasterFlags: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_MASTER_FLAGS: {
 					ParamVirtualVolumeFlags vvf = (ParamVirtualVolumeFlags)p;
 					if (masterLevelControl.MuteButton.Activated !=
 						Convert.ToBoolean(vvf.VVFlags)
@@ -330,7 +330,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Bass filter value.
-				case BaseParameter.AppParams.VirtualFilterBass: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_BASS_VALUE: {
 					if (bassControl.EditorHasFocus) { break; }
 					ParamVirtualFilterValue vfv = (ParamVirtualFilterValue)p;
 					if (bassControl.ValueAsParameterFilter.Equals(
@@ -343,7 +343,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Treble filter value.
-				case BaseParameter.AppParams.VirtualFilterTreble: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_TREBLE_VALUE: {
 					if (trebleControl.EditorHasFocus) { break; }
 					ParamVirtualFilterValue vfv = (ParamVirtualFilterValue)p;
 					if (trebleControl.ValueAsParameterFilter.Equals(
@@ -356,7 +356,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Bass bypass on/off.
-				case BaseParameter.AppParams.VirtualFilterBassFlags: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_BASS_FLAGS: {
 					ParamVirtualFilterFlags vff = (ParamVirtualFilterFlags)p;
 					if (buttonBypassBass.Activated !=
 						Convert.ToBoolean(vff.VFFlags)
@@ -369,7 +369,7 @@ namespace AM.Gui.Controls {
 					break;
 				}
 				// Treble bypass on/off.
-				case BaseParameter.AppParams.VirtualFilterTrebleFlags: {
+				case BaseParameter.AppParams.PARAM_VIRTUAL_TREBLE_FLAGS: {
 					ParamVirtualFilterFlags vff = (ParamVirtualFilterFlags)p;
 					if (buttonBypassTreble.Activated !=
 						Convert.ToBoolean(vff.VFFlags)
@@ -433,11 +433,11 @@ namespace AM.Gui.Controls {
 			base.OnDeviceStatusChanged(status);
 
 			switch (status) {
-				case DeviceStatus.Active: {
+				case DeviceStatus.Online: {
 					break;
 				}
 				default:
-				case DeviceStatus.Faulted: {
+				{
 					stereoMetre.Value = 0;
 					micLineControl1.Metre.Value = 0;
 					micLineControl2.Metre.Value = 0;
@@ -522,7 +522,7 @@ namespace AM.Gui.Controls {
 			buttonBypassTreble.Activated = false;
 
 			mainStereoInputControl1.BgmChannel =
-				ParamActiveBgm.BgmChannel.PcUsbStereoIn12;
+				ParamActiveBgm.BgmChannel.BGM_OFF;
 
 			//
 			// Hook up all events.
@@ -1153,7 +1153,7 @@ namespace AM.Gui.Controls {
 			var service = ServiceControlManager.GetService<DeviceNonVolatileSchedulerService>();
 			DeviceCommsData data = new DeviceCommsData();
 			data.Packet = pkt;
-			data.Verb = DeviceCommsVerb.SetAmParams;
+			data.Verb = DeviceCommsVerb.ACTION_ONLINE_PARAMETER_WRITE;
 			var messages = new List<DeviceCommsData>(1);
 			messages.Add(data);
 			service.Notify(messages, true);

@@ -87,7 +87,7 @@ namespace AM.Gui.Controls
 			this.numericEditControl.Size = new System.Drawing.Size(53, 20);
 			this.numericEditControl.TabIndex = 0;
 			this.numericEditControl.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-			this.numericEditControl.ValidationRule = Alletor.Framework.Controls.NumericValidationRule.WholeNumericValue;
+			this.numericEditControl.ValidationRule = Alletor.Framework.Controls.NumericValidationRule.None;
 			//
 			// upDownTrack
 			//

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using Alletor.Framework.Dialogs;
 using AM.Protocol;
 using AM.Protocol.Dsp;
-using AM.Protocol.JScript;
 using AM.Gui.Controls;
 
 namespace AM.Gui.Dialogs
@@ -17,7 +16,7 @@ namespace AM.Gui.Dialogs
         public InputEqStereoDialog(int chanIndex)
             : this()
         {
-            inputEqStereoControl.SetBlockInformation(ChannelTypes.Channel, chanIndex);
+            inputEqStereoControl.SetBlockInformation(ChannelTypes.StereoInput, chanIndex);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace AM.Gui.Dialogs
 
         public MicLineInputDialog(int chanIndex) : this()
         {
-            inputControl.SetBlockInformation(ChannelTypes.MicLine, chanIndex);
+            inputControl.SetBlockInformation(ChannelTypes.MicLineInput, chanIndex);
         }
     }
 }

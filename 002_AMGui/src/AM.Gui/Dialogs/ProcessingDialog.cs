@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Alletor.Framework.Dialogs;
 using AM.Gui.Controls;
-using AM.Protocol.JScript;
 
 namespace AM.Gui.Dialogs
 {

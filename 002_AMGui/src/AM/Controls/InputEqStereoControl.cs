@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using AM.Gui.Applications;
 using AM.Protocol.Config;
 using AM.Protocol.Dsp;
 
@@ -85,10 +84,10 @@ namespace AM.Gui.Controls
 			AM.Protocol.Config.AM document  = (AM.Protocol.Config.AM)Document;
 			int              chan = chanIndex - 1;
 
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[0].EqType = FilterBlock.GeneralFilterType.LowShelf;
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[1].EqType = FilterBlock.GeneralFilterType.HighShelf;
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[2].EqType = FilterBlock.GeneralFilterType.LowShelf;
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[3].EqType = FilterBlock.GeneralFilterType.HighShelf;
+			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[0].EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
+			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[1].EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
+			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[2].EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
+			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[3].EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
 
 			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[0].Frequency = knobFreq1.Value;
 			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[1].Frequency = knobFreq4.Value;
@@ -144,7 +143,7 @@ namespace AM.Gui.Controls
             OnFilter1Changed(null, null);
             OnFilter4Changed(null, null);
 
-            NotifyObserver(DspBlockTypes.SetLevel);
+            NotifyObserver(DspBlockTypes.Filter);
                    
         }        
 
@@ -159,12 +158,12 @@ namespace AM.Gui.Controls
             FilterBlock filter1LeftChan = ((BasicChannelAM)document.StereoChannels[chanIndex - 1]).FilterBlocks[0];
             FilterBlock filter1RightChan = ((BasicChannelAM)document.StereoChannels[chanIndex - 1]).FilterBlocks[2];
             
-            filter1LeftChan.EqType = FilterBlock.GeneralFilterType.LowShelf;
+            filter1LeftChan.EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
             filter1LeftChan.Gain = knobGain1.Value;
             filter1LeftChan.Frequency = knobFreq1.Value;
             filter1LeftChan.Bypass = bypassButton.Activated;
             
-            filter1RightChan.EqType = FilterBlock.GeneralFilterType.LowShelf;
+            filter1RightChan.EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
             filter1RightChan.Gain = knobGain1.Value;
             filter1RightChan.Frequency = knobFreq1.Value;
             filter1RightChan.Bypass = bypassButton.Activated;
@@ -187,12 +186,12 @@ namespace AM.Gui.Controls
             FilterBlock filter4LeftChan = ((BasicChannelAM)document.StereoChannels[chanIndex - 1]).FilterBlocks[1];
             FilterBlock filter4RightChan = ((BasicChannelAM)document.StereoChannels[chanIndex - 1]).FilterBlocks[3];
 
-            filter4LeftChan.EqType = FilterBlock.GeneralFilterType.HighShelf;
+            filter4LeftChan.EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
             filter4LeftChan.Gain = knobGain4.Value;
             filter4LeftChan.Frequency = knobFreq4.Value;
             filter4LeftChan.Bypass = bypassButton.Activated;
 
-            filter4RightChan.EqType = FilterBlock.GeneralFilterType.HighShelf;
+            filter4RightChan.EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
             filter4RightChan.Gain = knobGain4.Value;
             filter4RightChan.Frequency = knobFreq4.Value;
             filter4RightChan.Bypass = bypassButton.Activated;

@@ -294,7 +294,7 @@ namespace AM.Gui.Controls
             this.editValue.Size = new System.Drawing.Size(55, 20);
             this.editValue.TabIndex = 2;
             this.editValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.editValue.ValidationRule = Alletor.Framework.Controls.NumericValidationRule.Dbs;
+            this.editValue.ValidationRule = Alletor.Framework.Controls.NumericValidationRule.BetweenMinAndMax;
             // 
             // muteButton
             // 

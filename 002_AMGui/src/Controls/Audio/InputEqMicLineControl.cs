@@ -113,10 +113,10 @@ namespace AM.Gui.Controls
             AM.Protocol.Config.AM doc = (AM.Protocol.Config.AM)Document;
             int chan = chanIndex - 1;
 
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[0].EqType = FilterBlock.GeneralFilterType.LowShelf;
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[1].EqType = FilterBlock.GeneralFilterType.IdenticalBell;
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[2].EqType = FilterBlock.GeneralFilterType.IdenticalBell;
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[3].EqType = FilterBlock.GeneralFilterType.HighShelf;
+            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[0].EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
+            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[1].EqType = FilterBlock.GeneralFilterType.Bell;
+            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[2].EqType = FilterBlock.GeneralFilterType.Bell;
+            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[3].EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
 
             ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[0].Frequency = knobFreq1.Value;
             ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[1].Frequency = knobFreq2.Value;
@@ -225,7 +225,7 @@ namespace AM.Gui.Controls
             OnFilter3Changed(null, null);
             OnFilter4Changed(null, null);
 
-            NotifyObserver(Protocol.Dsp.DspBlockTypes.Block3);
+            NotifyObserver(Protocol.Dsp.DspBlockTypes.Filter);
         }
 
 
@@ -237,7 +237,7 @@ namespace AM.Gui.Controls
             AM.Protocol.Config.AM doc = (AM.Protocol.Config.AM)Document;
             FilterBlock block = ((BasicChannelAM)doc.MicLineChannels[chanIndex - 1]).FilterBlocks[0];
 
-            block.EqType = FilterBlock.GeneralFilterType.LowShelf;
+            block.EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
             block.Gain = knobGain1.Value;
             block.Frequency = knobFreq1.Value;
             block.QFactor = knobQ1.Value;
@@ -256,7 +256,7 @@ namespace AM.Gui.Controls
             AM.Protocol.Config.AM doc = (AM.Protocol.Config.AM)Document;
             FilterBlock block = ((BasicChannelAM)doc.MicLineChannels[chanIndex - 1]).FilterBlocks[1];
 
-            block.EqType = FilterBlock.GeneralFilterType.IdenticalBell;
+            block.EqType = FilterBlock.GeneralFilterType.Bell;
             block.Gain = knobGain2.Value;
             block.Frequency = knobFreq2.Value;
             block.QFactor = knobQ2.Value;
@@ -275,7 +275,7 @@ namespace AM.Gui.Controls
             AM.Protocol.Config.AM doc = (AM.Protocol.Config.AM)Document;
             FilterBlock block = ((BasicChannelAM)doc.MicLineChannels[chanIndex - 1]).FilterBlocks[2];
 
-            block.EqType = FilterBlock.GeneralFilterType.IdenticalBell;
+            block.EqType = FilterBlock.GeneralFilterType.Bell;
             block.Gain = knobGain3.Value;
             block.Frequency = knobFreq3.Value;
             block.QFactor = knobQ3.Value;
@@ -294,7 +294,7 @@ namespace AM.Gui.Controls
             AM.Protocol.Config.AM doc = (AM.Protocol.Config.AM)Document;
             FilterBlock block = ((BasicChannelAM)doc.MicLineChannels[chanIndex - 1]).FilterBlocks[3];
 
-            block.EqType = FilterBlock.GeneralFilterType.HighShelf;
+            block.EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
             block.Gain = knobGain4.Value;
             block.Frequency = knobFreq4.Value;
             block.QFactor = knobQ4.Value;

@@ -96,7 +96,7 @@ namespace AM.Gui.Controls
                         statusLabel.Text = Localisation.Strings.IdDeterminingStatus;
 
                         break;
-                    case DeviceStatus.NotConnected:
+                    case DeviceStatus.Offline:
                         statusImage.Image = global::AM.Gui.Properties.Resources.IndicatorOff;
                         statusLabel.Text = Localisation.Strings.IdOfflineNotConnected;
 

@@ -119,7 +119,7 @@ namespace AM.Gui.Controls
             trimBlockLeft.LevelTrim = knobTrim.Value;
             trimBlockRight.LevelTrim = knobTrim.Value;
 
-            NotifyObserver(DspBlockTypes.StereoTrimBlockType);
+            NotifyObserver(DspBlockTypes.Trim);
 
 
             this.TransmitDspBlock(trimBlockLeft);

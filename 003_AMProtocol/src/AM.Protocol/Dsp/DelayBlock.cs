@@ -118,7 +118,7 @@ namespace AM.Protocol.Dsp
             Delay = Convert.ToInt32(dbr.GetReturnedDspData(0));
             Bypass = Convert.ToBoolean(dbr.GetReturnedDspData(4));
             Units = (DelayUnits)dbr.GetReturnedDspData(8);
-            Temperature = Convert.ToInt32(dbr.GetReturnedDspData(12));
+            Temperature = (int)dbr.GetReturnedDspData(12);
             }
 
         public override BaseUsbPacket[] GetBlockWritePackets(bool doNvWrite)
@@ -146,7 +146,7 @@ namespace AM.Protocol.Dsp
             dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(delay));
             dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(Convert.ToUInt32(Bypass)));
             dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(Convert.ToUInt32(Units)));
-            dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(Convert.ToUInt32(Temperature)));
+            dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes((uint)Convert.ToInt32(Temperature)));
 
             // Add the crc
             // Calculate the CRC8 byte.

@@ -1,4 +1,4 @@
-namespace TORBEDOR.Protocol.Parameters
+namespace AM.Protocol.Parameters
 {
     public class ParamVoxMonitorChannels : BaseParameter
     {

@@ -1,6 +1,6 @@
-using TORBEDOR.Protocol.Processors.Adav;
+using AM.Protocol.Processors.Adav;
 
-namespace TORBEDOR.Protocol.Parameters
+namespace AM.Protocol.Parameters
 {
     public class ParamVoxMonitorSigLevel : BaseParameter
     {

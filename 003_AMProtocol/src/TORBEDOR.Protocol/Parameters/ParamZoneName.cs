@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-namespace TORBEDOR.Protocol.Parameters
+namespace AM.Protocol.Parameters
 {
     public class ParamZoneName : BaseParameter
     {

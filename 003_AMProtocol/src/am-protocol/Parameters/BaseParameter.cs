@@ -1,6 +1,6 @@
-using TORBEDOR.Protocol.Usb;
+using AM.Protocol.Usb;
 
-namespace TORBEDOR.Protocol.Parameters
+namespace AM.Protocol.Parameters
 {
     public abstract class BaseParameter
     {

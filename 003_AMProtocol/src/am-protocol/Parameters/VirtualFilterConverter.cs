@@ -1,6 +1,6 @@
 using System;
 
-namespace TORBEDOR.Protocol.Parameters
+namespace AM.Protocol.Parameters
 {
     public static class VirtualFilterConverter
     {

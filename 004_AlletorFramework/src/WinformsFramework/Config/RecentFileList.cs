@@ -61,7 +61,7 @@ namespace Alletor.Framework.Config
 
         public void Remove(string pathName)
         {
-            for (int index = 0; index < arraySize - 1; index++)
+            for (int index = 0; index < arraySize; index++)
             {
                 if (arrayNames[index].CompareTo(pathName) == 0)
                 {

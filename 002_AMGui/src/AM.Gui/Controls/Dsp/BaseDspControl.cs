@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using AM.Gui.DeviceProvider;
 using AM.Gui.Localisation;
 using AM.Protocol.Dsp;
 using AM.Services;
@@ -49,12 +48,12 @@ namespace AM.Gui.Controls
             configured = false;
             switch (cType)
             {
-                case ChannelTypes.MicOrLine:
+                case ChannelTypes.MicLineInput:
                     if (cIndex < 1 || cIndex > 8)
                         throw new ArgumentException("Bad channel index for Mic/Line channel type.");
                     break;
 
-                case ChannelTypes.Stereo:
+                case ChannelTypes.StereoInput:
                     if (cIndex < 1 || cIndex > 4)
                         throw new ArgumentException("Bad channel index for Stereo channel type.");
                     break;
@@ -86,7 +85,7 @@ namespace AM.Gui.Controls
 
             switch (chanType)
             {
-                case ChannelTypes.MicOrLine:
+                case ChannelTypes.MicLineInput:
                     switch (chanIndex)
                     {
                         case 1:
@@ -123,7 +122,7 @@ namespace AM.Gui.Controls
                     }
                     break;
 
-                case ChannelTypes.Stereo:
+                case ChannelTypes.StereoInput:
                     switch (chanIndex)
                     {
                         case 1:
@@ -189,7 +188,7 @@ namespace AM.Gui.Controls
             var data = new List<DeviceCommsData>(packets.Length);
 
             foreach (var packet in packets)
-                data.Add(new DeviceCommsData {Packet = packet, Verb = DeviceCommsVerb.DeviceBlockUpdate});
+                data.Add(new DeviceCommsData {Packet = packet, Verb = DeviceCommsVerb.ACTION_ONLINE_DSP_BLOCK_WRITE});
 
             service.Notify(data, false);
         }

@@ -33,7 +33,7 @@ namespace AM.Gui.Controls
 		private System.Windows.Forms.Label labelSync;
 		private Alletor.Framework.Controls.EditControl textNV;
 		private System.Windows.Forms.Label labelNV;
-		private AM.Gui.TileCommandButton resetButton;
+		private AM.Gui.Controls.TileCommandButton resetButton;
 
 		public ServiceStatusControl()
 		{
@@ -127,7 +127,7 @@ namespace AM.Gui.Controls
 			this.labelSync = new System.Windows.Forms.Label();
 			this.textNV = new Alletor.Framework.Controls.EditControl();
 			this.labelNV = new System.Windows.Forms.Label();
-			this.resetButton = new AM.Gui.TileCommandButton();
+			this.resetButton = new AM.Gui.Controls.TileCommandButton();
 			
 			((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();
 			this.SuspendLayout();

@@ -4,8 +4,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Alletor.Utility;
-using Alletor.AudioFramework;
 using Alletor.Framework;
 using Protocol = AM.Protocol;
 using Config = AM.Protocol.Config;
@@ -182,13 +180,13 @@ namespace AM.Gui.Controls
                 var filterBlocks = am.OutputChannels[tmpChanIndex + n].FilterBlocks;
                 var crossoverBlocks = am.OutputChannels[tmpChanIndex + n].CrossoverBlocks;
 
-                filterBlocks[0].EqType = FilterBlock.GeneralFilterType.HighShelf;
-                filterBlocks[1].EqType = FilterBlock.GeneralFilterType.Peak;
-                filterBlocks[2].EqType = FilterBlock.GeneralFilterType.Peak;
-                filterBlocks[3].EqType = FilterBlock.GeneralFilterType.Peak;
-                filterBlocks[4].EqType = FilterBlock.GeneralFilterType.Peak;
-                filterBlocks[5].EqType = FilterBlock.GeneralFilterType.LowShelf;
-                filterBlocks[6].EqType = FilterBlock.GeneralFilterType.Applicator;
+                filterBlocks[0].EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
+                filterBlocks[1].EqType = FilterBlock.GeneralFilterType.Bell;
+                filterBlocks[2].EqType = FilterBlock.GeneralFilterType.Bell;
+                filterBlocks[3].EqType = FilterBlock.GeneralFilterType.Bell;
+                filterBlocks[4].EqType = FilterBlock.GeneralFilterType.Bell;
+                filterBlocks[5].EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
+                filterBlocks[6].EqType = FilterBlock.GeneralFilterType.AllPass2;
 
                 filterBlocks[0].Frequency = knobFreq1.Value;
                 filterBlocks[1].Frequency = knobFreq2.Value;
@@ -225,12 +223,12 @@ namespace AM.Gui.Controls
                 crossoverBlocks[0].Bypass = buttonBypassLpf.Activated;
                 crossoverBlocks[0].Frequency = knobLpF.Value;
                 crossoverBlocks[0].EqType = GetCrossoverTypeFromCombo(comboLpf);
-                crossoverBlocks[0].EqPassType = CrossoverBlock.CrossoverFilterPassType.LPF;
+                crossoverBlocks[0].EqPassType = CrossoverBlock.CrossoverFilterPassType.LowPass;
 
                 crossoverBlocks[1].Bypass = buttonBypassHpf.Activated;
                 crossoverBlocks[1].Frequency = knobHpF.Value;
                 crossoverBlocks[1].EqType = GetCrossoverTypeFromCombo(comboHpf);
-                crossoverBlocks[1].EqPassType = CrossoverBlock.CrossoverFilterPassType.HPF;
+                crossoverBlocks[1].EqPassType = CrossoverBlock.CrossoverFilterPassType.HighPass;
             }
             return true;
         }
@@ -370,23 +368,23 @@ namespace AM.Gui.Controls
         {
             switch (t)
             {
-                case CrossoverBlock.CrossoverFilterType.BesselOrder2:
+                case CrossoverBlock.CrossoverFilterType.Bessel2:
                     return Strings.IdBessel2;
-                case CrossoverBlock.CrossoverFilterType.BesselOrder3:
+                case CrossoverBlock.CrossoverFilterType.Bessel3:
                     return Strings.IdBessel3;
-                case CrossoverBlock.CrossoverFilterType.BesselOrder4:
+                case CrossoverBlock.CrossoverFilterType.Bessel4:
                     return Strings.IdBessel4;
-                case CrossoverBlock.CrossoverFilterType.ButterworthOrder1:
+                case CrossoverBlock.CrossoverFilterType.Butterworth1:
                     return Strings.IdButterworth1;
-                case CrossoverBlock.CrossoverFilterType.ButterworthOrder2:
+                case CrossoverBlock.CrossoverFilterType.Butterworth2:
                     return Strings.IdButterworth2;
-                case CrossoverBlock.CrossoverFilterType.ButterworthOrder3:
+                case CrossoverBlock.CrossoverFilterType.Butterworth3:
                     return Strings.IdButterworth3;
-                case CrossoverBlock.CrossoverFilterType.ButterworthOrder4:
+                case CrossoverBlock.CrossoverFilterType.Butterworth4:
                     return Strings.IdButterworth4;
-                case CrossoverBlock.CrossoverFilterType.LinkwitzRileyOrder2:
+                case CrossoverBlock.CrossoverFilterType.LinkwitzRiley2:
                     return Strings.IdLinkwitzRiley2;
-                case CrossoverBlock.CrossoverFilterType.LinkwitzRileyOrder4:
+                case CrossoverBlock.CrossoverFilterType.LinkwitzRiley4:
                     return Strings.IdLinkwitzRiley4;
                 default:
                     return "<ERR>";
@@ -396,41 +394,41 @@ namespace AM.Gui.Controls
         {
             if (s == Strings.IdBessel2)
             {
-                return CrossoverBlock.CrossoverFilterType.BesselOrder2;
+                return CrossoverBlock.CrossoverFilterType.Bessel2;
             }
             if (s == Strings.IdBessel3)
             {
-                return CrossoverBlock.CrossoverFilterType.BesselOrder3;
+                return CrossoverBlock.CrossoverFilterType.Bessel3;
             }
             if (s == Strings.IdBessel4)
             {
-                return CrossoverBlock.CrossoverFilterType.BesselOrder4;
+                return CrossoverBlock.CrossoverFilterType.Bessel4;
             }
             if (s == Strings.IdButterworth1)
             {
-                return CrossoverBlock.CrossoverFilterType.ButterworthOrder1;
+                return CrossoverBlock.CrossoverFilterType.Butterworth1;
             }
             if (s == Strings.IdButterworth2)
             {
-                return CrossoverBlock.CrossoverFilterType.ButterworthOrder2;
+                return CrossoverBlock.CrossoverFilterType.Butterworth2;
             }
             if (s == Strings.IdButterworth3)
             {
-                return CrossoverBlock.CrossoverFilterType.ButterworthOrder3;
+                return CrossoverBlock.CrossoverFilterType.Butterworth3;
             }
             if (s == Strings.IdButterworth4)
             {
-                return CrossoverBlock.CrossoverFilterType.ButterworthOrder4;
+                return CrossoverBlock.CrossoverFilterType.Butterworth4;
             }
             if (s == Strings.IdLinkwitzRiley2)
             {
-                return CrossoverBlock.CrossoverFilterType.LinkwitzRileyOrder2;
+                return CrossoverBlock.CrossoverFilterType.LinkwitzRiley2;
             }
             if (s == Strings.IdLinkwitzRiley4)
             {
-                return CrossoverBlock.CrossoverFilterType.LinkwitzRileyOrder4;
+                return CrossoverBlock.CrossoverFilterType.LinkwitzRiley4;
             }
-            return CrossoverBlock.CrossoverFilterType.ButterworthOrder2;
+            return CrossoverBlock.CrossoverFilterType.Butterworth2;
         }
 
         private void OnChangeAllCrossoverFilters(object sender, EventArgs e)
@@ -448,7 +446,7 @@ namespace AM.Gui.Controls
             OnFilter4Changed(null, null);
             OnFilter5Changed(null, null);
             OnFilter6Changed(null, null);
-            NotifyObserver(DspBlockTypes.ParametricEqualizer);
+            NotifyObserver(DspBlockTypes.Filter);
         }
         
 
@@ -508,16 +506,16 @@ namespace AM.Gui.Controls
                 switch (filterIndex)
                 {
                     case 1:
-                        t = FilterBlock.GeneralFilterType.HighShelf;
+                        t = FilterBlock.GeneralFilterType.ShelvingHigh2;
                         break;
                     case 2:
                     case 3:
                     case 4:
                     case 5:
-                        t = FilterBlock.GeneralFilterType.Peak;
+                        t = FilterBlock.GeneralFilterType.Bell;
                         break;
                     case 6:
-                        t = FilterBlock.GeneralFilterType.LowShelf;
+                        t = FilterBlock.GeneralFilterType.ShelvingLow2;
                         break;
                     default:
                         return;
@@ -557,7 +555,7 @@ namespace AM.Gui.Controls
             for (int n = 0; n < nchan; n++)
             {
                 FilterBlock filterBlock = am.OutputChannels[tmpChanIndex + n].FilterBlocks[6];
-                filterBlock.EqType = FilterBlock.GeneralFilterType.Applicator;
+                filterBlock.EqType = FilterBlock.GeneralFilterType.AllPass2;
                 filterBlock.Gain = 0;
                 filterBlock.Frequency = knobApF.Value;
                 filterBlock.QFactor = knobApQ.Value;
@@ -569,7 +567,7 @@ namespace AM.Gui.Controls
                 }
                 TransmitDspBlock(filterBlock);
             }
-            NotifyObserver(DspBlockTypes.SwitchedHighPassFilter);            
+            NotifyObserver(DspBlockTypes.Filter);            
         }
         
         private void OnCrossover1Changed(object sender, EventArgs e)
@@ -594,7 +592,7 @@ namespace AM.Gui.Controls
                 CrossoverBlock lpfBlock = am.OutputChannels[tmpChanIndex + n].CrossoverBlocks[0];
                 lpfBlock.Frequency = knobLpF.Value;
                 lpfBlock.Bypass = buttonBypassLpf.Activated;
-                lpfBlock.EqPassType = CrossoverBlock.CrossoverFilterPassType.LPF;
+                lpfBlock.EqPassType = CrossoverBlock.CrossoverFilterPassType.LowPass;
                 lpfBlock.EqType = GetCrossoverTypeFromCombo(comboLpf);
 
                 if (n == 0)
@@ -603,7 +601,7 @@ namespace AM.Gui.Controls
                 }
                 TransmitDspBlock(lpfBlock);
             }
-            NotifyObserver(DspBlockTypes.SwitchedHighPassFilter);            
+            NotifyObserver(DspBlockTypes.Crossover);            
         }
         
         private void OnCrossover2Changed(object sender, EventArgs e)
@@ -628,7 +626,7 @@ namespace AM.Gui.Controls
                 CrossoverBlock hpfBlock = am.OutputChannels[tmpChanIndex + n].CrossoverBlocks[1];
                 hpfBlock.Frequency = knobHpF.Value;
                 hpfBlock.Bypass = buttonBypassHpf.Activated;
-                hpfBlock.EqPassType = CrossoverBlock.CrossoverFilterPassType.HPF;
+                hpfBlock.EqPassType = CrossoverBlock.CrossoverFilterPassType.HighPass;
                 hpfBlock.EqType = GetCrossoverTypeFromCombo(comboHpf);
 
                 if (n == 0)
@@ -637,7 +635,7 @@ namespace AM.Gui.Controls
                 }
                 TransmitDspBlock(hpfBlock);
             }
-            NotifyObserver(DspBlockTypes.SwitchedHighPassFilter);
+            NotifyObserver(DspBlockTypes.Crossover);
         }
 
         private void SelectCrossoverTypeInCombo(ComboBoxControl ctrl, CrossoverBlock.CrossoverFilterType type)
@@ -660,7 +658,7 @@ namespace AM.Gui.Controls
                     return t;
                 }
             }
-            return CrossoverBlock.CrossoverFilterType.ButterworthOrder2;
+            return CrossoverBlock.CrossoverFilterType.Butterworth2;
         }
 
         private int GetComboBoxItemIndex(ComboBoxControl ctrl, CrossoverBlock.CrossoverFilterType t)

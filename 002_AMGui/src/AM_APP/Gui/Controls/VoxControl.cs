@@ -6,11 +6,9 @@ using Alletor.Framework;
 using Alletor.Framework.Config;
 
 using AM.Protocol;
-using AM.Protocol.Controls;
 using AM.Protocol.Dsp;
 using AM.Protocol.Parameters;
 using AM.Gui.Properties;
-using AM.Device;
 
 namespace AM.Gui.Controls
 {

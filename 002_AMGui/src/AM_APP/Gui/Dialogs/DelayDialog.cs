@@ -24,7 +24,7 @@ namespace AM.Gui.Dialogs
         public DelayDialog(int chanIndex)
             : this()
         {
-            delay2Control1.SetBlockInformation(ChannelTypes.OutputChannel, chanIndex);
+            delay2Control1.SetBlockInformation(ChannelTypes.Output, chanIndex);
         }
 
 		/// <summary> 

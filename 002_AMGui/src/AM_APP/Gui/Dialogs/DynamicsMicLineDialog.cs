@@ -28,7 +28,7 @@ namespace AM.Gui.Dialogs
         public DynamicsMicLineDialog(int chanIndex)
             : this()
         {
-            dynamicsMicLineControl.SetBlockInformation(ChannelTypes.InputChannel, chanIndex);
+            dynamicsMicLineControl.SetBlockInformation(ChannelTypes.MicLineInput, chanIndex);
         }
 
 		/// <summary> 

@@ -28,7 +28,7 @@ namespace AM.Gui.Dialogs
         public DynamicsOutputDialog(int chanIndex)
             : this()
         {
-            dynamicsOutputControl.SetBlockInformation(ChannelTypes.OutputChannel, chanIndex);
+            dynamicsOutputControl.SetBlockInformation(ChannelTypes.Output, chanIndex);
         }
 
 		/// <summary> 

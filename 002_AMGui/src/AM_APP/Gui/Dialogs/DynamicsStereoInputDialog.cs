@@ -31,7 +31,7 @@ namespace AM.Gui.Dialogs
         public DynamicsStereoInputDialog(int chanIndex)
             : this()
         {
-            dynamicsStereoInputControl.SetBlockInformation(ChannelTypes.InputStereoChannel, chanIndex);
+            dynamicsStereoInputControl.SetBlockInformation(ChannelTypes.StereoInput, chanIndex);
         }
 
 		/// <summary> 

@@ -25,7 +25,7 @@ namespace AM.Gui.Dialogs
         public InputEqMicLineDialog(int chanIndex)
             : this()
         {
-            inputEqControl.SetBlockInformation(ChannelTypes.InputChannel, chanIndex);
+            inputEqControl.SetBlockInformation(ChannelTypes.MicLineInput, chanIndex);
         }
 
 		/// <summary> 

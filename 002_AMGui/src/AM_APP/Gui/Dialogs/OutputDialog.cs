@@ -28,7 +28,7 @@ namespace AM.Gui.Dialogs
         public OutputDialog(int chanIndex)
             : this()
         {
-            outputControl.SetBlockInformation(ChannelTypes.OutputChannel, chanIndex);
+            outputControl.SetBlockInformation(ChannelTypes.Output, chanIndex);
         }
 
 		/// <summary> 

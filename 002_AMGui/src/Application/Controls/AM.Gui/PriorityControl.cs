@@ -406,7 +406,7 @@ namespace AM.Gui.Controls
             this.comboChimes.Name = "comboChimes";
             this.comboChimes.Size = new System.Drawing.Size(173, 25);
             this.comboChimes.TabIndex = 22;
-            this.comboChimes.ValidationRule = Alletor.Framework.Controls.EditValidationRule.NoValidation;
+            this.comboChimes.ValidationRule = Alletor.Framework.Controls.EditValidationRule.None;
             // 
             // comboBell
             // 
@@ -415,7 +415,7 @@ namespace AM.Gui.Controls
             this.comboBell.Name = "comboBell";
             this.comboBell.Size = new System.Drawing.Size(173, 25);
             this.comboBell.TabIndex = 20;
-            this.comboBell.ValidationRule = Alletor.Framework.Controls.EditValidationRule.NoValidation;
+            this.comboBell.ValidationRule = Alletor.Framework.Controls.EditValidationRule.None;
             // 
             // comboMicLine8
             // 
@@ -424,7 +424,7 @@ namespace AM.Gui.Controls
             this.comboMicLine8.Name = "comboMicLine8";
             this.comboMicLine8.Size = new System.Drawing.Size(173, 25);
             this.comboMicLine8.TabIndex = 18;
-            this.comboMicLine8.ValidationRule = Alletor.Framework.Controls.EditValidationRule.NoValidation;
+            this.comboMicLine8.ValidationRule = Alletor.Framework.Controls.EditValidationRule.None;
             // 
             // comboMicLine7
             // 
@@ -433,7 +433,7 @@ namespace AM.Gui.Controls
             this.comboMicLine7.Name = "comboMicLine7";
             this.comboMicLine7.Size = new System.Drawing.Size(173, 25);
             this.comboMicLine7.TabIndex = 16;
-            this.comboMicLine7.ValidationRule = Alletor.Framework.Controls.EditValidationRule.NoValidation;
+            this.comboMicLine7.ValidationRule = Alletor.Framework.Controls.EditValidationRule.None;
             // 
             // comboMicLine6
             // 
@@ -442,7 +442,7 @@ namespace AM.Gui.Controls
             this.comboMicLine6.Name = "comboMicLine6";
             this.comboMicLine6.Size = new System.Drawing.Size(173, 25);
             this.comboMicLine6.TabIndex = 14;
-            this.comboMicLine6.ValidationRule = Alletor.Framework.Controls.EditValidationRule.NoValidation;
+            this.comboMicLine6.ValidationRule = Alletor.Framework.Controls.EditValidationRule.None;
             // 
             // comboMicLine5
             // 
@@ -451,7 +451,7 @@ namespace AM.Gui.Controls
             this.comboMicLine5.Name = "comboMicLine5";
             this.comboMicLine5.Size = new System.Drawing.Size(173, 25);
             this.comboMicLine5.TabIndex = 12;
-            this.comboMicLine5.ValidationRule = Alletor.Framework.Controls.EditValidationRule.NoValidation;
+            this.comboMicLine5.ValidationRule = Alletor.Framework.Controls.EditValidationRule.None;
             // 
             // comboMicLine4
             // 
@@ -460,7 +460,7 @@ namespace AM.Gui.Controls
             this.comboMicLine4.Name = "comboMicLine4";
             this.comboMicLine4.Size = new System.Drawing.Size(173, 25);
             this.comboMicLine4.TabIndex = 10;
-            this.comboMicLine4.ValidationRule = Alletor.Framework.Controls.EditValidationRule.NoValidation;
+            this.comboMicLine4.ValidationRule = Alletor.Framework.Controls.EditValidationRule.None;
             // 
             // comboMicLine3
             // 
@@ -469,7 +469,7 @@ namespace AM.Gui.Controls
             this.comboMicLine3.Name = "comboMicLine3";
             this.comboMicLine3.Size = new System.Drawing.Size(173, 25);
             this.comboMicLine3.TabIndex = 8;
-            this.comboMicLine3.ValidationRule = Alletor.Framework.Controls.EditValidationRule.NoValidation;
+            this.comboMicLine3.ValidationRule = Alletor.Framework.Controls.EditValidationRule.None;
             // 
             // comboMicLine2
             // 
@@ -478,7 +478,7 @@ namespace AM.Gui.Controls
             this.comboMicLine2.Name = "comboMicLine2";
             this.comboMicLine2.Size = new System.Drawing.Size(173, 25);
             this.comboMicLine2.TabIndex = 6;
-            this.comboMicLine2.ValidationRule = Alletor.Framework.Controls.EditValidationRule.NoValidation;
+            this.comboMicLine2.ValidationRule = Alletor.Framework.Controls.EditValidationRule.None;
             // 
             // comboMicLine1
             // 
@@ -487,7 +487,7 @@ namespace AM.Gui.Controls
             this.comboMicLine1.Name = "comboMicLine1";
             this.comboMicLine1.Size = new System.Drawing.Size(173, 25);
             this.comboMicLine1.TabIndex = 4;
-            this.comboMicLine1.ValidationRule = Alletor.Framework.Controls.EditValidationRule.NoValidation;
+            this.comboMicLine1.ValidationRule = Alletor.Framework.Controls.EditValidationRule.None;
             // 
             // labelThreshold
             // 

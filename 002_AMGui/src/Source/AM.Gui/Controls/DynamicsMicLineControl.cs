@@ -135,7 +135,7 @@ namespace AM.Gui.Controls
 
          switch (status)
          {
-            case DeviceStatus.Connected:
+            case DeviceStatus.Online:
                break;
 
             // Reset meters when not connected.
@@ -199,7 +199,7 @@ namespace AM.Gui.Controls
          dynamicsControl.compressorGraph.UpdateGraph(cb);
          ignoreGraphEvents = false;
 
-         NotifyObserver(DspBlockTypes.CompressorBlock);
+         NotifyObserver(DspBlockTypes.Compressor);
          TransmitDspBlock(cb);
       }
 

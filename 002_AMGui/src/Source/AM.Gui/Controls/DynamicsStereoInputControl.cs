@@ -137,7 +137,7 @@ namespace AM.Gui.Controls
     {
       base.OnDeviceStatusChanged( status );
 
-      if ( status != DeviceStatus.ClipLiveConnected )
+      if ( status != DeviceStatus.Online )
       {
         this.dynamicsControl.metreIn.Value = 0.0;
         this.dynamicsControl.metreGR.Value = 0.0;

@@ -110,9 +110,9 @@ namespace AM.Gui.Controls
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FirmwareParameterControl));
 			this.labelComms = new System.Windows.Forms.Label();
 			this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
-			this.comboBoxControl1 = new AM.Gui.ComboBoxControl();
-			this.updateButton = new AM.Gui.CommandButton();
-			this.cancelButton = new AM.Gui.CommandButton();
+			this.comboBoxControl1 = new AM.Gui.Controls.ComboBoxControl();
+			this.updateButton = new AM.Gui.Controls.CommandButton();
+			this.cancelButton = new AM.Gui.Controls.CommandButton();
 			this.label1 = new System.Windows.Forms.Label();
 			this.label2 = new System.Windows.Forms.Label();
 			((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();
@@ -136,7 +136,7 @@ namespace AM.Gui.Controls
 			this.comboBoxControl1.Name = "comboBoxControl1";
 			this.comboBoxControl1.Size = new System.Drawing.Size(379, 25);
 			this.comboBoxControl1.TabIndex = 0;
-			this.comboBoxControl1.ValidationRule = Alletor.Framework.Controls.EditValidationRule.NotEmpty;
+			this.comboBoxControl1.ValidationRule = Alletor.Framework.Controls.EditValidationRule.NonNull;
 			// 
 			// updateButton
 			// 
@@ -206,11 +206,11 @@ namespace AM.Gui.Controls
 
 		#region Fields
 		private System.ComponentModel.IContainer components;
-		private AM.Gui.ComboBoxControl comboBoxControl1;
+		private AM.Gui.Controls.ComboBoxControl comboBoxControl1;
 		private System.Windows.Forms.Label labelComms;
 		private System.ComponentModel.BackgroundWorker backgroundWorker1;
-		private AM.Gui.CommandButton updateButton;
-		private AM.Gui.CommandButton cancelButton;
+		private AM.Gui.Controls.CommandButton updateButton;
+		private AM.Gui.Controls.CommandButton cancelButton;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Label label2;
 		#endregion

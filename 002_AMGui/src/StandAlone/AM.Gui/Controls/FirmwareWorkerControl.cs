@@ -10,7 +10,6 @@ using AM.Protocol;
 using AM.Gui.Localisation;
 using AM.Protocol.Firmware;
 using AM.Services;
-using Alletor.Framework.Observers;
 using ICSharpCode.SharpZipLib.Zip;
 using Alletor.Framework;
 
@@ -172,7 +171,7 @@ namespace AM.Gui.Controls
 				// send nfd packet...
 				DeviceCommsData comms = new DeviceCommsData();
 				comms.Packet = adavPackets[i];
-				comms.Verb = DeviceCommsVerb.Notify;
+				comms.Verb = DeviceCommsVerb.ACTION_FIRMWARE_UPLOAD;
 				commsService.Notify(comms);
 				Thread.Sleep(100);
 			}
@@ -183,7 +182,7 @@ namespace AM.Gui.Controls
 				// send nfm packet...
 				DeviceCommsData comms = new DeviceCommsData();
 				comms.Packet = microPackets[i];
-				comms.Verb = DeviceCommsVerb.Notify;
+				comms.Verb = DeviceCommsVerb.ACTION_FIRMWARE_UPLOAD;
 				commsService.Notify(comms);
 				Thread.Sleep(100);
 			}

@@ -5,14 +5,11 @@ using System.Windows.Forms;
 using Alletor.Framework.Controls;
 using AM.Protocol.Dsp;
 using AM.Gui.Localisation;
-using AM.Protocol.Feature;
 using AM.Services;
 using AM.Protocol;
-using AM.Protocol.Preset;
 using Alletor.Framework.Dialogs;
 using Alletor.Framework;
 using AM.Protocol.Usb;
-using Alletor.Framework.Observers;
 using AM.Protocol.Config;
 
 namespace AM.Gui.Controls
@@ -203,7 +200,7 @@ namespace AM.Gui.Controls
 
             switch (status)
             {
-                case DeviceStatus.Connect:
+                case DeviceStatus.Online:
                     break;
                 
                 default:
@@ -258,11 +255,11 @@ namespace AM.Gui.Controls
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OutputControl));
 			this.labelTrim = new System.Windows.Forms.Label();
-			this.polarityButton = new AM.Gui.LedButton();
-			this.meterControlLeft = new AM.Gui.MetreControl();
-			this.knobTrim = new AM.Gui.KnobSmallEditorControl();
-			this.muteButton = new AM.Gui.LedButton();
-			this.meterControlRight = new AM.Gui.MetreControl();
+			this.polarityButton = new AM.Gui.Controls.LedButton();
+			this.meterControlLeft = new AM.Gui.Controls.MetreControl();
+			this.knobTrim = new AM.Gui.Controls.KnobSmallEditorControl();
+			this.muteButton = new AM.Gui.Controls.LedButton();
+			this.meterControlRight = new AM.Gui.Controls.MetreControl();
 			((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();
 			this.SuspendLayout();
 			// 
@@ -282,7 +279,7 @@ namespace AM.Gui.Controls
 			// 
 			this.polarityButton.Activated = false;
 			this.polarityButton.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("polarityButton.BackgroundImage")));
-			this.polarityButton.Colour = AM.Gui.LedButton.LedColour.Blue;
+			this.polarityButton.Colour = AM.Gui.Controls.LedButton.LedColour.Blue;
 			this.polarityButton.CommandText = "IdInvert";
 			this.polarityButton.Location = new System.Drawing.Point(140, 56);
 			this.polarityButton.Name = "polarityButton";
@@ -318,7 +315,7 @@ namespace AM.Gui.Controls
 			// 
 			this.muteButton.Activated = false;
 			this.muteButton.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("muteButton.BackgroundImage")));
-			this.muteButton.Colour = AM.Gui.LedButton.LedColour.Red;
+			this.muteButton.Colour = AM.Gui.Controls.LedButton.LedColour.Red;
 			this.muteButton.CommandText = "IdMute";
 			this.muteButton.Location = new System.Drawing.Point(140, 206);
 			this.muteButton.Name = "muteButton";
@@ -373,11 +370,11 @@ namespace AM.Gui.Controls
 		#region Fields
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Label labelTrim;
-		private AM.Gui.LedButton polarityButton;
-		private AM.Gui.MetreControl meterControlLeft;
-		private AM.Gui.KnobSmallEditorControl knobTrim;
-		private AM.Gui.LedButton muteButton;
-		private AM.Gui.MetreControl meterControlRight;
+		private AM.Gui.Controls.LedButton polarityButton;
+		private AM.Gui.Controls.MetreControl meterControlLeft;
+		private AM.Gui.Controls.KnobSmallEditorControl knobTrim;
+		private AM.Gui.Controls.LedButton muteButton;
+		private AM.Gui.Controls.MetreControl meterControlRight;
 		#endregion
 	}
 }

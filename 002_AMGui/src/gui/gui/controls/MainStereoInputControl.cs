@@ -49,23 +49,23 @@ namespace AM.Gui.Controls
         this.stereoInputButton3.Activated = false;
         this.stereoInputButton4.Activated = false;
         this.stereoOffButton.Activated = false;
-        if (bgmChannel == ParamActiveBgm.BgmChannel.Stereo1)
+        if (bgmChannel == ParamActiveBgm.BgmChannel.BGM_1)
         {
           this.stereoInputButton1.Activated = true;
         }            
-        else if (bgmChannel == ParamActiveBgm.BgmChannel.Stereo2)
+        else if (bgmChannel == ParamActiveBgm.BgmChannel.BGM_2)
         {
           this.stereoInputButton2.Activated = true;
         }           
-        else if (bgmChannel == ParamActiveBgm.BgmChannel.Stereo3)
+        else if (bgmChannel == ParamActiveBgm.BgmChannel.BGM_3)
         {
           this.stereoInputButton3.Activated = true;
         }          
-        else if(bgmChannel == ParamActiveBgm.BgmChannel.Stereo4)
+        else if(bgmChannel == ParamActiveBgm.BgmChannel.BGM_4)
         {
           this.stereoInputButton4.Activated = true;
         }
-        else if(bgmChannel == ParamActiveBgm.BgmChannel.None)
+        else if(bgmChannel == ParamActiveBgm.BgmChannel.BGM_OFF)
         {
           this.stereoOffButton.Activated = true;
         }
@@ -75,7 +75,7 @@ namespace AM.Gui.Controls
     private void OnStereoInputButton1Click(object sender, System.EventArgs e)
     {
        _isBusy = true;
-       this.BgmChannel = ParamActiveBgm.BgmChannel.Stereo1;
+       this.BgmChannel = ParamActiveBgm.BgmChannel.BGM_1;
        this.OnValueChanged(e);
        _isBusy = false;
     }
@@ -83,7 +83,7 @@ namespace AM.Gui.Controls
     private void OnStereoInputButton2Click(object sender, System.EventArgs e)
     {
       _isBusy = true;
-      this.BgmChannel = ParamActiveBgm.BgmChannel.Stereo2;
+      this.BgmChannel = ParamActiveBgm.BgmChannel.BGM_2;
       this.OnValueChanged(e);
       _isBusy = false;
     }
@@ -91,7 +91,7 @@ namespace AM.Gui.Controls
     private void OnStereoInputButton3Click(object sender, System.EventArgs e)
     {
       _isBusy = true;
-      this.BgmChannel = ParamActiveBgm.BgmChannel.Stereo3;
+      this.BgmChannel = ParamActiveBgm.BgmChannel.BGM_3;
       this.OnValueChanged(e);
       _isBusy = false;
     }
@@ -99,7 +99,7 @@ namespace AM.Gui.Controls
     private void OnStereoInputButton4Click(object sender, System.EventArgs e)
     {
       _isBusy = true;
-      this.BgmChannel = ParamActiveBgm.BgmChannel.Stereo4;
+      this.BgmChannel = ParamActiveBgm.BgmChannel.BGM_4;
       this.OnValueChanged(e);
       _isBusy = false;
     }
@@ -107,7 +107,7 @@ namespace AM.Gui.Controls
     private void OnStereoInputButtonOffClick(object sender, System.EventArgs e)
     {
       _isBusy = true;
-      this.BgmChannel = ParamActiveBgm.BgmChannel.None;
+      this.BgmChannel = ParamActiveBgm.BgmChannel.BGM_OFF;
       this.OnValueChanged(e);
       _isBusy = false;
     }

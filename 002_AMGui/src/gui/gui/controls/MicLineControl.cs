@@ -192,7 +192,7 @@ namespace AM.Gui.Controls
       this.editValue.Size = new System.Drawing.Size(55, 20);
       this.editValue.TabIndex = 2;
       this.editValue.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-      this.editValue.ValidationRule = Alletor.Framework.Controls.NumericValidationRule.RangeCheck;
+      this.editValue.ValidationRule = Alletor.Framework.Controls.NumericValidationRule.BetweenMinAndMax;
       // 
       // metre
       // 

@@ -75,8 +75,8 @@ namespace AM.Gui.Controls
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SendConfigOrOfflineControl));
 			this.backPanelControl1 = new AM.Gui.Controls.BackPanelControl();
 			this.labelPrompt = new System.Windows.Forms.Label();
-			this.btnSend = new Alletor.Framework.Controls.CommandButton();
-			this.btnOffline = new Alletor.Framework.Controls.CommandButton();
+			this.btnSend = new AM.Gui.Controls.CommandButton();
+			this.btnOffline = new AM.Gui.Controls.CommandButton();
 			this.labelSend = new System.Windows.Forms.Label();
 			this.labelRetrieve = new System.Windows.Forms.Label();
 			((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();

@@ -77,8 +77,8 @@ namespace AM.Gui.Controls
 			this.backPanelControl1 = new AM.Gui.Controls.BackPanelControl();
 			this.labelRetrieve = new System.Windows.Forms.Label();
 			this.labelSend = new System.Windows.Forms.Label();
-			this.btnRetreive = new Alletor.Framework.Controls.CommandButton();
-			this.btnSend = new Alletor.Framework.Controls.CommandButton();
+			this.btnRetreive = new AM.Gui.Controls.CommandButton();
+			this.btnSend = new AM.Gui.Controls.CommandButton();
 			this.labelPrompt = new System.Windows.Forms.Label();
 			((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();
 			this.SuspendLayout();

@@ -5,7 +5,6 @@ using System.IO.Ports;
 using System.Windows.Forms;
 
 using Alletor.Framework.Controls;
-using Alletor.Framework.Helpers;
 
 namespace AM.Gui.Controls
 {

@@ -8,6 +8,7 @@ namespace AM.Protocol.Firmware
     /// </summary>
     public class UsbPacketNfd : BaseUsbPacket
     {
+        public const string COMMAND_ID = UsbDataStream.PACKET_NFD;
         public const int MAXIMUM_DATA_LENGTH = 64;
 
         private UInt16 _startAddr;
@@ -76,5 +77,15 @@ namespace AM.Protocol.Firmware
                 return pkt.ToByteStream();
             }
         }
+    }
+}
+
+namespace AM.Protocol.Usb
+{
+    /// <summary>
+    /// The ADAV4604 firmware NFD packet under the name the USB packet layer (and DeviceCommsService) uses.
+    /// </summary>
+    public class UsbPacketNfd : AM.Protocol.Firmware.UsbPacketNfd
+    {
     }
 }

@@ -37,7 +37,7 @@ namespace AM.Protocol.Parameters
 
         public override byte GetParameterIndex()
         {
-            return (byte)AppParams.PARAM_FRONT_PANEL_EN;
+            return (byte)AppParams.PARAM_FRONT_PANEL_ENABLE;
         }
 
         public ParamFrontPanelEnable(byte[] byteStream)

@@ -51,7 +51,7 @@ namespace AM.Protocol.Parameters
 
         public override byte GetParameterIndex()
         {
-            return (byte)AppParams.PARAM_PRIORITY_MON_SIG_LEVEL;
+            return (byte)AppParams.PARAM_PRIORITY_MONITOR_SIGLEVEL;
         }
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace AM.Protocol.Parameters
 
         public override byte GetParameterIndex()
         {
-            return (byte)AppParams.PARAM_VCA_INPUT_EN;
+            return (byte)AppParams.PARAM_VCA_INPUT_ENABLE;
         }
 
         public ParamVcaInputEnable(byte[] byteStream)

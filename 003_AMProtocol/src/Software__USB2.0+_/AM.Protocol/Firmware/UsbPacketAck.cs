@@ -1,12 +1,14 @@
 using AM.Protocol.Usb;
 
-namespace AM.Protocol.Firmware
+namespace AM.Protocol.Usb
 {
     /// <summary>
     /// ACK packet.
     /// </summary>
     public class UsbPacketAck : BaseUsbPacket
     {
+        public const string COMMAND_ID = UsbDataStream.PACKET_ACK;
+
         public UsbPacketAck()
         {
             _cmdStr = "ACK";

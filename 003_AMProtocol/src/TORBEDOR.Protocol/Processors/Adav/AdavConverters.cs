@@ -1,6 +1,6 @@
 using System;
 
-namespace TORBEDOR.Protocol.Processors.Adav
+namespace AM.Protocol.Processors.Adav
 {
     public static class AdavConverters
     {

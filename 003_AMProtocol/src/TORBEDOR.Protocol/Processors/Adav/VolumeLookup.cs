@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 
-namespace TORBEDOR.Protocol.Processors.Adav
+namespace AM.Protocol.Processors.Adav
 {
     public static class VolumeLookup
     {

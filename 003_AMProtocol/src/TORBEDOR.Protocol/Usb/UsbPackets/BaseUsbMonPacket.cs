@@ -1,6 +1,6 @@
-using TORBEDOR.Protocol.Processors.Adav;
+using AM.Protocol.Processors.Adav;
 
-namespace TORBEDOR.Protocol.Usb
+namespace AM.Protocol.Usb
 {
     public class BaseUsbMonPacket : BaseUsbPacket
     {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-namespace TORBEDOR.Protocol.Usb
+namespace AM.Protocol.Usb
 {
     public static class PacketFactory
     {

@@ -1,9 +1,10 @@
-using Dsp = TORBEDOR.Protocol.Dsp;
+using Dsp = AM.Protocol.Dsp;
 
-namespace TORBEDOR.Protocol.Usb
+namespace AM.Protocol.Usb
 {
     public class UsbPacketDbr : BaseUsbPacket
     {
+        public const string COMMAND_ID = UsbDataStream.PACKET_DBR;
         public const int MAXIMUM_DATA_LENGTH = 63;
 
         byte[] _data;

@@ -1,9 +1,10 @@
 using System;
 
-namespace TORBEDOR.Protocol.Usb
+namespace AM.Protocol.Usb
 {
     public class UsbPacketDbw : BaseUsbPacket, INonVolatilePacket
     {
+        public const string COMMAND_ID = UsbDataStream.PACKET_DBW;
         public const byte DBW_SINGLE_SEGMENT = 0x00;
         public const byte DBW_MULTI_SEGMENT_START = 0xFF;
         public const byte DBW_MULTI_SEGMENT_CONTINUE = 0xFE;

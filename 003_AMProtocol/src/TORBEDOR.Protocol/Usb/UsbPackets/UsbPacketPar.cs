@@ -1,7 +1,8 @@
-namespace TORBEDOR.Protocol.Usb
+namespace AM.Protocol.Usb
 {
     public class UsbPacketPar : BaseUsbPacket
     {
+        public const string COMMAND_ID = UsbDataStream.PACKET_PAR;
         public const int MAXIMUM_DATA_LENGTH = 66;
 
         byte _paramId;

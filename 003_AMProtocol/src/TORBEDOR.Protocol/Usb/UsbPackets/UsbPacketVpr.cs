@@ -1,10 +1,11 @@
 using System;
-using AP = TORBEDOR.Protocol.Parameters;
+using AP = AM.Protocol.Parameters;
 
-namespace TORBEDOR.Protocol.Usb
+namespace AM.Protocol.Usb
 {
     public class UsbPacketVpr : BaseUsbPacket
     {
+        public const string COMMAND_ID = UsbDataStream.PACKET_VPR;
         public const int MAXIMUM_DATA_LENGTH = 64;
 
         UsbDataStream _dataStream;

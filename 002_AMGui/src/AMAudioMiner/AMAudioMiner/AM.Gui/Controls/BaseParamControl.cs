@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using AM.Protocol.Usb;
 using AM.Services;
 using Alletor.Framework.Config;
-using Alletor.Framework.WinformsApplication;
+using static Alletor.Framework.WinformsApplication;
 
 namespace AM.Gui.Controls
 {
@@ -15,7 +15,7 @@ namespace AM.Gui.Controls
 
             DeviceCommsData data = new DeviceCommsData();
             data.Packet = pkt;
-            data.Verb = DeviceCommsVerb.CommitNonvolatile;
+            data.Verb = DeviceCommsVerb.ACTION_ONLINE_PARAMETER_WRITE;
 
             List<DeviceCommsData> dataList = new List<DeviceCommsData>(1);
             dataList.Add(data);

@@ -7,8 +7,7 @@ using AM.Protocol.Config;
 using AM.Protocol.Usb;
 using AM.Services;
 using Alletor.Framework.Config;
-using Alletor.Framework.UserInterface;
-using Alletor.Framework.WinformsApplication;
+using static Alletor.Framework.WinformsApplication;
 using System.Threading;
 
 
@@ -67,7 +66,7 @@ namespace AM.Gui.Controls
 
                 // send the packet then wait for it to finish
                 commsData.Packet = allPackets[i];
-                commsData.Verb = DeviceCommsVerb.WriteActiveConfiguration;
+                commsData.Verb = DeviceCommsVerb.ACTION_CONFIG_DOWNLOAD;
                 blockFlag = true;
 
                 commsService.Notify(commsData);

@@ -10,8 +10,7 @@ using AM.Protocol.Parameters;
 using AM.Protocol.Usb;
 using AM.Services;
 using Alletor.Framework.Config;
-using Alletor.Framework.UserInterface;
-using Alletor.Framework.WinformsApplication;
+using static Alletor.Framework.WinformsApplication;
 
 namespace AM.Gui.Controls
 {
@@ -70,7 +69,7 @@ namespace AM.Gui.Controls
 
                 // send the packet then wait for it to finish
                 commsData.Packet = allPackets[i];
-                commsData.Verb = DeviceCommsVerb.ReadActiveConfiguration;
+                commsData.Verb = DeviceCommsVerb.ACTION_CONFIG_UPLOAD;
                 blockFlag = true;
 
                 commsService.Notify(commsData);
@@ -99,7 +98,7 @@ namespace AM.Gui.Controls
                 config.IsModified = true;
 
                 // apply the parameter to the uhi
-                var fw = (FrameWindow) ServiceControlManager.FrameWindow;
+                var fw = (FrameWindow) Alletor.Framework.WinformsApplication.FrameWindow;
 	            fw.mainMixerControl.ApplyReceivedParameter(par, true);
             }
 

@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
-using Alletor.Framework.Gui;
 using AM.Protocol.Dsp;
 using AM.Protocol.Config;
-using AM.Services.Connection;
-using AM.Services.Misc;
 using AM.Services;
 using T = AM.Gui.Dialogs;
 using AMDocument = AM.Protocol.Config.AM;
@@ -261,15 +258,15 @@ namespace AM.Gui.Controls
         {
             switch (chanType)
             {
-                case ChannelTypes.MicLineChan:
+                case ChannelTypes.MicLineInput:
                     this.SetMicLineBlockButton(chanIndex, blockType);
                     break;
 
-                case ChannelTypes.StereoChan:
+                case ChannelTypes.StereoInput:
                     this.SetStereoBlockButton(chanIndex, blockType);
                     break;
 
-                case ChannelTypes.OutputChan:
+                case ChannelTypes.Output:
                     this.SetOutputBlockButton(chanIndex, blockType);
                     break;
 
@@ -299,26 +296,26 @@ namespace AM.Gui.Controls
         {
             for (int i = 0; i < 8; i++)
             {
-                SetMicLineBlockButton(i + 1, DspBlockTypes.FilterBlock);
-                SetMicLineBlockButton(i + 1, DspBlockTypes.CompressorBlock);
-                SetMicLineBlockButton(i + 1, DspBlockTypes.InputBlock);
+                SetMicLineBlockButton(i + 1, DspBlockTypes.Filter);
+                SetMicLineBlockButton(i + 1, DspBlockTypes.Compressor);
+                SetMicLineBlockButton(i + 1, DspBlockTypes.Trim);
             }
 
             for (int i = 0; i < 4; i++)
             {
-                SetStereoBlockButton(i + 1, DspBlockTypes.FilterBlock);
+                SetStereoBlockButton(i + 1, DspBlockTypes.Filter);
                 SetStereoBlockButton(i + 1, DspBlockTypes.StCompressor);
-                SetStereoBlockButton(i + 1, DspBlockTypes.InputBlock);
+                SetStereoBlockButton(i + 1, DspBlockTypes.Trim);
             }
 
 
             for (int i = 0; i < 3; i++)
             {
-                SetOutputBlockButton(i + 1, DspBlockTypes.CompressorBlock);
-                SetOutputBlockButton(i + 1, DspBlockTypes.VolumeBlock);
-                SetOutputBlockButton(i + 1, DspBlockTypes.DelayBlock);
-                SetOutputBlockButton(i + 1, DspBlockTypes.FilterBlock);
-                SetOutputBlockButton(i + 1, DspBlockTypes.CrossoverBlock);
+                SetOutputBlockButton(i + 1, DspBlockTypes.Compressor);
+                SetOutputBlockButton(i + 1, DspBlockTypes.Volume);
+                SetOutputBlockButton(i + 1, DspBlockTypes.Delay);
+                SetOutputBlockButton(i + 1, DspBlockTypes.Filter);
+                SetOutputBlockButton(i + 1, DspBlockTypes.Crossover);
             }
         }
 
@@ -332,7 +329,7 @@ namespace AM.Gui.Controls
 
             switch (block)
             {
-                case DspBlockTypes.FilterBlock:
+                case DspBlockTypes.Filter:
                     if (doc.MicLineChannels[index - 1].FilterBlocks[0].Bypass)
                     {
                         state = ProcessingButton.ProcessingState.Bypassed;
@@ -357,7 +354,7 @@ namespace AM.Gui.Controls
 
                     break;
 
-                case DspBlockTypes.CompressorBlock:
+                case DspBlockTypes.Compressor:
                     if (doc.MicLineChannels[index - 1].CompressorBlocks[0].CompressorEnabled)
                         state = ProcessingButton.ProcessingState.Active;
                     else
@@ -377,7 +374,7 @@ namespace AM.Gui.Controls
                     }
                     break;
 
-                case DspBlockTypes.InputBlock:
+                case DspBlockTypes.Trim:
                     state = ProcessingButton.ProcessingState.Active;
 
                     switch (index)
@@ -409,7 +406,7 @@ namespace AM.Gui.Controls
 
             switch (block)
             {
-                case DspBlockTypes.FilterBlock:
+                case DspBlockTypes.Filter:
                     if (doc.StereoChannels[index - 1].FilterBlocks[0].Bypass)
                     {
                         state = ProcessingButton.ProcessingState.Bypassed;
@@ -446,7 +443,7 @@ namespace AM.Gui.Controls
                     }
                     break;
 
-                case DspBlockTypes.InputBlock:
+                case DspBlockTypes.Trim:
                     state = ProcessingButton.ProcessingState.Active;
 
                     switch (index)
@@ -474,7 +471,7 @@ namespace AM.Gui.Controls
 
             switch (block)
             {
-                case DspBlockTypes.CompressorBlock:
+                case DspBlockTypes.Compressor:
                     if (doc.OutputChannels[index - 1].CompressorBlocks[0].CompressorEnabled)
                         state = ProcessingButton.ProcessingState.Active;
                     else
@@ -488,7 +485,7 @@ namespace AM.Gui.Controls
                     }
                     break;
 
-                case DspBlockTypes.VolumeBlock:
+                case DspBlockTypes.Volume:
                     if (doc.OutputChannels[index - 1].VolumeBlocks[0].Muted)
                         state = ProcessingButton.ProcessingState.Muted;
                     else
@@ -502,7 +499,7 @@ namespace AM.Gui.Controls
                     }
                     break;
 
-                case DspBlockTypes.DelayBlock:
+                case DspBlockTypes.Delay:
                     if (doc.OutputChannels[index - 1].DelayBlocks[0].Bypass)
                         state = ProcessingButton.ProcessingState.Bypassed;
                     else
@@ -516,7 +513,7 @@ namespace AM.Gui.Controls
                     }
                     break;
 
-                case DspBlockTypes.CrossoverBlock: case DspBlockTypes.FilterBlock:
+                case DspBlockTypes.Crossover: case DspBlockTypes.Filter:
                     if (doc.OutputChannels[index - 1].FilterBlocks[0].Bypass &&
                         doc.OutputChannels[index - 1].FilterBlocks[6].Bypass &&
                         doc.OutputChannels[index - 1].CrossoverBlocks[0].Bypass &&
@@ -565,12 +562,12 @@ namespace AM.Gui.Controls
                 {
                     block.CompressorEnabled = !block.CompressorEnabled;
 
-                    SetBlockInformation(ChannelTypes.MicLineChan, cIndex);
+                    SetBlockInformation(ChannelTypes.MicLineInput, cIndex);
                     TransmitDspBlock(block);
                 }
 
-                ProcessingObserverService.NotifyService(ChannelTypes.MicLineChan, cIndex,
-                    DspBlockTypes.CompressorBlock);
+                ProcessingObserverService.NotifyService(ChannelTypes.MicLineInput, cIndex,
+                    DspBlockTypes.Compressor);
 
                 return;
             }
@@ -594,12 +591,12 @@ namespace AM.Gui.Controls
                 foreach (FilterBlock block in doc.MicLineChannels[cIndex - 1].FilterBlocks)
                 {
                     block.Bypass = !block.Bypass;
-                    SetBlockInformation(ChannelTypes.MicLineChan, cIndex);
+                    SetBlockInformation(ChannelTypes.MicLineInput, cIndex);
                     TransmitDspBlock(block);
                 }
 
-                ProcessingObserverService.NotifyService(ChannelTypes.MicLineChan, cIndex,
-                    DspBlockTypes.FilterBlock);
+                ProcessingObserverService.NotifyService(ChannelTypes.MicLineInput, cIndex,
+                    DspBlockTypes.Filter);
 
                 return;
             }
@@ -634,11 +631,11 @@ namespace AM.Gui.Controls
                 {
                     block.CompressorEnabled = !block.CompressorEnabled;
 
-                    SetBlockInformation(ChannelTypes.StereoChan, cIndex);
+                    SetBlockInformation(ChannelTypes.StereoInput, cIndex);
                     this.TransmitDspBlock(block);
                 }
 
-                ProcessingObserverService.NotifyService(ChannelTypes.StereoChan, cIndex,
+                ProcessingObserverService.NotifyService(ChannelTypes.StereoInput, cIndex,
                     DspBlockTypes.StCompressor);
 
                 return;
@@ -660,12 +657,12 @@ namespace AM.Gui.Controls
                 foreach (FilterBlock block in doc.StereoChannels[cIndex - 1].FilterBlocks)
                 {
                     block.Bypass = !block.Bypass;
-                    SetBlockInformation(ChannelTypes.StereoChan, cIndex);
+                    SetBlockInformation(ChannelTypes.StereoInput, cIndex);
                     this.TransmitDspBlock(block);
                 }
 
-                ProcessingObserverService.NotifyService(ChannelTypes.StereoChan, cIndex,
-                    DspBlockTypes.FilterBlock);
+                ProcessingObserverService.NotifyService(ChannelTypes.StereoInput, cIndex,
+                    DspBlockTypes.Filter);
 
                 return;
             }
@@ -701,21 +698,21 @@ namespace AM.Gui.Controls
                     foreach (FilterBlock block in doc.OutputChannels[i + j].FilterBlocks)
                     {
                         block.Bypass = set;
-                        SetBlockInformation(ChannelTypes.OutputChan, i + j + 1);
+                        SetBlockInformation(ChannelTypes.Output, i + j + 1);
                         this.TransmitDspBlock(block);
                     }
 
                     foreach (CrossoverBlock block in doc.OutputChannels[i + j].CrossoverBlocks)
                     {
                         block.Bypass = set;
-                        SetBlockInformation(ChannelTypes.OutputChan, i + j + 1);
+                        SetBlockInformation(ChannelTypes.Output, i + j + 1);
                         this.TransmitDspBlock(block);
                     }
 
-                    ProcessingObserverService.NotifyService(ChannelTypes.OutputChan, i + j + 1,
-                        DspBlockTypes.FilterBlock);
-                    ProcessingObserverService.NotifyService(ChannelTypes.OutputChan, i + j + 1,
-                        DspBlockTypes.CrossoverBlock);
+                    ProcessingObserverService.NotifyService(ChannelTypes.Output, i + j + 1,
+                        DspBlockTypes.Filter);
+                    ProcessingObserverService.NotifyService(ChannelTypes.Output, i + j + 1,
+                        DspBlockTypes.Crossover);
                 } 
 
                 return;
@@ -744,12 +741,12 @@ namespace AM.Gui.Controls
                     foreach (DelayBlock block in doc.OutputChannels[i + j].DelayBlocks)
                     {
                         block.Bypass = !block.Bypass;
-                        SetBlockInformation(ChannelTypes.OutputChan, i + j + 1);
+                        SetBlockInformation(ChannelTypes.Output, i + j + 1);
                         this.TransmitDspBlock(block);
                     }
 
-                    ProcessingObserverService.NotifyService(ChannelTypes.OutputChan, i + j + 1,
-                        DspBlockTypes.DelayBlock);
+                    ProcessingObserverService.NotifyService(ChannelTypes.Output, i + j + 1,
+                        DspBlockTypes.Delay);
                 } 
 
                 return;
@@ -778,12 +775,12 @@ namespace AM.Gui.Controls
                     foreach (CompressorBlock block in doc.OutputChannels[i + j].CompressorBlocks)
                     {
                         block.CompressorEnabled = !block.CompressorEnabled;
-                        SetBlockInformation(ChannelTypes.OutputChan, i + j + 1);
+                        SetBlockInformation(ChannelTypes.Output, i + j + 1);
                         this.TransmitDspBlock(block);
                     }
 
-                    ProcessingObserverService.NotifyService(ChannelTypes.OutputChan, i + j + 1,
-                        DspBlockTypes.CompressorBlock);
+                    ProcessingObserverService.NotifyService(ChannelTypes.Output, i + j + 1,
+                        DspBlockTypes.Compressor);
                 }
 
                 return;
@@ -813,12 +810,12 @@ namespace AM.Gui.Controls
                     foreach (VolumeBlock block in doc.OutputChannels[i + j].VolumeBlocks)
                     {
                         block.Muted = !block.Muted;
-                        SetBlockInformation(ChannelTypes.OutputChan, i + j + 1);
+                        SetBlockInformation(ChannelTypes.Output, i + j + 1);
                         this.TransmitDspBlock(block);
                     }
 
-                    ProcessingObserverService.NotifyService(ChannelTypes.OutputChan, i + j + 1,
-                        DspBlockTypes.VolumeBlock);
+                    ProcessingObserverService.NotifyService(ChannelTypes.Output, i + j + 1,
+                        DspBlockTypes.Volume);
                 }
 
                 return;

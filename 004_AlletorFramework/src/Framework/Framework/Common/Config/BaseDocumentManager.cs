@@ -86,9 +86,6 @@ namespace Alletor.Framework.Config
                 {
                     BaseConfigDocument document = OpenConfigDocument(dlg.FileName);
 
-                    if (document != null)
-                        OnDocumentOpened(this, document);
-
                     return document;
                 }
                 catch (System.InvalidOperationException)

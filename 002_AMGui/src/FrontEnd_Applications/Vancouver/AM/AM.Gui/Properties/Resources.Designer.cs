@@ -180,9 +180,9 @@ namespace AM.Gui.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap VelriNex {
+        internal static System.Drawing.Bitmap AlletorSVL {
             get {
-                object obj = ResourceManager.GetObject("VelriNex", resourceCulture);
+                object obj = ResourceManager.GetObject("AlletorSVL", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

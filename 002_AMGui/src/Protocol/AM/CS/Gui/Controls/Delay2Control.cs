@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using Alletor.Framework;
-using Alletor.Framework.Tools;
 using Alletor.Framework.Config;
-using Alletor.Framework.Licensing;
 
 using AM.Protocol;
 using AM.Protocol.Dsp;
@@ -25,7 +23,7 @@ namespace AM.Gui.Controls
 	public class Delay2Control : BaseDspControl
 	{
 		private bool blockButtonFlag = false;
-		private DelayBlock.DelayUnits currentUnits = DelayBlock.DelayUnits.DELAYUNITS_SAMPLES;
+		private DelayBlock.DelayUnits currentUnits = DelayBlock.DelayUnits.Samples;
 
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Label labelDelay;
@@ -152,7 +150,7 @@ namespace AM.Gui.Controls
 			updownTemp.Visible = false;
 			labelTemp.Visible = false;
 			bypassButton.Activated = true;
-			SetControlToUnits(DelayBlock.DelayUnits.DELAYUNITS_MILLISECS, 0, 25);
+			SetControlToUnits(DelayBlock.DelayUnits.Millisecs, 0, 25);
 		}
 
 		/// <summary>
@@ -172,46 +170,46 @@ namespace AM.Gui.Controls
 
 			if (sender == buttonDelaySamples)
 			{
-				if (currentUnits == DelayBlock.DelayUnits.DELAYUNITS_SAMPLES)
+				if (currentUnits == DelayBlock.DelayUnits.Samples)
 				{
 					buttonDelaySamples.Activated = true;
 				}
 				else
 				{
-					SetControlToUnits(DelayBlock.DelayUnits.DELAYUNITS_SAMPLES, GetDelayInSamples(), tempCelcius);
+					SetControlToUnits(DelayBlock.DelayUnits.Samples, GetDelayInSamples(), tempCelcius);
 				}
 			}
 			else if (sender == buttonDelayTime)
 			{
-				if (currentUnits == DelayBlock.DelayUnits.DELAYUNITS_MILLISECS)
+				if (currentUnits == DelayBlock.DelayUnits.Millisecs)
 				{
 					buttonDelayTime.Activated = true;
 				}
 				else
 				{
-					SetControlToUnits(DelayBlock.DelayUnits.DELAYUNITS_MILLISECS, GetDelayInSamples(), tempCelcius);
+					SetControlToUnits(DelayBlock.DelayUnits.Millisecs, GetDelayInSamples(), tempCelcius);
 				}
 			}
 			else if (sender == buttonDelayMetres)
 			{
-				if (currentUnits == DelayBlock.DelayUnits.DELAYUNITS_METRES)
+				if (currentUnits == DelayBlock.DelayUnits.Metres)
 				{
 					buttonDelayMetres.Activated = true;
 				}
 				else
 				{
-					SetControlToUnits(DelayBlock.DelayUnits.DELAYUNITS_METRES, GetDelayInSamples(), tempCelcius);
+					SetControlToUnits(DelayBlock.DelayUnits.Metres, GetDelayInSamples(), tempCelcius);
 				}
 			}
 			else if (sender == buttonDelayFeet)
 			{
-				if (currentUnits == DelayBlock.DelayUnits.DELAYUNITS_FEET)
+				if (currentUnits == DelayBlock.DelayUnits.Feet)
 				{
 					buttonDelayFeet.Activated = true;
 				}
 				else
 				{
-					SetControlToUnits(DelayBlock.DelayUnits.DELAYUNITS_FEET, GetDelayInSamples(), tempCelcius);
+					SetControlToUnits(DelayBlock.DelayUnits.Feet, GetDelayInSamples(), tempCelcius);
 				}
 			}
 			blockButtonFlag = false;
@@ -227,11 +225,11 @@ namespace AM.Gui.Controls
 
 			switch(currentUnits)
 			{
-				case DelayBlock.DelayUnits.DELAYUNITS_METRES :
+				case DelayBlock.DelayUnits.Metres :
 					knobDelay.Value = DelayBlock.ConvertSamplesDelayToMetres(GetDelayInSamples(), updownTemp.NumericValue);
 					break;
 
-				case DelayBlock.DelayUnits.DELAYUNITS_FEET :
+				case DelayBlock.DelayUnits.Feet :
 					knobDelay.Value = DelayBlock.ConvertSamplesDelayToFeet(GetDelayInSamples(), updownTemp.NumericValue);
 					break;
 
@@ -294,7 +292,7 @@ namespace AM.Gui.Controls
 
 
 			// Notify other windows
-			NotifyObserver(DspBlockTypes.UNEQ);
+			NotifyObserver(DspBlockTypes.Delay);
 		}
 
 		/// <summary>
@@ -307,16 +305,16 @@ namespace AM.Gui.Controls
 
 			switch (currentUnits)
 			{
-				case DelayBlock.DelayUnits.DELAYUNITS_SAMPLES :
+				case DelayBlock.DelayUnits.Samples :
 					return (Convert.ToInt32(knobDelay.Value));
 
-				case DelayBlock.DelayUnits.DELAYUNITS_MILLISECS :
+				case DelayBlock.DelayUnits.Millisecs :
 					return (DelayBlock.ConvertMillisecsToSamplesDelay(knobDelay.Value));
 
-				case DelayBlock.DelayUnits.DELAYUNITS_METRES :
+				case DelayBlock.DelayUnits.Metres :
 					return (DelayBlock.ConvertMetresToSamplesDelay(knobDelay.Value, celcius));
 
-				case DelayBlock.DelayUnits.DELAYUNITS_FEET :
+				case DelayBlock.DelayUnits.Feet :
 					return (DelayBlock.ConvertFeetToSamplesDelay(knobDelay.Value, celcius));
 			}
 			return (0);
@@ -333,7 +331,7 @@ namespace AM.Gui.Controls
 		{
 			switch (units)
 			{
-				case DelayBlock.DelayUnits.DELAYUNITS_SAMPLES :
+				case DelayBlock.DelayUnits.Samples :
 				{
 					blockUpdateFlag = true;
 					// Use delay in samples
@@ -352,7 +350,7 @@ namespace AM.Gui.Controls
 					break;
 				}
 
-				case DelayBlock.DelayUnits.DELAYUNITS_MILLISECS :
+				case DelayBlock.DelayUnits.Millisecs :
 				{
 					blockUpdateFlag = true;
 					// Use delay in Milliseconds
@@ -371,7 +369,7 @@ namespace AM.Gui.Controls
 					break;
 				}
 
-				case DelayBlock.DelayUnits.DELAYUNITS_METRES :
+				case DelayBlock.DelayUnits.Metres :
 				{
 					blockUpdateFlag = true;
 					// Use delay in Metres
@@ -390,7 +388,7 @@ namespace AM.Gui.Controls
 					break;
 				}
 				
-				case DelayBlock.DelayUnits.DELAYUNITS_FEET :
+				case DelayBlock.DelayUnits.Feet :
 				{
 					// Use delay in Feet
 					blockUpdateFlag = true;
@@ -557,7 +555,7 @@ namespace AM.Gui.Controls
 			this.updownTemp.NumericEditControl.TabIndex = 0;
 			this.updownTemp.NumericEditControl.Text = "0";
 			this.updownTemp.NumericEditControl.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-			this.updownTemp.NumericEditControl.ValidationRule = Alletor.Framework.Controls.NumericValidationRule.All;
+			this.updownTemp.NumericEditControl.ValidationRule = Alletor.Framework.Controls.NumericValidationRule.BetweenMinAndMax;
 			this.updownTemp.NumericValue = 0;
 			this.updownTemp.Size = new System.Drawing.Size(83, 26);
 			this.updownTemp.TabIndex = 24;

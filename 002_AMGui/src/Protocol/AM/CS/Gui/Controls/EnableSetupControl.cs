@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Alletor.Framework;
 using Alletor.Framework.Config;
 using AM.Protocol.Config;
-using Alletor.Framework.Licensing;
 
 namespace AM.Gui.Controls
 {

@@ -1,0 +1,28 @@
+using AM.Gui.Controls;
+using AM.Gui.Localisation;
+using AM.Services;
+
+namespace AM.Gui.Commands
+{
+    /// <summary>
+    /// Offers to send the opened document to the device when the device is online.
+    /// </summary>
+    public class DownloadConfig : Alletor.Framework.Commands.BaseCommand
+    {
+        public override bool Execute()
+        {
+            if (DeviceStatusData.DeviceInfoSet.DeviceStatus != DeviceStatus.Online)
+                return false;
+
+            SendConfigOrOfflineControl prompt = new SendConfigOrOfflineControl();
+            CommandHelper.ShowDialog(prompt, Strings.IdDownloadConfig);
+
+            if (prompt.Result == SendConfigOrOfflineResult.SendConfig)
+                CommandHelper.ShowDialog(new DownloadConfigControl(), Strings.IdDownloadConfigToDevice);
+            else if (prompt.Result == SendConfigOrOfflineResult.GoOffline)
+                new DeviceOffline().Execute();
+
+            return true;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace AM.Gui.Commands
+{
+    public class ViewIOChannels : Alletor.Framework.Commands.BaseCommand
+    {
+        public override bool Execute()
+        {
+            new AM.Gui.Dialogs.ProcessingDialog().ShowDialog();
+            return true;
+        }
+    }
+}
