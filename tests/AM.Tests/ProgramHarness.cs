@@ -97,11 +97,12 @@ namespace AM.Tests
 
 		public void Dispose()
 		{
-			answerTimer.Dispose();
-			Documents.ConfigDocument.IsModified = false;
 			if (Status == DeviceStatus.Online)
 				new AM.Gui.Commands.DeviceOffline().Execute();
+			Documents.ConfigDocument.IsModified = false;
+			AnswerMessage(DialogResult.No);
 			Frame.Close();
+			answerTimer.Dispose();
 			Frame.Dispose();
 			UsbLibrary.UsbHidDevices.PluggedIn = true;
 		}

@@ -1,3 +1,6 @@
+using System.Windows.Forms;
+using Alletor.Framework;
+using Alletor.Framework.Services;
 using AM.Gui.Controls;
 using AM.Gui.Localisation;
 using AM.Services;
@@ -13,10 +16,17 @@ namespace AM.Gui.Commands
 
         public override bool Execute()
         {
-            if (!CommandHelper.SendToDevice(DeviceCommsVerb.ACTION_ONLINE))
-                return false;
+            // while going online and sending or retrieving, the sync service would copy the device's values into
+            // the document and the mixer before they are sent, and the monitor requests would slow the transfer
+            ServiceControlManager services = WinformsApplication.ServiceControlManager;
+            bool paused = services.PauseService<DeviceSyncService>();
+            paused &= services.PauseService<DeviceMonitorService>();
+            if (!paused)
+                WinformsApplication.SystemMessageBox.Show(Strings.IdFailedToSuspendService, Strings.IdSystemMessage, MessageBoxButtons.OK);
 
-            if (SendOrRetrieveConfig)
+            bool online = CommandHelper.SendToDevice(DeviceCommsVerb.ACTION_ONLINE);
+
+            if (online && SendOrRetrieveConfig)
             {
                 SendOrRetrieveConfigControl prompt = new SendOrRetrieveConfigControl();
                 CommandHelper.ShowDialog(prompt, Strings.IdGoOnline);
@@ -27,7 +37,12 @@ namespace AM.Gui.Commands
                     CommandHelper.ShowDialog(new UploadConfigControl(), Strings.IdUploadConfig);
             }
 
-            return true;
+            bool resumed = services.ResumeService<DeviceSyncService>();
+            resumed &= services.ResumeService<DeviceMonitorService>();
+            if (!resumed)
+                WinformsApplication.SystemMessageBox.Show(Strings.IdFailedToResumeService, Strings.IdSystemMessage, MessageBoxButtons.OK);
+
+            return online;
         }
     }
 }

@@ -1,3 +1,4 @@
+using Alletor.Framework;
 using AM.Gui.Controls;
 using AM.Gui.Localisation;
 using AM.Services;
@@ -14,6 +15,9 @@ namespace AM.Gui.Commands
             if (DeviceStatusData.DeviceInfoSet.DeviceStatus != DeviceStatus.Online)
                 return false;
 
+            // the sync service would copy the device's values into the opened document before it is sent
+            WinformsApplication.ServiceControlManager.PauseService<DeviceSyncService>();
+
             SendConfigOrOfflineControl prompt = new SendConfigOrOfflineControl();
             CommandHelper.ShowDialog(prompt, Strings.IdDownloadConfig);
 
@@ -22,6 +26,7 @@ namespace AM.Gui.Commands
             else if (prompt.Result == SendConfigOrOfflineResult.GoOffline)
                 new DeviceOffline().Execute();
 
+            WinformsApplication.ServiceControlManager.ResumeService<DeviceSyncService>();
             return true;
         }
     }

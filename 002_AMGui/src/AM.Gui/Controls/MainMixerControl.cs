@@ -869,6 +869,9 @@ namespace AM.Gui.Controls {
 		public override void OnUpdate() {
 			var g = (AM.Protocol.Config.AM)Document;
 
+			// Device readings queued while the document was being opened must not overwrite it.
+			RestartSyncProtectionCounter();
+
 			editZone.Text = g.Parameters.ZoneName.ZoneName;
 
 			// Mic inputs.

@@ -84,25 +84,25 @@ namespace AM.Gui.Controls
 			AM.Protocol.Config.AM document  = (AM.Protocol.Config.AM)Document;
 			int              chan = chanIndex - 1;
 
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[0].EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[1].EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[2].EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[3].EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
+			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[0].EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
+			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[1].EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
+			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[2].EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
+			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[3].EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
 
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[0].Frequency = knobFreq1.Value;
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[1].Frequency = knobFreq4.Value;
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[2].Frequency = knobFreq1.Value;
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[3].Frequency = knobFreq4.Value;
+			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[0].Frequency = knobFreq1.Value;
+			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[1].Frequency = knobFreq4.Value;
+			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[2].Frequency = knobFreq1.Value;
+			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[3].Frequency = knobFreq4.Value;
 
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[0].Gain = knobGain1.Value;
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[1].Gain = knobGain4.Value;
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[2].Gain = knobGain1.Value;
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[3].Gain = knobGain4.Value;
+			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[0].Gain = knobGain1.Value;
+			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[1].Gain = knobGain4.Value;
+			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[2].Gain = knobGain1.Value;
+			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[3].Gain = knobGain4.Value;
 
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[0].Bypass = bypassButton.Activated;
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[1].Bypass = bypassButton.Activated;
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[2].Bypass = bypassButton.Activated;
-			((BasicChannelAM)document.MicLineChannels[chan]).FilterBlocks[3].Bypass = bypassButton.Activated;
+			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[0].Bypass = bypassButton.Activated;
+			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[1].Bypass = bypassButton.Activated;
+			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[2].Bypass = bypassButton.Activated;
+			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[3].Bypass = bypassButton.Activated;
 
 			return true;
 		}

@@ -23,6 +23,10 @@ namespace AM.Gui.Controls
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+
+			// The send prompt runs under the Send button: keep the buttons on top so that they show and take the clicks.
+			this.btnSend.BringToFront();
+			this.btnOffline.BringToFront();
 		}
 
 		public override void OnInitialUpdate()

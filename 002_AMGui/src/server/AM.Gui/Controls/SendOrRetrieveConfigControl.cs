@@ -24,6 +24,10 @@ namespace AM.Gui.Controls
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+
+			// The prompts can run under the buttons (wider fonts): keep the buttons on top so that they take the clicks.
+			this.btnSend.BringToFront();
+			this.btnRetreive.BringToFront();
 		}
 
 		public override void OnInitialUpdate()

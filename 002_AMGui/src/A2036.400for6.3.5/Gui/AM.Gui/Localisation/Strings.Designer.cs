@@ -684,7 +684,7 @@ namespace AM.Gui.Localisation {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Retrieve device configuration and start active monitoring.
+        ///   Looks up a localized string similar to Go Offline.
         /// </summary>
         public static string IdGoOffline {
             get {

@@ -130,9 +130,6 @@ namespace Alletor.Framework.Config
 
         public virtual bool OnOpenDocument(string pathName)
         {
-            DeleteContents();
-            isModified = true;
-
             XmlTextReader reader = null;
             try
             {
@@ -141,6 +138,10 @@ namespace Alletor.Framework.Config
 
                 XmlSerializer XmlSerializer = new XmlSerializer(WinformsApplication.DocumentManager.ConfigDocumentType);
                 object deserializedObject = XmlSerializer.Deserialize(reader);
+
+                // only once the file has been read, so that a file that is not a config leaves the document as it was
+                DeleteContents();
+                isModified = true;
 
                 BindingFlags flags = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public;
                 PropertyInfo[] props = deserializedObject.GetType().GetProperties(flags);
