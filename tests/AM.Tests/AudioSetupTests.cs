@@ -13,6 +13,7 @@ using AM.Protocol.Parameters;
 using AM.Protocol.Usb;
 using AM.Services;
 using Xunit;
+using static AM.Tests.ProgramHarness;
 
 namespace AM.Tests
 {
@@ -312,17 +313,6 @@ namespace AM.Tests
 		{
 			Send(DeviceCommsVerb.ACTION_ONLINE_PARAMETER_WRITE, new ParamVirtualVolumeValue { VVValueReference = volume, VVValue = value }.GetParamWritePacket());
 			Send(DeviceCommsVerb.ACTION_ONLINE_PARAMETER_WRITE, new ParamVirtualVolumeFlags { VVFlagsReference = flags, VVFlags = 0 }.GetParamWritePacket());
-		}
-
-		private static BaseUsbPacket Send(DeviceCommsVerb verb, BaseUsbPacket packet)
-		{
-			bool done = false;
-			BaseUsbPacket reply = null;
-			DeviceCommsData data = new DeviceCommsData { Verb = verb, Packet = packet };
-			data.CompletionRoutine += (p, ok) => { reply = p; done = true; };
-			WinformsApplication.ServiceControlManager.GetService<DeviceCommsService>().Notify(data);
-			Assert.True(ProgramHarness.WaitFor(() => done));
-			return reply;
 		}
 
 		#endregion

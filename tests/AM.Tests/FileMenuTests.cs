@@ -10,6 +10,7 @@ using AM.Protocol.Parameters;
 using AM.Services;
 using Microsoft.Win32;
 using Xunit;
+using static AM.Tests.ProgramHarness;
 using FrameworkStrings = Alletor.Framework.Localisation.Strings;
 using Strings = AM.Gui.Localisation.Strings;
 
@@ -318,25 +319,6 @@ namespace AM.Tests
 		private static byte Volume(Control mixer, int channel)
 		{
 			return ((AM.Gui.Controls.MicLineControl)Find(mixer, "micLineControl" + channel)).ValueAsParameterVolume;
-		}
-
-		private static Control Find(Control parent, string name)
-		{
-			return parent.Controls.Find(name, true).First();
-		}
-
-		/// <summary>Runs a protected event method of the control (OnClick, OnValidated, OnLostFocus) as the user's action does.</summary>
-		private static void Raise(Control control, string method)
-		{
-			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
-		}
-
-		/// <summary>Types the value into the control's edit box and leaves it.</summary>
-		private static void Type(Control owner, string value)
-		{
-			Control edit = Find(owner, "editValue");
-			edit.Text = value;
-			Raise(edit, "OnValidated");
 		}
 
 		#endregion

@@ -10,6 +10,7 @@ using AM.Protocol.Usb;
 using AM.Services;
 using UsbLibrary;
 using Xunit;
+using static AM.Tests.ProgramHarness;
 using Resources = AM.Gui.Properties.Resources;
 using Strings = AM.Gui.Localisation.Strings;
 
@@ -234,31 +235,6 @@ namespace AM.Tests
 			return (BaseParameter)typeof(AMParameters).GetProperty(name).GetValue(parameters);
 		}
 
-		private static Control Find(Control parent, string name)
-		{
-			return parent.Controls.Find(name, true).First();
-		}
-
-		/// <summary>Runs a protected event method of the control (OnClick, OnValidated, OnLostFocus) as the user's action does.</summary>
-		private static void Raise(Control control, string method)
-		{
-			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
-		}
-
-		/// <summary>Types the value into the control's edit box and leaves it.</summary>
-		private static void Type(Control owner, string value)
-		{
-			Control edit = Find(owner, "editValue");
-			edit.Text = value;
-			Raise(edit, "OnValidated");
-		}
-
-		private static void DeviceMenu(ProgramHarness program, string text)
-		{
-			ToolStripMenuItem device = (ToolStripMenuItem)program.Frame.MainMenuStrip.Items[2];
-			device.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
-		}
-
 		/// <summary>Answers the send-or-retrieve question with the button, and follows the progress dialog after it.</summary>
 		private void AnswerPrompt(ProgramHarness program, string button)
 		{
@@ -299,18 +275,6 @@ namespace AM.Tests
 		private static string Data(BaseParameter parameter)
 		{
 			return Data(parameter.GetParamWritePacket());
-		}
-
-		/// <summary>The parameter as the device holds it, read with a PAR through the comms service; null if the read fails.</summary>
-		private static BaseParameter ReadBack(BaseParameter parameter)
-		{
-			BaseUsbPacket reply = null;
-			bool done = false;
-			DeviceCommsData data = new DeviceCommsData { Verb = DeviceCommsVerb.ACTION_ONLINE_PARAMETER_READ, Packet = parameter.GetParamReadPacket() };
-			data.CompletionRoutine += (packet, ok) => { reply = packet; done = true; };
-			WinformsApplication.ServiceControlManager.GetService<DeviceCommsService>().Notify(data);
-			Assert.True(ProgramHarness.WaitFor(() => done));
-			return reply == null ? null : BaseParameter.CreateParameterFromPar((UsbPacketPar)reply);
 		}
 
 		/// <summary>Writes the parameter straight to the stand-in device through a handle of our own (a PAW in 65-byte reports).</summary>

@@ -1,11 +1,15 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Alletor.Framework;
 using Alletor.Framework.Config;
 using AM.Gui.Windows;
+using AM.Protocol.Parameters;
+using AM.Protocol.Usb;
 using AM.Services;
+using Xunit;
 
 namespace AM.Tests
 {
@@ -87,6 +91,52 @@ namespace AM.Tests
 				Pump(20);
 			}
 			return true;
+		}
+
+		/// <summary>Sends the request to the device through the comms service and waits for its completion; returns the reply (null on failure).</summary>
+		public static BaseUsbPacket Send(DeviceCommsVerb verb, BaseUsbPacket packet)
+		{
+			bool done = false;
+			BaseUsbPacket reply = null;
+			DeviceCommsData data = new DeviceCommsData { Verb = verb, Packet = packet };
+			data.CompletionRoutine += (p, ok) => { reply = p; done = true; };
+			WinformsApplication.ServiceControlManager.GetService<DeviceCommsService>().Notify(data);
+			Assert.True(WaitFor(() => done));
+			return reply;
+		}
+
+		/// <summary>The parameter as the device holds it, read with a PAR; null if the read fails.</summary>
+		public static BaseParameter ReadBack(BaseParameter parameter)
+		{
+			UsbPacketPar reply = Send(DeviceCommsVerb.ACTION_ONLINE_PARAMETER_READ, parameter.GetParamReadPacket()) as UsbPacketPar;
+			return reply == null ? null : BaseParameter.CreateParameterFromPar(reply);
+		}
+
+		/// <summary>Clicks the item of the Device menu.</summary>
+		public static void DeviceMenu(ProgramHarness program, string text)
+		{
+			ToolStripMenuItem device = (ToolStripMenuItem)program.Frame.MainMenuStrip.Items[2];
+			device.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
+		}
+
+		public static Control Find(Control parent, string name)
+		{
+			return parent.Controls.Find(name, true).First();
+		}
+
+		/// <summary>Runs a protected event method of the control (OnClick, OnValidated, OnLostFocus) as the user's action does.</summary>
+		public static void Raise(Control control, string method)
+		{
+			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
+		/// <summary>Types the value into the control's edit box and leaves it; returns what the box then shows.</summary>
+		public static string Type(Control owner, string value)
+		{
+			Control edit = Find(owner, "editValue");
+			edit.Text = value;
+			Raise(edit, "OnValidated");
+			return edit.Text;
 		}
 
 		/// <summary>The device status as the status service last found it.</summary>

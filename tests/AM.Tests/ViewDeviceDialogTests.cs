@@ -10,6 +10,7 @@ using AM.Protocol.Usb;
 using AM.Services;
 using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
+using static AM.Tests.ProgramHarness;
 using Strings = AM.Gui.Localisation.Strings;
 
 namespace AM.Tests
@@ -231,36 +232,10 @@ namespace AM.Tests
 			((ToolStripMenuItem)program.Frame.MainMenuStrip.Items[1]).DropDownItems[index].PerformClick();
 		}
 
-		private static void DeviceMenu(ProgramHarness program, string text)
-		{
-			ToolStripMenuItem device = (ToolStripMenuItem)program.Frame.MainMenuStrip.Items[2];
-			device.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
-		}
-
 		private static uint Count(Control box)
 		{
 			uint count;
 			return uint.TryParse(box.Text, out count) ? count : 0;
-		}
-
-		private static Control Find(Control parent, string name)
-		{
-			return parent.Controls.Find(name, true).First();
-		}
-
-		/// <summary>Runs a protected event method of the control (OnClick, OnValidated) as the user's action does.</summary>
-		private static void Raise(Control control, string method)
-		{
-			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
-		}
-
-		/// <summary>Types the value into the knob's edit box and presses Enter; returns what the box then shows.</summary>
-		private static string Type(Control knob, string value)
-		{
-			Control edit = Find(knob, "editValue");
-			edit.Text = value;
-			Raise(edit, "OnValidated");
-			return edit.Text;
 		}
 
 		/// <summary>The document was modified and the device holds each parameter as the document does (read back with a PAR).</summary>
@@ -275,17 +250,6 @@ namespace AM.Tests
 		{
 			byte[] stream = parameter.GetParamWritePacket().ByteStream;
 			return stream.Skip(8).Take(stream.Length - 11).ToArray();
-		}
-
-		private static BaseParameter ReadBack(BaseParameter parameter)
-		{
-			BaseUsbPacket reply = null;
-			bool done = false;
-			DeviceCommsData data = new DeviceCommsData { Verb = DeviceCommsVerb.ACTION_ONLINE_PARAMETER_READ, Packet = parameter.GetParamReadPacket() };
-			data.CompletionRoutine += (packet, ok) => { reply = packet; done = true; };
-			WinformsApplication.ServiceControlManager.GetService<DeviceCommsService>().Notify(data);
-			Assert.True(ProgramHarness.WaitFor(() => done));
-			return BaseParameter.CreateParameterFromPar((UsbPacketPar)reply);
 		}
 
 		/// <summary>The firmware chunks (NFD, NFM) the stand-in device has counted.</summary>
