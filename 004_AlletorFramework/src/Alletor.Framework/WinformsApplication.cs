@@ -56,7 +56,16 @@ namespace Alletor.Framework
         public static void InitInstance(BaseFrameWindow frameWindow, object strings, BaseDocumentManager documentManager, SystemMessageBox messageBox)
         {
             InitApplication(frameWindow, strings, documentManager, messageBox);
+            Application.ThreadException += OnThreadException;
             Application.Run(frameWindow);
+        }
+
+        /// <summary>
+        /// Shows the message of an exception thrown in the message loop and lets the application go on.
+        /// </summary>
+        private static void OnThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
+        {
+            systemMessageBox.Show(e.Exception.Message, ApplicationName, MessageBoxButtons.OK);
         }
 
         /// <summary>
