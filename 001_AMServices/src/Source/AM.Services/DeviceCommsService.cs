@@ -394,7 +394,7 @@ namespace AM.Services
 
                 cycles++;
 
-                if (cycles == PACKET_RETRY_COUNT / 2)
+                if (!readComplete && cycles == PACKET_RETRY_COUNT / 2)
                 {
                     rc = ReadDeviceRawResult.RunawayFailure;
                     readComplete = true;
