@@ -59,13 +59,14 @@ namespace AM.Tests
 				Assert.Equal(ProcessingButton.ProcessingState.Bypassed, State(o, "dynamicsStereo3"));
 				foreach (string button in new[] { "eqMicLine2", "outputLineOutput1", "dynamicsStereo3" })
 					Raise(o.Controls.Find(button, true).Single(), "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+
+				Assert.Equal(ProcessingButton.ProcessingState.Bypassed, State(o, "eqMicLine2"));
+				Assert.Equal(ProcessingButton.ProcessingState.Muted, State(o, "outputLineOutput1"));
+				Assert.Equal(ProcessingButton.ProcessingState.Active, State(o, "dynamicsStereo3"));
+				Assert.Equal(bypassed, look("eqMicLine2"));
+				Assert.Equal(active, look("dynamicsStereo3"));
 			}, null);
 
-			Assert.Equal(ProcessingButton.ProcessingState.Bypassed, State(overview, "eqMicLine2"));
-			Assert.Equal(ProcessingButton.ProcessingState.Muted, State(overview, "outputLineOutput1"));
-			Assert.Equal(ProcessingButton.ProcessingState.Active, State(overview, "dynamicsStereo3"));
-			Assert.Equal(bypassed, look("eqMicLine2"));
-			Assert.Equal(active, look("dynamicsStereo3"));
 			Assert.All(doc.MicLineChannels[1].FilterBlocks, f => Assert.True(f.Bypass));
 			Assert.False(doc.MicLineChannels[0].FilterBlocks[0].Bypass);
 			Assert.True(doc.OutputChannels[0].VolumeBlocks[0].Muted && doc.OutputChannels[1].VolumeBlocks[0].Muted);
@@ -100,9 +101,9 @@ namespace AM.Tests
 		[Fact]
 		public void DynamicsDialogsSetTheCompressorOfTheirChannels()
 		{
-			ProcessingControl overview = null;
+			ProcessingButton.ProcessingState state = ProcessingButton.ProcessingState.Bypassed;
 			foreach (string button in new[] { "dynamicsMicLine2", "dynamicsStereo4", "dynamicsLineOutput1" })
-				overview = Open(button, f =>
+				state = Open(button, f =>
 				{
 					Assert.Equal("-12.5", Type(f, "compThreshold", "-12.5"));
 					Raise(f.Controls.Find("bypassButton", true).Single(), "OnClick", EventArgs.Empty);
@@ -112,7 +113,7 @@ namespace AM.Tests
 				doc.OutputChannels[0].CompressorBlocks[0], doc.OutputChannels[1].CompressorBlocks[0] };
 			Assert.All(blocks, b => Assert.True(b.CompressorEnabled && b.Threshold == -12.5));
 			Assert.False(doc.OutputChannels[2].CompressorBlocks[0].CompressorEnabled);
-			Assert.Equal(ProcessingButton.ProcessingState.Active, State(overview, "dynamicsLineOutput1"));
+			Assert.Equal(ProcessingButton.ProcessingState.Active, state);
 			Assert.True(OnDevice(blocks));
 		}
 
@@ -170,7 +171,7 @@ namespace AM.Tests
 		[Fact]
 		public void DelayDialogConvertsUnitsAndClampsTheDelay()
 		{
-			ProcessingControl overview = Open("delayLineOutput1", f =>
+			ProcessingButton.ProcessingState state = Open("delayLineOutput1", f =>
 			{
 				Raise(f.Controls.Find("buttonDelaySamples", true).Single(), "OnClick", EventArgs.Empty);
 				Assert.Equal("5,952", Type(f, "knobDelay", "9999"));
@@ -187,7 +188,7 @@ namespace AM.Tests
 			DelayBlock[] delays = { doc.OutputChannels[0].DelayBlocks[0], doc.OutputChannels[1].DelayBlocks[0] };
 			Assert.All(delays, d => Assert.True(!d.Bypass && d.Delay == DelayBlock.ConvertMetresToSamplesDelay(10, 25)));
 			Assert.True(doc.OutputChannels[2].DelayBlocks[0].Bypass);
-			Assert.Equal(ProcessingButton.ProcessingState.Active, State(overview, "delayLineOutput1"));
+			Assert.Equal(ProcessingButton.ProcessingState.Active, state);
 			Assert.True(OnDevice(delays));
 		}
 
@@ -195,7 +196,7 @@ namespace AM.Tests
 		public void OutputDialogSetsLevelMuteAndPolarityAndShowsTheMetre()
 		{
 			Volume(ParamVirtualVolumeValue.VirtualVolumeValueRef.MASTER, ParamVirtualVolumeFlags.VirtualVolumeFlagsRef.MASTER, 191);
-			ProcessingControl overview = Open("outputAmpOutput1", f =>
+			ProcessingButton.ProcessingState state = Open("outputAmpOutput1", f =>
 			{
 				Assert.Equal(AM.Gui.Localisation.Strings.IdAmplifierOutput, f.Text);
 				Type(f, "knobTrim", "-6");
@@ -208,24 +209,25 @@ namespace AM.Tests
 			OutputChannelAM amp = doc.OutputChannels[2];
 			Assert.True(amp.VolumeBlocks[0].Volume == -6.0 && amp.VolumeBlocks[0].Muted && amp.InvertBlocks[0].Invert);
 			Assert.False(doc.OutputChannels[0].VolumeBlocks[0].Muted || doc.OutputChannels[0].InvertBlocks[0].Invert);
-			Assert.Equal(ProcessingButton.ProcessingState.Muted, State(overview, "outputAmpOutput1"));
+			Assert.Equal(ProcessingButton.ProcessingState.Muted, state);
 			Assert.True(OnDevice(amp.VolumeBlocks[0], amp.InvertBlocks[0]));
 		}
 
 		#region helpers
 
 		/// <summary>
-		/// Opens View ▸ Audio Setup from the menu, left-clicks the overview button and hands the dialog it opens to edit.
+		/// Opens View ▸ Audio Setup from the menu, left-clicks the overview button and hands the dialog it opens to edit;
+		/// returns the state the button shows once that dialog has closed.
 		/// </summary>
-		private ProcessingControl Open(string button, Action<Form> edit)
+		private ProcessingButton.ProcessingState Open(string button, Action<Form> edit)
 		{
-			ProcessingControl overview = null;
+			ProcessingButton.ProcessingState state = ProcessingButton.ProcessingState.Active;
 			AudioSetup(() => ((ToolStripMenuItem)program.Frame.MainMenuStrip.Items[1]).DropDownItems[4].PerformClick(), o =>
 			{
-				overview = o;
 				Raise(o.Controls.Find(button, true).Single(), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+				state = State(o, button);
 			}, edit);
-			return overview;
+			return state;
 		}
 
 		/// <summary>

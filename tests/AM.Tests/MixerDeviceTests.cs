@@ -66,6 +66,11 @@ namespace AM.Tests
 					Assert.True(program.Document.IsModified);
 				}
 
+				// a channel's slider dragged to the top of its track gives its highest volume
+				typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(Find(Find(mixer, "micLineControl1"), "slider"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 0, 0) });
+				Assert.Equal(VirtualVolumeConverter.GetVirtualVolumeFromDb(12), p.VirtualVolumeChan1.VVValue);
+
 				foreach (var edit in edits)
 					Assert.True(ProgramHarness.WaitFor(() => Data(ReadBack(edit.Item2())) == Data(edit.Item2())), edit.Item2().GetType().Name);
 			}, "/NOCONFIG");

@@ -4,7 +4,10 @@ namespace AM.Gui.Commands
     {
         public override bool Execute()
         {
-            new AM.Gui.Dialogs.ProcessingDialog().ShowDialog();
+            using (AM.Gui.Dialogs.ProcessingDialog dialog = new AM.Gui.Dialogs.ProcessingDialog())
+            {
+                dialog.ShowDialog();
+            }
             return true;
         }
     }

@@ -173,7 +173,7 @@ namespace AM.Gui.Controls
 
                 angle = currentAngle;
 
-                if (angle > angleMax && angle < 270) angle = angleMax;
+                if (angle > angleMax && angle <= 270) angle = angleMax;
                 else if (angle > 270 && angle < angleMin) angle = angleMin;
 
                 Invalidate();

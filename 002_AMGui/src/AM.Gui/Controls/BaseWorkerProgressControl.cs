@@ -56,6 +56,8 @@ namespace AM.Gui.Controls
         /// </summary>
         public virtual void OnWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                Alletor.Framework.WinformsApplication.SystemMessageBox.Show(e.Error.Message, Alletor.Framework.WinformsApplication.ApplicationName, MessageBoxButtons.OK);
             ParentForm.Close();
         }
 

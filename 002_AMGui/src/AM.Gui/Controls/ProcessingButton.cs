@@ -50,6 +50,7 @@ namespace AM.Gui.Controls
             set
             {
                 this.commandText = value;
+                this.Invalidate();
             }
         }
 
@@ -165,7 +166,7 @@ namespace AM.Gui.Controls
             this.SuspendLayout();
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.BackgroundImage = Resources.ProcButtonGrey;
+            this.BackgroundImage = Resources.ProcButtonGreen;
             this.Name = "ProcessingButton";
             this.Size = new Size(73, 36);
             this.ResumeLayout(false);

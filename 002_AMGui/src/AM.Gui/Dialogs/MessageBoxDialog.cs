@@ -63,7 +63,7 @@ namespace AM.Gui.Dialogs
                     Controls.Add(button1);
 
                     button1.Top = BUTTON_TOP;
-                    button1.Left = (Width - (button1.Width + 12)) / 2;
+                    button1.Left = (Width - button1.Width) / 2;
 
                     break;
 

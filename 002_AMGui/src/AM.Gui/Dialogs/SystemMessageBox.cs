@@ -6,8 +6,10 @@ namespace AM.Gui.Dialogs
     {
         public override DialogResult Show(string message, string caption, MessageBoxButtons buttons)
         {
-            MessageBoxDialog boxDialog = new MessageBoxDialog(message, caption, buttons);
-            return boxDialog.ShowDialog();
+            using (MessageBoxDialog boxDialog = new MessageBoxDialog(message, caption, buttons))
+            {
+                return boxDialog.ShowDialog();
+            }
         }
     }
 }

@@ -18,8 +18,8 @@ namespace AM.Gui.Controls
 		public KnobLargeBassControl()
 		{
             InitializeComponent();
-            this.minValue = -10;
-            this.maxValue = 10;
+            this.MinValue = -10;
+            this.MaxValue = 10;
             this.editValue.NumericValue = this.maxValue;
         }
 

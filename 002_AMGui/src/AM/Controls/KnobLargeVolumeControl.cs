@@ -17,8 +17,8 @@ namespace AM.Gui.Controls
 		public KnobLargeVolumeControl()
 		{
 			InitializeComponent();
-            this.minValue = -96;
-            this.maxValue = 12;
+            this.MinValue = -96;
+            this.MaxValue = 12;
             this.editValue.NumericValue = this.maxValue;
         }
 

@@ -19,7 +19,7 @@ namespace AM.Gui.Controls
 
 		const int										TRACK_TOP = 21;
 		const int										TRACK_BOTTOM = 191;
-		const int										TRACK_LENGTH = TRACK_BOTTOM - TRACK_TOP;
+		const int										TRACK_LENGTH = TRACK_BOTTOM - TRACK_TOP - 2 * TRACK_OFFSET;
 		const int										TRACK_OFFSET = 4;
 
 		const int										THUMBTRACK_LEFT = 4;
@@ -143,7 +143,7 @@ namespace AM.Gui.Controls
 		public void	SetThumbTrackPosition(double value)
 		{
 			double valueRange = Math.Abs(maxValue - minValue);			
-			double delta = Math.Abs(value - minValue);
+			double delta = Math.Max(0.0, Math.Min(value - minValue, valueRange));
 			double percentage = delta / valueRange;
 
 			thumbTrackPos.Y = (int)(TRACK_BOTTOM  - (percentage * TRACK_LENGTH)) - TRACK_OFFSET;
@@ -192,6 +192,7 @@ namespace AM.Gui.Controls
 			{
 				if(components != null)
 					components.Dispose();
+				thumbTrack.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -33,6 +33,7 @@ namespace AM.Gui.Controls
 			set
 			{
 				this.commandText = value;
+				this.Invalidate();
 			}
 		}
 

@@ -533,6 +533,7 @@ namespace AM.Gui.Controls
                 }
                 TransmitDspBlock(filterBlock);
             }
+            NotifyObserver(DspBlockTypes.Filter);
         }
 
         private void OnFilter7Changed(object sender, EventArgs e)

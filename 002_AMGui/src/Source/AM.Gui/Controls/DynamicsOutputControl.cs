@@ -83,7 +83,7 @@ namespace AM.Gui.Controls
         CompressorBlock comp = ((BasicChannelAM)am.OutputChannels[ chanIndx + i ]).CompressorBlocks[0];
 
         comp.GateRatio = 1.0;
-        comp.GateThreshold = 10.0;
+        comp.GateThreshold = -90.0;
         comp.Attack = this.dynamicsControl.compAttack.Value;
         comp.Release = this.dynamicsControl.compRelease.Value;
         comp.Ratio = this.dynamicsControl.compRatio.Value;

@@ -83,6 +83,7 @@ namespace AM.Gui.Controls
 				BaseContentDialog.OnCloseAction.HideWindow,
 				false);
 			dlg.ShowDialog();
+			dlg.Dispose();
 		}
 
 		#region Disposable Boilerplate

@@ -198,6 +198,13 @@ namespace AM.Gui.Controls
 			{
 				components.Dispose();
 			}
+			// the images unpacked from the package
+			if(disposing && firmwareFiles.Bin != null)
+			{
+				File.Delete(firmwareFiles.Bin);
+				File.Delete(firmwareFiles.Dat);
+				File.Delete(firmwareFiles.Hex);
+			}
 			base.Dispose(disposing);
 		}
 		#endregion

@@ -210,7 +210,7 @@ namespace AM.Gui.Controls.Audio
                 else
                 {
                     if (freq >= _xPoints[i - 1] && freq < _xPoints[i])
-                        return _xPoints[i - 1];
+                        return (freq - _xPoints[i - 1] <= _xPoints[i] - freq) ? _xPoints[i - 1] : _xPoints[i];
                 }
             }
 

@@ -61,7 +61,8 @@ namespace AM.Gui.Controls
             {
                 if (this.backgroundWorker1.CancellationPending)
                 {
-                    break;
+                    e.Cancel = true;
+                    return;
                 }
 
                 // send the packet then wait for it to finish

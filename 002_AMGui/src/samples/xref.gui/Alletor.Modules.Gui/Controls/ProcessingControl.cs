@@ -547,6 +547,7 @@ namespace AM.Gui.Controls
 
             T.MicLineInputDialog iDialog = new AM.Gui.Dialogs.MicLineInputDialog(cIndex);
             iDialog.ShowDialog();
+            iDialog.Dispose();
 
             #endregion
         }
@@ -577,6 +578,7 @@ namespace AM.Gui.Controls
             T.DynamicsMicLineDialog dDialog =
                 new AM.Gui.Dialogs.DynamicsMicLineDialog(cIndex);
             dDialog.ShowDialog();
+            dDialog.Dispose();
 
             #endregion  
         }
@@ -605,6 +607,7 @@ namespace AM.Gui.Controls
 
             T.InputEqMicLineDialog eDialog = new AM.Gui.Dialogs.InputEqMicLineDialog(cIndex);
             eDialog.ShowDialog();
+            eDialog.Dispose();
 
             #endregion
         }
@@ -619,6 +622,7 @@ namespace AM.Gui.Controls
 
             T.StereoInputDialog ssDialog = new AM.Gui.Dialogs.StereoInputDialog(cIndex);
             ssDialog.ShowDialog();
+            ssDialog.Dispose();
             #endregion
         }
 
@@ -645,6 +649,7 @@ namespace AM.Gui.Controls
             T.DynamicsStereoInputDialog dsDialog = new 
                 AM.Gui.Dialogs.DynamicsStereoInputDialog(cIndex);
             dsDialog.ShowDialog();
+            dsDialog.Dispose();
 
             #endregion  
         }
@@ -671,6 +676,7 @@ namespace AM.Gui.Controls
             T.InputEqStereoDialog seDialog = new
                 AM.Gui.Dialogs.InputEqStereoDialog(cIndex);
             seDialog.ShowDialog();
+            seDialog.Dispose();
             #endregion
         }
         #endregion
@@ -721,6 +727,7 @@ namespace AM.Gui.Controls
 
             T.OutputEqDialog oeDialog = new AM.Gui.Dialogs.OutputEqDialog(cIndex);
             oeDialog.ShowDialog();
+            oeDialog.Dispose();
 
             #endregion
         }
@@ -755,6 +762,7 @@ namespace AM.Gui.Controls
 
            T.DelayDialog dDialog = new AM.Gui.Dialogs.DelayDialog(cIndex);
             dDialog.ShowDialog();
+            dDialog.Dispose();
 
             #endregion
         }
@@ -790,6 +798,7 @@ namespace AM.Gui.Controls
             T.DynamicsOutputDialog doDialog = new
                 AM.Gui.Dialogs.DynamicsOutputDialog(cIndex);
             doDialog.ShowDialog();
+            doDialog.Dispose();
 
             #endregion
         }
@@ -824,6 +833,7 @@ namespace AM.Gui.Controls
 
             T.OutputDialog oDialog = new AM.Gui.Dialogs.OutputDialog(cIndex);
             oDialog.ShowDialog();
+            oDialog.Dispose();
             #endregion
         }
         #endregion

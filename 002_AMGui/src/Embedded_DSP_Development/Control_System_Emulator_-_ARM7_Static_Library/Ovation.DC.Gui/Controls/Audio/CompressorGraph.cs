@@ -336,6 +336,7 @@ namespace AM.Gui.Controls.Audio
                                                               NUM_X_POINTS,
                                                               NUM_Y_POINTS));
             graphics.Clip = clipRegion;
+            clipRegion.Dispose();
 
             // set high quality drawing
             graphics.SmoothingMode = SmoothingMode.HighQuality;

@@ -68,7 +68,10 @@ namespace AM.Gui.Controls
 				}
 
 				editValue.MaxValue = this.maxValue;
-				editValue.NumericValue = this.maxValue;
+				if (editValue.NumericValue > this.maxValue)
+				{
+					editValue.NumericValue = this.maxValue;
+				}
 			}
 		}
 
