@@ -179,6 +179,8 @@ namespace AM.Tests
             Assert.Equal(blocks, dbw.Where(p => p.MultiSegmentValue == UsbPacketDbw.DBW_SINGLE_SEGMENT || p.MultiSegmentValue == UsbPacketDbw.DBW_MULTI_SEGMENT_START).Select(Key).OrderBy(k => k));
             Assert.All(write, p => Assert.InRange(p.ByteStream.Length, 11, (int)UsbDataStream.USB_MAX_PACKET_LENGTH));
             Assert.All(dbw, p => Assert.True(p.WriteParamToNVMemory));
+            doc.Parameters.Channel1Priority.WriteParamToNvMemory = true;
+            Assert.True(((UsbPacketPaw)doc.Parameters.Channel1Priority.GetParamWritePacket()).WriteParamToNVMemory);
 
             // the last data byte of a block is the CRC-8 of its data, over all the segments of a compressor
             foreach (IGrouping<string, UsbPacketDbw> block in dbw.GroupBy(Key))
@@ -203,9 +205,11 @@ namespace AM.Tests
             Assert.Equal(150, doc.Parameters.VirtualVolumeChan3.VVValue);
             Assert.Equal(201, doc.Parameters.VirtualVolumeChan2.VVValue);
 
-            par = (UsbPacketPar)PacketFactory.BuildPacket(Reply("PAR", (byte)BaseParameter.AppParams.PARAM_ZONE_NAME, (byte)'H', (byte)'a', (byte)'l', (byte)'l'));
+            // the device keeps the name in 32 bytes, padded with zeros
+            par = (UsbPacketPar)PacketFactory.BuildPacket(Reply("PAR", new byte[] { (byte)BaseParameter.AppParams.PARAM_ZONE_NAME, (byte)'H', (byte)'a', (byte)'l', (byte)'l' }.Concat(new byte[28]).ToArray()));
             doc.SetParameter(BaseParameter.CreateParameterFromPar(par));
-            Assert.StartsWith("Hall", doc.Parameters.ZoneName.ZoneName);
+            Assert.Equal("Hall", doc.Parameters.ZoneName.ZoneName);
+            Assert.Equal((byte)'?', ((UsbPacketPaw)new ParamZoneName { ZoneName = "Zone \u20AC" }.GetParamWritePacket()).Data[5]);
 
             // A device answers DBR with the block header and the block's fields in the layout its DBW carries them
             BasicBlock[] sent =
@@ -377,7 +381,9 @@ namespace AM.Tests
                 image[0xEB80] = 1; image[0xEB81] = 2; image[0xEB82] = 0; image[0xEB83] = 3;
                 File.WriteAllBytes(bin, image);
                 Fw.MicroFirmwareImage micro = new Fw.MicroFirmwareImage { BinFileName = bin };
-                Fw.UsbPacketNfm[] nfm = micro.Compile();
+                Fw.UsbPacketNfm[] nfm;
+                using (new FileStream(bin, FileMode.Open, FileAccess.Read, FileShare.Read))  // read by another at the same time
+                    nfm = micro.Compile();
 
                 byte[] sent = image.Skip(0x1A00).Take(0xD200).ToArray();
                 Assert.Equal(0xD200 / 64 + 2, nfm.Length);

@@ -255,7 +255,7 @@ namespace AM.Protocol.Dsp
 
 			// QFactor
 			double roundedQ = Math.Round(QFactor, 2);
-			uint qFactor = (uint)((roundedQ * 100));
+			uint qFactor = (uint)Math.Round(roundedQ * 100);
 			dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(qFactor));
 
 			// Eq Type

@@ -48,7 +48,7 @@ namespace AM.Protocol.Parameters
                 {
                     sb.Append(Convert.ToChar(par.GetReturnedParameterData(i)));
                 }
-                this.ZoneName = sb.ToString();
+                this.ZoneName = sb.ToString().TrimEnd('\0');
             }
             catch
             {
@@ -60,6 +60,7 @@ namespace AM.Protocol.Parameters
         {
             Usb.UsbPacketPaw packet = new Usb.UsbPacketPaw();
             packet.ParamId = this.GetParameterIndex();
+            packet.WriteParamToNVMemory = this.WriteParamToNvMemory;
 
             byte[] data = new byte[MAX_ZONE_NAME_LENGTH];
             for (int i = 0; i < MAX_ZONE_NAME_LENGTH; i++)
@@ -71,7 +72,8 @@ namespace AM.Protocol.Parameters
                 }
                 else
                 {
-                    data[i] = Convert.ToByte(_zoneName[i]);
+                    // read back with Convert.ToChar(byte): a character beyond that range has no byte of its own
+                    data[i] = _zoneName[i] > byte.MaxValue ? (byte)'?' : Convert.ToByte(_zoneName[i]);
                 }
             }
             packet.Data = data;

@@ -54,7 +54,7 @@ namespace AM.Protocol.Parameters
                 newValue = value;
             }
 
-            return Math.Truncate(newValue);
+            return Math.Round(newValue);
         }
     }
 }

@@ -50,7 +50,7 @@ namespace AM.Protocol.Firmware
 
             try
             {
-                file = File.Open(_fileName, FileMode.Open);
+                file = File.OpenRead(_fileName);
                 reader = new BinaryReader(file);
             }
             catch

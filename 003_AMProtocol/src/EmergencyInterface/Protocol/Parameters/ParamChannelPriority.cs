@@ -152,6 +152,7 @@ namespace AM.Protocol.Parameters
         {
             UsbPacketPaw packet = new UsbPacketPaw();
             packet.ParamId = GetParameterIndex();
+            packet.WriteParamToNVMemory = this.WriteParamToNvMemory;
 
             byte[] temp = new byte[1] { (byte)this.ChannelPriority };
             packet.Data = temp;

@@ -78,6 +78,7 @@ namespace AM.Protocol.Parameters
         {
             UsbPacketPaw packet = new UsbPacketPaw();
             packet.ParamId = GetParameterIndex();
+            packet.WriteParamToNVMemory = this.WriteParamToNvMemory;
             
             byte[] temp = new byte[4];
             UInt32 intermediateData = (UInt32)AdavConverters.ConvertDecibelsToReadbackValueType2(this.PriorityMonitorSignalLevel);

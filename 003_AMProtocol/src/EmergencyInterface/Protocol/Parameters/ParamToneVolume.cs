@@ -124,6 +124,7 @@ namespace AM.Protocol.Parameters
         {
             UsbPacketPaw packet = new UsbPacketPaw();
             packet.ParamId = GetParameterIndex();
+            packet.WriteParamToNVMemory = this.WriteParamToNvMemory;
 
             byte[] temp = new byte[4];
             UInt32 intermediateData = AdavConverters.ConvertDecibelsTo5_23(this.ToneVolume);
