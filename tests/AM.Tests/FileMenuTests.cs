@@ -217,6 +217,13 @@ namespace AM.Tests
 				Assert.Equal(first, program.Documents.MRUList[0]);
 				Assert.DoesNotContain(FileMenuItems(program), text => text.EndsWith(second));
 				Assert.Equal(VirtualVolumeConverter.GetVirtualVolumeFromDb(-3), Volume(mixer, 1));
+
+				// one that is no longer a configuration is refused with the message that Open gives
+				File.WriteAllText(first, "not a configuration");
+				program.Answer(f => { message = Find(f, "messageLabel").Text; f.DialogResult = DialogResult.OK; return true; });
+				FileMenu(program, first);
+				Assert.Equal(string.Format(FrameworkStrings.IdFileNotSupported, "first.amc"), message);
+				Assert.Equal(VirtualVolumeConverter.GetVirtualVolumeFromDb(-3), Volume(mixer, 1));
 			}
 		}
 

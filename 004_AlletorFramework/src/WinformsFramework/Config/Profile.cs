@@ -12,11 +12,12 @@ namespace Alletor.Framework.Config
 
             if (rkey == null)
             {
-                Registry.CurrentUser.CreateSubKey(keyname);
+                Registry.CurrentUser.CreateSubKey(keyname).Close();
                 rkey = Registry.CurrentUser.OpenSubKey(keyname, true);
             }
 
             rkey.SetValue(valueName, value, RegistryValueKind.String);
+            rkey.Close();
         }
 
         public static string ReadString(string profileName, string key, string valueName, string defaultValue)
@@ -31,6 +32,7 @@ namespace Alletor.Framework.Config
             }
 
             object value = rkey.GetValue(valueName);
+            rkey.Close();
             if (value != null)
                 return value.ToString();
 

@@ -87,6 +87,9 @@ namespace Alletor.Framework.Controls
 
         public override bool ValidateControl(ErrorProvider errorProvider)
         {
+            if (!base.ValidateControl(errorProvider))
+                return false;
+
             if (editValidationRule == EditValidationRule.NonNull && 
                 string.IsNullOrEmpty(this.Text))
             {

@@ -57,7 +57,18 @@ namespace Alletor.Framework.Config
             {
                 previousChangedState = newDocument.IsModified;
                 newDocument.IsModified = false;
-                if (!newDocument.OnOpenDocument(pathName))
+                bool opened;
+                try
+                {
+                    opened = newDocument.OnOpenDocument(pathName);
+                }
+                catch
+                {
+                    // the file could not be read: the document keeps its changes, and its prompt to save them
+                    newDocument.IsModified = previousChangedState;
+                    throw;
+                }
+                if (!opened)
                 {
                     if (createdNewDocument)
                         frameWindow.ChildConfigControl.Document = null;

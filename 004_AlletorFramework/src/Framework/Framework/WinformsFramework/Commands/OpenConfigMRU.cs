@@ -17,7 +17,16 @@ namespace Alletor.Framework.Commands
         {
             if (File.Exists(MRU))
             {
-                WinformsApplication.DocumentManager.OpenConfigDocument(MRU);
+                try
+                {
+                    WinformsApplication.DocumentManager.OpenConfigDocument(MRU);
+                }
+                catch (System.InvalidOperationException)
+                {
+                    WinformsApplication.SystemMessageBox.Show(string.Format(Strings.IdFileNotSupported, Path.GetFileName(MRU)),
+                        Strings.IdFileOpenFailure,
+                        MessageBoxButtons.OK);
+                }
             }
             else
             {
