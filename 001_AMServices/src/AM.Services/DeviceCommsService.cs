@@ -256,7 +256,7 @@ namespace AM.Services
 
                                 if (WriteDevice(frames))
                                 {
-                                    usbPacket = new byte[145];
+                                    usbPacket = new byte[UsbDataStream.USB_MAX_PACKET_LENGTH];
                                     ReadDeviceRawResult result = ReadDevice(usbPacket);
 
                                     if (result == ReadDeviceRawResult.ReadFailure || result == ReadDeviceRawResult.MalformedPacketFailure)
@@ -358,24 +358,24 @@ namespace AM.Services
                         // always look at rx[1] forward; byte 0 is implied report id
                         for (int i = 1; i < bufferRx.Length; i++)
                         {
-                            if (rx[i] == 0x7B)
+                            if (rx[i] == UsbDataStream.START_BYTE)
                             {
                                 framing = true;
                                 outSize = 0;
-                                outPacket[outSize++] = 0x7B;
+                                outPacket[outSize++] = UsbDataStream.START_BYTE;
                             }
                             else
                             {
                                 if (framing)
                                 {
-                                    if (outSize < 145)
+                                    if (outSize < UsbDataStream.USB_MAX_PACKET_LENGTH)
                                         outPacket[outSize++] = rx[i];
                                     
-                                    if (outSize == 145 && rx[i] != 0x7D)
+                                    if (outSize == UsbDataStream.USB_MAX_PACKET_LENGTH && rx[i] != UsbDataStream.END_BYTE)
                                     {
                                         framing = false;
                                     }
-                                    else if (rx[i] == 0x7D)
+                                    else if (rx[i] == UsbDataStream.END_BYTE)
                                     {
                                         readComplete = true;
                                         goodPacketFound = true;
@@ -465,7 +465,7 @@ namespace AM.Services
         #region helper classes
         private class CommsFrame
         {
-            public byte[] Frame = new byte[65];
+            public byte[] Frame = new byte[HID_REPORT_SIZE];
         }
         #endregion
 
