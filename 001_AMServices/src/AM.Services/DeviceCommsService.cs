@@ -424,7 +424,7 @@ namespace AM.Services
         
         private bool WriteDevice(CommsFrame[] frames)
         {
-            int bytes = 0;
+            int framesWritten = 0;
             int frame = 0;
 
             for (int i = 0; i < frames.Length; i++)
@@ -449,13 +449,13 @@ namespace AM.Services
                             break;
                     }
                 }
-                bytes++;
+                framesWritten++;
 
                 if (frame < frames.Length)
 					System.Threading.Thread.Sleep(THREAD_SLEEP);
             }
 
-            if (bytes == frames.Length)
+            if (framesWritten == frames.Length)
                 return true;
 
             return false;

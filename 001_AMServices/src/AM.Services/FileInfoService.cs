@@ -50,9 +50,9 @@ namespace AM.Services
 		
 		private string GetAppDir(string subFolder)
 		{
-			string entryAssy = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+			string assemblyDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
-			string finalPath = Path.Combine(entryAssy, subFolder);
+			string finalPath = Path.Combine(assemblyDir, subFolder);
 
 			// make it if it doesn't exist
 			if (! Directory.Exists(finalPath))
