@@ -38,7 +38,7 @@ namespace Alletor.Framework.Controls
 
         protected override void OnKeyUp(KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
                 this.OnValidated(EventArgs.Empty);
 
             base.OnKeyUp(e);
