@@ -136,8 +136,8 @@ namespace Alletor.Framework.Config
                 reader = new XmlTextReader(pathName);
                 reader.XmlResolver = null;
 
-                XmlSerializer XmlSerializer = new XmlSerializer(WinformsApplication.DocumentManager.ConfigDocumentType);
-                object deserializedObject = XmlSerializer.Deserialize(reader);
+                XmlSerializer xmlSerializer = new XmlSerializer(WinformsApplication.DocumentManager.ConfigDocumentType);
+                object deserializedObject = xmlSerializer.Deserialize(reader);
 
                 // only once the file has been read, so that a file that is not a config leaves the document as it was
                 DeleteContents();
@@ -168,8 +168,8 @@ namespace Alletor.Framework.Config
                 writer = new XmlTextWriter(pathName, Encoding.UTF8);
                 writer.Formatting = Formatting.Indented;
 
-                XmlSerializer XmlSerializer = new XmlSerializer(WinformsApplication.DocumentManager.ConfigDocumentType);
-                XmlSerializer.Serialize(writer, this);
+                XmlSerializer xmlSerializer = new XmlSerializer(WinformsApplication.DocumentManager.ConfigDocumentType);
+                xmlSerializer.Serialize(writer, this);
             }
             finally
             {
