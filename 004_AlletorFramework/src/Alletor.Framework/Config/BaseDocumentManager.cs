@@ -84,9 +84,7 @@ namespace Alletor.Framework.Config
             {
                 try
                 {
-                    BaseConfigDocument document = OpenConfigDocument(dlg.FileName);
-
-                    return document;
+                    return OpenConfigDocument(dlg.FileName);
                 }
                 catch (System.InvalidOperationException)
                 {
