@@ -69,7 +69,7 @@ namespace Alletor.Framework.Config
                 dlg.CheckPathExists = true;
                 dlg.ValidateNames = true;
                 dlg.FileName = path;
-                dlg.Filter = documentManager.FilterExtension;
+                dlg.Filter = documentManager.FilterExpression;
                 dlg.DefaultExt = documentManager.FileExtension.Replace(".", string.Empty);
                 dlg.Title = replace ? Strings.IdFileSaveAs : Strings.IdSaveFileCopy;
 

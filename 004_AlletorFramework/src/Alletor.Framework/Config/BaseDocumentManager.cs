@@ -61,7 +61,7 @@ namespace Alletor.Framework.Config
             get { return fileExtension; }
         }
 
-        public string FilterExtension
+        public string FilterExpression
         {
             get { return filterExpression; }
         }
