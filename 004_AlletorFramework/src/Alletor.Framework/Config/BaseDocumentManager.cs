@@ -61,7 +61,7 @@ namespace Alletor.Framework.Config
             get { return fileExtension; }
         }
 
-        public string FilterExtension
+        public string FilterExpression
         {
             get { return filterExpression; }
         }
@@ -84,9 +84,7 @@ namespace Alletor.Framework.Config
             {
                 try
                 {
-                    BaseConfigDocument document = OpenConfigDocument(dlg.FileName);
-
-                    return document;
+                    return OpenConfigDocument(dlg.FileName);
                 }
                 catch (System.InvalidOperationException)
                 {
