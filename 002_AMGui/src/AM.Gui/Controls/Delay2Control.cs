@@ -94,7 +94,7 @@ namespace AM.Gui.Controls
 			// Set the channel being viewed
 			int chan = (chanIndex - 1);
 
-			DelayBlock delayBlock = ((BasicChannelAM)config.OutputChannels[chan]).DelayBlocks[0];
+			DelayBlock delayBlock = config.OutputChannels[chan].DelayBlocks[0];
 
 			updownTemp.NumericValue = delayBlock.Temperature;
 
@@ -129,7 +129,7 @@ namespace AM.Gui.Controls
 
 			for (int i=0; i<chanCount; i++)
 			{
-				DelayBlock delayBlock = ((BasicChannelAM)config.OutputChannels[chan + i]).DelayBlocks[0];
+				DelayBlock delayBlock = config.OutputChannels[chan + i].DelayBlocks[0];
 			}
 			
 			return true;
@@ -259,14 +259,14 @@ namespace AM.Gui.Controls
 
 			if ((chanIndex == 1) || (chanIndex == 2))
 			{
-				DelayBlock delayBlock = ((BasicChannelAM)config.OutputChannels[0]).DelayBlocks[0]; 
+				DelayBlock delayBlock = config.OutputChannels[0].DelayBlocks[0]; 
 				// Set the values
 				delayBlock.Delay = GetDelayInSamples();
 				delayBlock.Bypass = bypassButton.Activated;
 				delayBlock.Units = currentUnits;
 				delayBlock.Temperature = updownTemp.NumericValue;
 
-				DelayBlock delayBlock2 = ((BasicChannelAM)config.OutputChannels[1]).DelayBlocks[0]; 
+				DelayBlock delayBlock2 = config.OutputChannels[1].DelayBlocks[0]; 
 				// Set the values
 				delayBlock2.Delay = GetDelayInSamples();
 				delayBlock2.Bypass = bypassButton.Activated;
@@ -279,7 +279,7 @@ namespace AM.Gui.Controls
 			}
 			else
 			{
-				DelayBlock delayBlock = ((BasicChannelAM)config.OutputChannels[chanIndex - 1]).DelayBlocks[0]; 
+				DelayBlock delayBlock = config.OutputChannels[chanIndex - 1].DelayBlocks[0]; 
 				// Set the values
 				delayBlock.Delay = GetDelayInSamples();
 				delayBlock.Bypass = bypassButton.Activated;

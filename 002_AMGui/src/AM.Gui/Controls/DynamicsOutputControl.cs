@@ -47,7 +47,7 @@ namespace AM.Gui.Controls
       AM.Protocol.Config.AM am = (AM.Protocol.Config.AM)Document;
       int chanIndx = chanIndex - 1;
 
-      CompressorBlock comp = ((BasicChannelAM)am.OutputChannels[chanIndx]).CompressorBlocks[0];
+      CompressorBlock comp = am.OutputChannels[chanIndx].CompressorBlocks[0];
 
       this.blockUpdateFlag = true;
 
@@ -80,7 +80,7 @@ namespace AM.Gui.Controls
 
       for ( int i = 0; i < numChannelsToSave; i++ )
       {
-        CompressorBlock comp = ((BasicChannelAM)am.OutputChannels[ chanIndx + i ]).CompressorBlocks[0];
+        CompressorBlock comp = am.OutputChannels[ chanIndx + i ].CompressorBlocks[0];
 
         comp.GateRatio = 1.0;
         comp.GateThreshold = -90.0;
@@ -182,7 +182,7 @@ namespace AM.Gui.Controls
       this.dynamicsControl.metreIn.Value = newValue;
       this.dynamicsControl.metreIn.UpdatePeak();
       AM.Protocol.Config.AM am = (AM.Protocol.Config.AM)this.Document;
-      this.dynamicsControl.metreGR.Value = this.dynamicsControl.GetGainReductionMeterPercentage( lowRaw, ((BasicChannelAM)am.OutputChannels[ chanIndex - 1 ]).CompressorBlocks[0] );
+      this.dynamicsControl.metreGR.Value = this.dynamicsControl.GetGainReductionMeterPercentage( lowRaw, am.OutputChannels[ chanIndex - 1 ].CompressorBlocks[0] );
       this.dynamicsControl.metreGR.UpdatePeak();
     }
 
@@ -208,7 +208,7 @@ namespace AM.Gui.Controls
 
       for ( int i = 0; i < numChannelsToSave; i++ )
       {
-        comp = ((BasicChannelAM)am.OutputChannels[ chanIndx + i ]).CompressorBlocks[0];
+        comp = am.OutputChannels[ chanIndx + i ].CompressorBlocks[0];
 
         comp.Attack = this.dynamicsControl.compAttack.Value;
         comp.Release = this.dynamicsControl.compRelease.Value;

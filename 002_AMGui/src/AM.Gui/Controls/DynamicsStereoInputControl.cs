@@ -49,7 +49,7 @@ namespace AM.Gui.Controls
       AM.Protocol.Config.AM am = (AM.Protocol.Config.AM)Document;
       int chanIndx = chanIndex - 1;
 
-      StCompressorBlock comp = ((BasicChannelAM)am.StereoChannels[ chanIndx ]).StCompressorBlocks[0];
+      StCompressorBlock comp = am.StereoChannels[ chanIndx ].StCompressorBlocks[0];
 
       this.blockUpdateFlag = true;
 
@@ -74,7 +74,7 @@ namespace AM.Gui.Controls
       int chanIndx = chanIndex - 1;
   
       
-      StCompressorBlock comp = ((BasicChannelAM)am.StereoChannels[ chanIndx ]).StCompressorBlocks[0];
+      StCompressorBlock comp = am.StereoChannels[ chanIndx ].StCompressorBlocks[0];
 
       comp.GateRatio = 1.0;
       comp.GateThreshold = -90.0;
@@ -164,7 +164,7 @@ namespace AM.Gui.Controls
       this.dynamicsControl.metreIn.Value = newScaledValue;
       this.dynamicsControl.metreIn.UpdatePeak();
       AM.Protocol.Config.AM am = (AM.Protocol.Config.AM)this.Document;
-      this.dynamicsControl.metreGR.Value = this.dynamicsControl.GetGainReductionMeterPercentage( newValue, ((BasicChannelAM)am.StereoChannels[ chanIndex - 1 ]).StCompressorBlocks[0] );
+      this.dynamicsControl.metreGR.Value = this.dynamicsControl.GetGainReductionMeterPercentage( newValue, am.StereoChannels[ chanIndex - 1 ].StCompressorBlocks[0] );
       this.dynamicsControl.metreGR.UpdatePeak();
     }
 
@@ -177,7 +177,7 @@ namespace AM.Gui.Controls
       this.ignoreGraphEvents = true;
 
       AM.Protocol.Config.AM am = (AM.Protocol.Config.AM)Document;
-      StCompressorBlock comp = ((BasicChannelAM)am.StereoChannels[ chanIndex - 1 ]).StCompressorBlocks[0];
+      StCompressorBlock comp = am.StereoChannels[ chanIndex - 1 ].StCompressorBlocks[0];
 
       comp.Attack = this.dynamicsControl.compAttack.Value;
       comp.Release = this.dynamicsControl.compRelease.Value;

@@ -82,22 +82,22 @@ namespace AM.Gui.Controls
 
             blockUpdateFlag = true;
 
-            knobFreq1.Value = ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[0].Frequency;
-            knobFreq2.Value = ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[1].Frequency;
-            knobFreq3.Value = ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[2].Frequency;
-            knobFreq4.Value = ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[3].Frequency;
+            knobFreq1.Value = doc.MicLineChannels[chan].FilterBlocks[0].Frequency;
+            knobFreq2.Value = doc.MicLineChannels[chan].FilterBlocks[1].Frequency;
+            knobFreq3.Value = doc.MicLineChannels[chan].FilterBlocks[2].Frequency;
+            knobFreq4.Value = doc.MicLineChannels[chan].FilterBlocks[3].Frequency;
 
-            knobGain1.Value = ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[0].Gain;
-            knobGain2.Value = ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[1].Gain;
-            knobGain3.Value = ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[2].Gain;
-            knobGain4.Value = ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[3].Gain;
+            knobGain1.Value = doc.MicLineChannels[chan].FilterBlocks[0].Gain;
+            knobGain2.Value = doc.MicLineChannels[chan].FilterBlocks[1].Gain;
+            knobGain3.Value = doc.MicLineChannels[chan].FilterBlocks[2].Gain;
+            knobGain4.Value = doc.MicLineChannels[chan].FilterBlocks[3].Gain;
 
-            knobQ1.Value = ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[0].QFactor;
-            knobQ2.Value = ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[1].QFactor;
-            knobQ3.Value = ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[2].QFactor;
-            knobQ4.Value = ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[3].QFactor;
+            knobQ1.Value = doc.MicLineChannels[chan].FilterBlocks[0].QFactor;
+            knobQ2.Value = doc.MicLineChannels[chan].FilterBlocks[1].QFactor;
+            knobQ3.Value = doc.MicLineChannels[chan].FilterBlocks[2].QFactor;
+            knobQ4.Value = doc.MicLineChannels[chan].FilterBlocks[3].QFactor;
 
-            bypassButton.Activated = ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[0].Bypass;
+            bypassButton.Activated = doc.MicLineChannels[chan].FilterBlocks[0].Bypass;
 
             blockUpdateFlag = false;
 
@@ -113,30 +113,30 @@ namespace AM.Gui.Controls
             AM.Protocol.Config.AM doc = (AM.Protocol.Config.AM)Document;
             int chan = chanIndex - 1;
 
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[0].EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[1].EqType = FilterBlock.GeneralFilterType.Bell;
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[2].EqType = FilterBlock.GeneralFilterType.Bell;
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[3].EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
+            doc.MicLineChannels[chan].FilterBlocks[0].EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
+            doc.MicLineChannels[chan].FilterBlocks[1].EqType = FilterBlock.GeneralFilterType.Bell;
+            doc.MicLineChannels[chan].FilterBlocks[2].EqType = FilterBlock.GeneralFilterType.Bell;
+            doc.MicLineChannels[chan].FilterBlocks[3].EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
 
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[0].Frequency = knobFreq1.Value;
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[1].Frequency = knobFreq2.Value;
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[2].Frequency = knobFreq3.Value;
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[3].Frequency = knobFreq4.Value;
+            doc.MicLineChannels[chan].FilterBlocks[0].Frequency = knobFreq1.Value;
+            doc.MicLineChannels[chan].FilterBlocks[1].Frequency = knobFreq2.Value;
+            doc.MicLineChannels[chan].FilterBlocks[2].Frequency = knobFreq3.Value;
+            doc.MicLineChannels[chan].FilterBlocks[3].Frequency = knobFreq4.Value;
 
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[0].Gain = knobGain1.Value;
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[1].Gain = knobGain2.Value;
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[2].Gain = knobGain3.Value;
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[3].Gain = knobGain4.Value;
+            doc.MicLineChannels[chan].FilterBlocks[0].Gain = knobGain1.Value;
+            doc.MicLineChannels[chan].FilterBlocks[1].Gain = knobGain2.Value;
+            doc.MicLineChannels[chan].FilterBlocks[2].Gain = knobGain3.Value;
+            doc.MicLineChannels[chan].FilterBlocks[3].Gain = knobGain4.Value;
 
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[0].QFactor = knobQ1.Value;
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[1].QFactor = knobQ2.Value;
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[2].QFactor = knobQ3.Value;
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[3].QFactor = knobQ4.Value;
+            doc.MicLineChannels[chan].FilterBlocks[0].QFactor = knobQ1.Value;
+            doc.MicLineChannels[chan].FilterBlocks[1].QFactor = knobQ2.Value;
+            doc.MicLineChannels[chan].FilterBlocks[2].QFactor = knobQ3.Value;
+            doc.MicLineChannels[chan].FilterBlocks[3].QFactor = knobQ4.Value;
 
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[0].Bypass = bypassButton.Activated;
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[1].Bypass = bypassButton.Activated;
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[2].Bypass = bypassButton.Activated;
-            ((BasicChannelAM)doc.MicLineChannels[chan]).FilterBlocks[3].Bypass = bypassButton.Activated;
+            doc.MicLineChannels[chan].FilterBlocks[0].Bypass = bypassButton.Activated;
+            doc.MicLineChannels[chan].FilterBlocks[1].Bypass = bypassButton.Activated;
+            doc.MicLineChannels[chan].FilterBlocks[2].Bypass = bypassButton.Activated;
+            doc.MicLineChannels[chan].FilterBlocks[3].Bypass = bypassButton.Activated;
 
             return true;
         }
@@ -235,7 +235,7 @@ namespace AM.Gui.Controls
                 return;
 
             AM.Protocol.Config.AM doc = (AM.Protocol.Config.AM)Document;
-            FilterBlock block = ((BasicChannelAM)doc.MicLineChannels[chanIndex - 1]).FilterBlocks[0];
+            FilterBlock block = doc.MicLineChannels[chanIndex - 1].FilterBlocks[0];
 
             block.EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
             block.Gain = knobGain1.Value;
@@ -254,7 +254,7 @@ namespace AM.Gui.Controls
                 return;
 
             AM.Protocol.Config.AM doc = (AM.Protocol.Config.AM)Document;
-            FilterBlock block = ((BasicChannelAM)doc.MicLineChannels[chanIndex - 1]).FilterBlocks[1];
+            FilterBlock block = doc.MicLineChannels[chanIndex - 1].FilterBlocks[1];
 
             block.EqType = FilterBlock.GeneralFilterType.Bell;
             block.Gain = knobGain2.Value;
@@ -273,7 +273,7 @@ namespace AM.Gui.Controls
                 return;
 
             AM.Protocol.Config.AM doc = (AM.Protocol.Config.AM)Document;
-            FilterBlock block = ((BasicChannelAM)doc.MicLineChannels[chanIndex - 1]).FilterBlocks[2];
+            FilterBlock block = doc.MicLineChannels[chanIndex - 1].FilterBlocks[2];
 
             block.EqType = FilterBlock.GeneralFilterType.Bell;
             block.Gain = knobGain3.Value;
@@ -292,7 +292,7 @@ namespace AM.Gui.Controls
                 return;
 
             AM.Protocol.Config.AM doc = (AM.Protocol.Config.AM)Document;
-            FilterBlock block = ((BasicChannelAM)doc.MicLineChannels[chanIndex - 1]).FilterBlocks[3];
+            FilterBlock block = doc.MicLineChannels[chanIndex - 1].FilterBlocks[3];
 
             block.EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
             block.Gain = knobGain4.Value;

@@ -61,13 +61,13 @@ namespace AM.Gui.Controls
 
             blockUpdateFlag = true;
 
-            knobFreq1.Value = ((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[0].Frequency;
-            knobFreq4.Value = ((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[1].Frequency;
+            knobFreq1.Value = document.StereoChannels[chan].FilterBlocks[0].Frequency;
+            knobFreq4.Value = document.StereoChannels[chan].FilterBlocks[1].Frequency;
 
-            knobGain1.Value = ((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[0].Gain;
-            knobGain4.Value = ((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[1].Gain;
+            knobGain1.Value = document.StereoChannels[chan].FilterBlocks[0].Gain;
+            knobGain4.Value = document.StereoChannels[chan].FilterBlocks[1].Gain;
 
-            bypassButton.Activated = ((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[0].Bypass;
+            bypassButton.Activated = document.StereoChannels[chan].FilterBlocks[0].Bypass;
 
             blockUpdateFlag = false;
 
@@ -84,25 +84,25 @@ namespace AM.Gui.Controls
 			AM.Protocol.Config.AM document  = (AM.Protocol.Config.AM)Document;
 			int              chan = chanIndex - 1;
 
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[0].EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[1].EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[2].EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[3].EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
+			document.StereoChannels[chan].FilterBlocks[0].EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
+			document.StereoChannels[chan].FilterBlocks[1].EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
+			document.StereoChannels[chan].FilterBlocks[2].EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
+			document.StereoChannels[chan].FilterBlocks[3].EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
 
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[0].Frequency = knobFreq1.Value;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[1].Frequency = knobFreq4.Value;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[2].Frequency = knobFreq1.Value;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[3].Frequency = knobFreq4.Value;
+			document.StereoChannels[chan].FilterBlocks[0].Frequency = knobFreq1.Value;
+			document.StereoChannels[chan].FilterBlocks[1].Frequency = knobFreq4.Value;
+			document.StereoChannels[chan].FilterBlocks[2].Frequency = knobFreq1.Value;
+			document.StereoChannels[chan].FilterBlocks[3].Frequency = knobFreq4.Value;
 
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[0].Gain = knobGain1.Value;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[1].Gain = knobGain4.Value;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[2].Gain = knobGain1.Value;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[3].Gain = knobGain4.Value;
+			document.StereoChannels[chan].FilterBlocks[0].Gain = knobGain1.Value;
+			document.StereoChannels[chan].FilterBlocks[1].Gain = knobGain4.Value;
+			document.StereoChannels[chan].FilterBlocks[2].Gain = knobGain1.Value;
+			document.StereoChannels[chan].FilterBlocks[3].Gain = knobGain4.Value;
 
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[0].Bypass = bypassButton.Activated;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[1].Bypass = bypassButton.Activated;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[2].Bypass = bypassButton.Activated;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[3].Bypass = bypassButton.Activated;
+			document.StereoChannels[chan].FilterBlocks[0].Bypass = bypassButton.Activated;
+			document.StereoChannels[chan].FilterBlocks[1].Bypass = bypassButton.Activated;
+			document.StereoChannels[chan].FilterBlocks[2].Bypass = bypassButton.Activated;
+			document.StereoChannels[chan].FilterBlocks[3].Bypass = bypassButton.Activated;
 
 			return true;
 		}
@@ -155,8 +155,8 @@ namespace AM.Gui.Controls
             }
 
             AM.Protocol.Config.AM document = (AM.Protocol.Config.AM)Document;
-            FilterBlock filter1LeftChan = ((BasicChannelAM)document.StereoChannels[chanIndex - 1]).FilterBlocks[0];
-            FilterBlock filter1RightChan = ((BasicChannelAM)document.StereoChannels[chanIndex - 1]).FilterBlocks[2];
+            FilterBlock filter1LeftChan = document.StereoChannels[chanIndex - 1].FilterBlocks[0];
+            FilterBlock filter1RightChan = document.StereoChannels[chanIndex - 1].FilterBlocks[2];
             
             filter1LeftChan.EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
             filter1LeftChan.Gain = knobGain1.Value;
@@ -183,8 +183,8 @@ namespace AM.Gui.Controls
             }
 
             AM.Protocol.Config.AM document = (AM.Protocol.Config.AM)Document;
-            FilterBlock filter4LeftChan = ((BasicChannelAM)document.StereoChannels[chanIndex - 1]).FilterBlocks[1];
-            FilterBlock filter4RightChan = ((BasicChannelAM)document.StereoChannels[chanIndex - 1]).FilterBlocks[3];
+            FilterBlock filter4LeftChan = document.StereoChannels[chanIndex - 1].FilterBlocks[1];
+            FilterBlock filter4RightChan = document.StereoChannels[chanIndex - 1].FilterBlocks[3];
 
             filter4LeftChan.EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
             filter4LeftChan.Gain = knobGain4.Value;
