@@ -11,7 +11,7 @@ namespace AM.Gui.Controls
     {
         protected void TransmitUsbParameter(BaseUsbPacket pkt)
         {
-            var ndSvc = ServiceControlManager.GetService<DeviceNonVolatileSchedulerService>();
+            var schedulerService = ServiceControlManager.GetService<DeviceNonVolatileSchedulerService>();
 
             DeviceCommsData data = new DeviceCommsData();
             data.Packet = pkt;
@@ -20,7 +20,7 @@ namespace AM.Gui.Controls
             List<DeviceCommsData> dataList = new List<DeviceCommsData>(1);
             dataList.Add(data);
 
-            ndSvc.Notify(dataList, true);
+            schedulerService.Notify(dataList, true);
         }
     }
 }

@@ -48,7 +48,7 @@ namespace AM.Gui.Controls
       /// The gain reduction the compressor applies to an input at inputDb, on the 0..40 scale of MetreControl
       /// (one segment per dB); 0 when the compressor is bypassed.
       /// </summary>
-      public double GetGainReductionMeterPercentage(double inputDb, CompressorBlock block)
+      public double GetGainReductionMeterLevel(double inputDb, CompressorBlock block)
       {
          if (!block.CompressorEnabled) return 0;
 

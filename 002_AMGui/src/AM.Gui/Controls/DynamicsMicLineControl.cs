@@ -172,7 +172,7 @@ namespace AM.Gui.Controls
 
          AmDocument doc = (AmDocument)Document;
 
-         dynamicsControl.metreGR.Value = dynamicsControl.GetGainReductionMeterPercentage(
+         dynamicsControl.metreGR.Value = dynamicsControl.GetGainReductionMeterLevel(
              vuValue, 
              doc.MicLineChannels[chanIndex - 1].CompressorBlocks[0]);
 

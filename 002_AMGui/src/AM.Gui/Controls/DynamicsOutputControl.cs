@@ -161,28 +161,28 @@ namespace AM.Gui.Controls
 
       double newValue = 0.0;  
 
-      double lowRaw = 0.0;
+      double rawLevel = 0.0;
 
       switch ( chanIndex )
       {
         case 1:
         case 2:
           if ( packet.MonitorLineOutRightCompIn > packet.MonitorLineOutLeftCompIn )
-            lowRaw = packet.MonitorLineOutRightCompIn;
+            rawLevel = packet.MonitorLineOutRightCompIn;
           else
-            lowRaw = packet.MonitorLineOutLeftCompIn;
+            rawLevel = packet.MonitorLineOutLeftCompIn;
 
           break;
         case 3:
-          lowRaw = packet.MonitorAmpOutMonoCompIn;
+          rawLevel = packet.MonitorAmpOutMonoCompIn;
           break;
       }
 
-      newValue = MetreControl.ScaleInto40( lowRaw );
+      newValue = MetreControl.ScaleInto40( rawLevel );
       this.dynamicsControl.metreIn.Value = newValue;
       this.dynamicsControl.metreIn.UpdatePeak();
       AM.Protocol.Config.AM am = (AM.Protocol.Config.AM)this.Document;
-      this.dynamicsControl.metreGR.Value = this.dynamicsControl.GetGainReductionMeterPercentage( lowRaw, am.OutputChannels[ chanIndex - 1 ].CompressorBlocks[0] );
+      this.dynamicsControl.metreGR.Value = this.dynamicsControl.GetGainReductionMeterLevel( rawLevel, am.OutputChannels[ chanIndex - 1 ].CompressorBlocks[0] );
       this.dynamicsControl.metreGR.UpdatePeak();
     }
 

@@ -164,7 +164,7 @@ namespace AM.Gui.Controls
       this.dynamicsControl.metreIn.Value = newScaledValue;
       this.dynamicsControl.metreIn.UpdatePeak();
       AM.Protocol.Config.AM am = (AM.Protocol.Config.AM)this.Document;
-      this.dynamicsControl.metreGR.Value = this.dynamicsControl.GetGainReductionMeterPercentage( newValue, am.StereoChannels[ chanIndex - 1 ].StCompressorBlocks[0] );
+      this.dynamicsControl.metreGR.Value = this.dynamicsControl.GetGainReductionMeterLevel( newValue, am.StereoChannels[ chanIndex - 1 ].StCompressorBlocks[0] );
       this.dynamicsControl.metreGR.UpdatePeak();
     }
 

@@ -43,7 +43,7 @@ namespace AM.Gui.Controls
 			//////////////////////////////////////////////////////////
 			TransmitUsbParameter(config.Parameters.VcaInputEnable.GetParamWritePacket());
 		}
-		private void OnFrontPanelDisableChanged(object sender, System.EventArgs e)
+		private void OnFrontPanelEnableChanged(object sender, System.EventArgs e)
 		{
 			AM.Protocol.Config.AM config = (AM.Protocol.Config.AM)Document;
 
@@ -74,7 +74,7 @@ namespace AM.Gui.Controls
 			vcaEnabledButton.Activated = true;
 
 			vcaEnabledButton.Click += new EventHandler(OnVCAEnableChanged);
-			fpEnabledButton.Click += new EventHandler(OnFrontPanelDisableChanged);
+			fpEnabledButton.Click += new EventHandler(OnFrontPanelEnableChanged);
 		}
 		
 		/// <summary>

@@ -70,10 +70,10 @@ namespace AM.Gui.Controls
 				throw new Exception(String.Format(Strings.IdInvalidFirmwareFile, firmwarePackageFile));
 			}
 
-			FirmwareWorkerControl configControl = new FirmwareWorkerControl();
-			configControl.FirmwarePackageFile = firmwarePackageFile;
+			FirmwareWorkerControl workerControl = new FirmwareWorkerControl();
+			workerControl.FirmwarePackageFile = firmwarePackageFile;
 
-			BaseConfigDialog dlg = new BaseConfigDialog(configControl,
+			BaseConfigDialog dlg = new BaseConfigDialog(workerControl,
 				FormBorderStyle.FixedDialog,
 				null,
 				false,
