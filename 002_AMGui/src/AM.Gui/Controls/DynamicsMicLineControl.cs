@@ -58,7 +58,7 @@ namespace AM.Gui.Controls
          dynamicsControl.compRatio.Value = cb.Ratio;
          dynamicsControl.compThreshold.Value = cb.Threshold;
          dynamicsControl.compOutputGain.Value = cb.OutputGain;
-         dynamicsControl.bypassButton.Activated = cb.CompressorEnabled ? false : true ;
+         dynamicsControl.bypassButton.Activated = !cb.CompressorEnabled;
          blockUpdateFlag = false;
 
          OnDspChanged(null, null);
@@ -81,7 +81,7 @@ namespace AM.Gui.Controls
          cb.Threshold = dynamicsControl.compThreshold.Value;
          cb.OutputGain = dynamicsControl.compOutputGain.Value;
 
-         cb.CompressorEnabled = dynamicsControl.bypassButton.Activated ? false : true;
+         cb.CompressorEnabled = !dynamicsControl.bypassButton.Activated;
 
          return true;
       }
@@ -194,7 +194,7 @@ namespace AM.Gui.Controls
          cb.OutputGain = dynamicsControl.compOutputGain.Value;
          cb.GateRatio = 1;
          cb.GateThreshold = -90;
-         cb.CompressorEnabled = dynamicsControl.bypassButton.Activated ? false : true;
+         cb.CompressorEnabled = !dynamicsControl.bypassButton.Activated;
 
          dynamicsControl.compressorGraph.UpdateGraph(cb);
          ignoreGraphEvents = false;

@@ -206,18 +206,14 @@ namespace AM.Gui.Controls
         {
             double range = Math.Abs(this.MaxValue - this.MinValue);
             
-            double pct = (1 - ((value - MinValue) / range));
-
-            return pct;
+            return (1 - ((value - MinValue) / range));
         }
 
         protected double ConvertPercentageToValue(double pct)
         {
             double range = Math.Abs(this.MaxValue - this.MinValue);
           
-            double val = this.MinValue + ( (1.0-pct) * range) ;
-
-            return val;
+            return this.MinValue + ( (1.0-pct) * range) ;
         }
 
         protected double CalculateHalfDbIncrement(double value)

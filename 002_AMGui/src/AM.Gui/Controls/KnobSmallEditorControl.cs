@@ -176,12 +176,12 @@ namespace AM.Gui.Controls
 			{
 				double logRange = Math.Log10(MaxValue / MinValue);
 				double logDiff = Math.Log10((value / MinValue));
-				return 1.0 - ((double)logDiff / (double)logRange);
+				return 1.0 - (logDiff / logRange);
 			}
 			else
 			{
 				double range = MaxValue - MinValue;
-				return 1.0 - ((double)(value - MinValue) / (double)range) ;
+				return 1.0 - ((value - MinValue) / range) ;
 			}
 		}
 
@@ -196,7 +196,7 @@ namespace AM.Gui.Controls
 			else
 			{
 				double range = MaxValue - MinValue;
-				return MinValue + ((1.0 - pct) * (double)range);
+				return MinValue + ((1.0 - pct) * range);
 			}
 		}
 		/// <summary>

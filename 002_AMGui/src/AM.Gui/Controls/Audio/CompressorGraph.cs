@@ -451,8 +451,7 @@ namespace AM.Gui.Controls.Audio
             xpixel += START_X_PIXEL;
 
             // build return value
-            float retVal = (float)xpixel;
-            return retVal;
+            return (float)xpixel;
         }
 
         private float ConvertValueToY(double yval)
@@ -526,7 +525,7 @@ namespace AM.Gui.Controls.Audio
             }
 
             // first subtract pixel coordinate to put data inside graph area from 0 to NUM_Y_POINTS
-            double ytemp = ((double)(y - START_Y_PIXEL)) / (double)NUM_Y_POINTS;
+            double ytemp = (y - START_Y_PIXEL) / (double)NUM_Y_POINTS;
 
             // convert to the global value domain
             double yresult = (Y_END_VALUE - Y_START_VALUE) * (1.0 - ytemp) + Y_START_VALUE;

@@ -82,8 +82,8 @@ namespace AM.Gui.Controls.Audio
             _xPoints = new double[NUM_POINTS];
             for (int i = 0; i < NUM_POINTS; i++)
             {
-                double step = ((double)(i + 1) / 72.0);
-                _xPoints[i] = (double)(Math.Pow(10, step)) * 10.0;
+                double step = (i + 1) / 72.0;
+                _xPoints[i] = Math.Pow(10, step) * 10.0;
             }
         }
 
