@@ -73,7 +73,7 @@ namespace AM.Gui.Controls
         {
             base.OnSizeChanged(e);
             thumbTrack.Left = Width - thumbTrack.Width;
-            editControl.Width = thumbTrack.Left - 3;
+            editControl.Width = thumbTrack.Left - GUTTER;
         }
 
         private void OnThumbTrackClick(object sender, EventArgs e)

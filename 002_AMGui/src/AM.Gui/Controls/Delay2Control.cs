@@ -144,13 +144,13 @@ namespace AM.Gui.Controls
 		private void SetupControls()
 		{
 			updownTemp.NumericEditControl.DecimalPlaces = 1;
-			updownTemp.NumericEditControl.MaxValue = 50;
-			updownTemp.NumericEditControl.MinValue = -30;
-			updownTemp.NumericValue = 25;
+			updownTemp.NumericEditControl.MaxValue = DelayBlock.TEMPERATURE_MAX;
+			updownTemp.NumericEditControl.MinValue = DelayBlock.TEMPERATURE_MIN;
+			updownTemp.NumericValue = DelayBlock.TEMPERATURE_DEFAULT;
 			updownTemp.Visible = false;
 			labelTemp.Visible = false;
 			bypassButton.Activated = true;
-			SetControlToUnits(DelayBlock.DelayUnits.Millisecs, 0, 25);
+			SetControlToUnits(DelayBlock.DelayUnits.Millisecs, DelayBlock.DELAY_DEFAULT, DelayBlock.TEMPERATURE_DEFAULT);
 		}
 
 		/// <summary>
@@ -335,9 +335,9 @@ namespace AM.Gui.Controls
 				{
 					blockUpdateFlag = true;
 					// Use delay in samples
-					knobDelay.MaxValue = Convert.ToDouble(5952);
-					knobDelay.MinValue = Convert.ToDouble(0);
-					knobDelay.Value = Convert.ToDouble(delayInSamples);
+					knobDelay.MaxValue = DelayBlock.DELAY_MAX;
+					knobDelay.MinValue = DelayBlock.DELAY_MIN;
+					knobDelay.Value = delayInSamples;
 					knobDelay.KnobRounding = 0;
 					labelTemp.Visible = false;
 					updownTemp.Visible = false;
@@ -354,8 +354,8 @@ namespace AM.Gui.Controls
 				{
 					blockUpdateFlag = true;
 					// Use delay in Milliseconds
-					knobDelay.MaxValue = DelayBlock.ConvertSamplesDelayToMillisecs(5952);
-					knobDelay.MinValue = DelayBlock.ConvertSamplesDelayToMillisecs(0);
+					knobDelay.MaxValue = DelayBlock.ConvertSamplesDelayToMillisecs(DelayBlock.DELAY_MAX);
+					knobDelay.MinValue = DelayBlock.ConvertSamplesDelayToMillisecs(DelayBlock.DELAY_MIN);
 					knobDelay.Value = DelayBlock.ConvertSamplesDelayToMillisecs(delayInSamples);
 					knobDelay.KnobRounding = 2;
 					labelTemp.Visible = false;
@@ -373,8 +373,8 @@ namespace AM.Gui.Controls
 				{
 					blockUpdateFlag = true;
 					// Use delay in Metres
-					knobDelay.MaxValue = DelayBlock.ConvertSamplesDelayToMetres(5952, temperature);
-					knobDelay.MinValue = DelayBlock.ConvertSamplesDelayToMetres(0, temperature);
+					knobDelay.MaxValue = DelayBlock.ConvertSamplesDelayToMetres(DelayBlock.DELAY_MAX, temperature);
+					knobDelay.MinValue = DelayBlock.ConvertSamplesDelayToMetres(DelayBlock.DELAY_MIN, temperature);
 					knobDelay.KnobRounding = 2;
 					knobDelay.Value = DelayBlock.ConvertSamplesDelayToMetres(delayInSamples, temperature);
 					labelTemp.Visible = false;
@@ -392,8 +392,8 @@ namespace AM.Gui.Controls
 				{
 					// Use delay in Feet
 					blockUpdateFlag = true;
-					knobDelay.MaxValue = DelayBlock.ConvertSamplesDelayToFeet(5952, temperature);
-					knobDelay.MinValue = DelayBlock.ConvertSamplesDelayToFeet(0, temperature);
+					knobDelay.MaxValue = DelayBlock.ConvertSamplesDelayToFeet(DelayBlock.DELAY_MAX, temperature);
+					knobDelay.MinValue = DelayBlock.ConvertSamplesDelayToFeet(DelayBlock.DELAY_MIN, temperature);
 					knobDelay.KnobRounding = 2;
 					knobDelay.Value = DelayBlock.ConvertSamplesDelayToFeet(delayInSamples, temperature);
 					labelTemp.Visible = false;

@@ -48,9 +48,9 @@ namespace AM.Gui.Dialogs
                     Controls.AddRange(new CommandButton[] { button1, button2, button3 });
 
                     button1.Top = button2.Top = button3.Top = BUTTON_TOP;
-                    button1.Left = (Width - (button1.Width * 3 + 12)) / 2;
-                    button2.Left = button1.Left + button1.Width + 6;
-                    button3.Left = button2.Left + button2.Width + 6;
+                    button1.Left = (Width - (button1.Width * 3 + BUTTON_GAP * 2)) / 2;
+                    button2.Left = button1.Left + button1.Width + BUTTON_GAP;
+                    button3.Left = button2.Left + button2.Width + BUTTON_GAP;
 
                     break;
 
@@ -81,8 +81,8 @@ namespace AM.Gui.Dialogs
                     Controls.AddRange(new CommandButton[] { button1, button2 });
 
                     button1.Top = button2.Top = BUTTON_TOP;
-                    button1.Left = (Width - (button1.Width * 2 + 6)) / 2;
-                    button2.Left = button1.Left + button1.Width + 6;
+                    button1.Left = (Width - (button1.Width * 2 + BUTTON_GAP)) / 2;
+                    button2.Left = button1.Left + button1.Width + BUTTON_GAP;
 
                     break;
 
@@ -100,8 +100,8 @@ namespace AM.Gui.Dialogs
                     Controls.AddRange(new CommandButton[] { button1, button2 });
 
                     button1.Top = button2.Top = BUTTON_TOP;
-                    button1.Left = (Width - (button1.Width * 2 + 6)) / 2;
-                    button2.Left = button1.Left + button1.Width + 6;
+                    button1.Left = (Width - (button1.Width * 2 + BUTTON_GAP)) / 2;
+                    button2.Left = button1.Left + button1.Width + BUTTON_GAP;
 
                     break;
 
@@ -119,8 +119,8 @@ namespace AM.Gui.Dialogs
                     Controls.AddRange(new CommandButton[] { button1, button2 });
 
                     button1.Top = button2.Top = BUTTON_TOP;
-                    button1.Left = (Width - (button1.Width * 2 + 6)) / 2;
-                    button2.Left = button1.Left + button1.Width + 6;
+                    button1.Left = (Width - (button1.Width * 2 + BUTTON_GAP)) / 2;
+                    button2.Left = button1.Left + button1.Width + BUTTON_GAP;
 
                     break;
 
@@ -143,9 +143,9 @@ namespace AM.Gui.Dialogs
                     Controls.AddRange(new CommandButton[] { button1, button2, button3 });
 
                     button1.Top = button2.Top = button3.Top = BUTTON_TOP;
-                    button1.Left = (Width - (button1.Width * 3 + 12)) / 2;
-                    button2.Left = button1.Left + button1.Width + 6;
-                    button3.Left = button2.Left + button2.Width + 6;
+                    button1.Left = (Width - (button1.Width * 3 + BUTTON_GAP * 2)) / 2;
+                    button2.Left = button1.Left + button1.Width + BUTTON_GAP;
+                    button3.Left = button2.Left + button2.Width + BUTTON_GAP;
 
                     break;
             }

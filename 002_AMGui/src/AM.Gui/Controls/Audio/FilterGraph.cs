@@ -158,8 +158,8 @@ namespace AM.Gui.Controls.Audio
             thisFilter.QFactor = filter.QFactor;
             thisFilter.Bypass = filter.Bypass;  // means ignore gain value and equalize filter at unity
 
-            SecondOrderCoefficients coefficients = SecondOrderFilterCalculator.Process(thisFilter, 48000.0, true);
-            SecondOrderFilterCalculator.MagnitudeResponse(_xPoints, thisFilterData.Points, coefficients, 48000.0, true);
+            SecondOrderCoefficients coefficients = SecondOrderFilterCalculator.Process(thisFilter, AM.Protocol.Dsp.DspDefines.SystemSampleRate, true);
+            SecondOrderFilterCalculator.MagnitudeResponse(_xPoints, thisFilterData.Points, coefficients, AM.Protocol.Dsp.DspDefines.SystemSampleRate, true);
 
             SumAllFilters();
             Invalidate();
@@ -191,8 +191,8 @@ namespace AM.Gui.Controls.Audio
             thisFilter.Frequency = filter.Frequency;
             thisFilter.Bypass = filter.Bypass;
 
-            SecondOrderCoefficients[] coefficients = CrossoverFilterCalculator.Process(thisFilter, 48000.0, true);
-            CrossoverFilterCalculator.MagnitudeResponse(_xPoints, thisFilterData.Points, coefficients, 48000.0, true);
+            SecondOrderCoefficients[] coefficients = CrossoverFilterCalculator.Process(thisFilter, AM.Protocol.Dsp.DspDefines.SystemSampleRate, true);
+            CrossoverFilterCalculator.MagnitudeResponse(_xPoints, thisFilterData.Points, coefficients, AM.Protocol.Dsp.DspDefines.SystemSampleRate, true);
 
             SumAllFilters();
             Invalidate();
