@@ -88,44 +88,44 @@ namespace AM.Gui.Controls
 
       private void SetupControls()
       {
-         dynamicsControl.compAttack.MaxValue = 100;
-         dynamicsControl.compAttack.MinValue = 10;
-         dynamicsControl.compAttack.Value = 10;
+         dynamicsControl.compAttack.MaxValue = CompressorBlock.ATTACK_MAX;
+         dynamicsControl.compAttack.MinValue = CompressorBlock.ATTACK_MIN;
+         dynamicsControl.compAttack.Value = CompressorBlock.ATTACK_DEFAULT;
          dynamicsControl.compAttack.KnobRounding = 1;
 
-         dynamicsControl.compRelease.MaxValue = 2000;
-         dynamicsControl.compRelease.MinValue = 200;
-         dynamicsControl.compRelease.Value = 500;
+         dynamicsControl.compRelease.MaxValue = CompressorBlock.RELEASE_MAX;
+         dynamicsControl.compRelease.MinValue = CompressorBlock.RELEASE_MIN;
+         dynamicsControl.compRelease.Value = CompressorBlock.RELEASE_DEFAULT;
          dynamicsControl.compRelease.KnobRounding = 1;
 
-         dynamicsControl.compRatio.MaxValue = 20;
-         dynamicsControl.compRatio.MinValue = 1;
-         dynamicsControl.compRatio.Value = 2;
+         dynamicsControl.compRatio.MaxValue = CompressorBlock.RATIO_MAX;
+         dynamicsControl.compRatio.MinValue = CompressorBlock.RATIO_MIN;
+         dynamicsControl.compRatio.Value = CompressorBlock.RATIO_DEFAULT;
          dynamicsControl.compRatio.KnobRounding = 1;
 
-         dynamicsControl.compThreshold.MaxValue = 0;
-         dynamicsControl.compThreshold.MinValue = -40;
-         dynamicsControl.compThreshold.Value = -20;
+         dynamicsControl.compThreshold.MaxValue = CompressorBlock.THRESHOLD_MAX;
+         dynamicsControl.compThreshold.MinValue = CompressorBlock.THRESHOLD_MIN;
+         dynamicsControl.compThreshold.Value = CompressorBlock.THRESHOLD_DEFAULT;
          dynamicsControl.compThreshold.KnobRounding = 1;
 
-         dynamicsControl.compOutputGain.MaxValue = 24;
-         dynamicsControl.compOutputGain.MinValue = -24;
-         dynamicsControl.compOutputGain.Value = 0;
+         dynamicsControl.compOutputGain.MaxValue = CompressorBlock.OUTPUTGAIN_MAX;
+         dynamicsControl.compOutputGain.MinValue = CompressorBlock.OUTPUTGAIN_MIN;
+         dynamicsControl.compOutputGain.Value = CompressorBlock.OUTPUTGAIN_DEFAULT;
          dynamicsControl.compOutputGain.KnobRounding = 2;
 
          dynamicsControl.bypassButton.Activated = true;
 
-         dynamicsControl.compressorGraph.RatioMax = 20;
-         dynamicsControl.compressorGraph.RatioMin = 1;
-         dynamicsControl.compressorGraph.ThresholdMax = 0;
-         dynamicsControl.compressorGraph.ThresholdMin = -40;
-         dynamicsControl.compressorGraph.PostGainMax = 24;
-         dynamicsControl.compressorGraph.PostGainMin = -24;
+         dynamicsControl.compressorGraph.RatioMax = CompressorBlock.RATIO_MAX;
+         dynamicsControl.compressorGraph.RatioMin = CompressorBlock.RATIO_MIN;
+         dynamicsControl.compressorGraph.ThresholdMax = CompressorBlock.THRESHOLD_MAX;
+         dynamicsControl.compressorGraph.ThresholdMin = CompressorBlock.THRESHOLD_MIN;
+         dynamicsControl.compressorGraph.PostGainMax = CompressorBlock.OUTPUTGAIN_MAX;
+         dynamicsControl.compressorGraph.PostGainMin = CompressorBlock.OUTPUTGAIN_MIN;
 
          CompressorBlock cb = new CompressorBlock();
-         cb.Ratio = 2;
-         cb.Threshold = -20;
-         cb.OutputGain = 0;
+         cb.Ratio = CompressorBlock.RATIO_DEFAULT;
+         cb.Threshold = CompressorBlock.THRESHOLD_DEFAULT;
+         cb.OutputGain = CompressorBlock.OUTPUTGAIN_DEFAULT;
          dynamicsControl.compressorGraph.UpdateGraph(cb);
       }
 

@@ -90,45 +90,45 @@ namespace AM.Gui.Controls
 
     private void SetupControls( )
     {
-      this.dynamicsControl.compAttack.MaxValue = 100;
-      this.dynamicsControl.compAttack.MinValue = 10.0;
-      this.dynamicsControl.compAttack.Value = 10.0;
+      this.dynamicsControl.compAttack.MaxValue = CompressorBlock.ATTACK_MAX;
+      this.dynamicsControl.compAttack.MinValue = CompressorBlock.ATTACK_MIN;
+      this.dynamicsControl.compAttack.Value = CompressorBlock.ATTACK_DEFAULT;
       this.dynamicsControl.compAttack.KnobRounding = 1;
 
-      this.dynamicsControl.compRelease.MaxValue = 2000;
-      this.dynamicsControl.compRelease.MinValue = 200.0;
-      this.dynamicsControl.compRelease.Value = 500;
+      this.dynamicsControl.compRelease.MaxValue = CompressorBlock.RELEASE_MAX;
+      this.dynamicsControl.compRelease.MinValue = CompressorBlock.RELEASE_MIN;
+      this.dynamicsControl.compRelease.Value = CompressorBlock.RELEASE_DEFAULT;
       this.dynamicsControl.compRelease.KnobRounding = 1;
 
-      this.dynamicsControl.compRatio.MaxValue = 20.0;
-      this.dynamicsControl.compRatio.MinValue = 1;
-      this.dynamicsControl.compRatio.Value = 2.0;
+      this.dynamicsControl.compRatio.MaxValue = CompressorBlock.RATIO_MAX;
+      this.dynamicsControl.compRatio.MinValue = CompressorBlock.RATIO_MIN;
+      this.dynamicsControl.compRatio.Value = CompressorBlock.RATIO_DEFAULT;
       this.dynamicsControl.compRatio.KnobRounding = 1;
       
-      this.dynamicsControl.compThreshold.MaxValue = 0.0;
-      this.dynamicsControl.compThreshold.MinValue = -40.0;
-      this.dynamicsControl.compThreshold.Value = -20.0;
+      this.dynamicsControl.compThreshold.MaxValue = CompressorBlock.THRESHOLD_MAX;
+      this.dynamicsControl.compThreshold.MinValue = CompressorBlock.THRESHOLD_MIN;
+      this.dynamicsControl.compThreshold.Value = CompressorBlock.THRESHOLD_DEFAULT;
       this.dynamicsControl.compThreshold.KnobRounding = 1;
 
-      this.dynamicsControl.compOutputGain.MaxValue = 24.0;
-      this.dynamicsControl.compOutputGain.MinValue = -24.0;
-      this.dynamicsControl.compOutputGain.Value = 0.0;
+      this.dynamicsControl.compOutputGain.MaxValue = CompressorBlock.OUTPUTGAIN_MAX;
+      this.dynamicsControl.compOutputGain.MinValue = CompressorBlock.OUTPUTGAIN_MIN;
+      this.dynamicsControl.compOutputGain.Value = CompressorBlock.OUTPUTGAIN_DEFAULT;
       this.dynamicsControl.compOutputGain.KnobRounding = 2;
 
       this.dynamicsControl.bypassButton.Activated = true;
 
-      this.dynamicsControl.compressorGraph.RatioMax = 20.0;
-      this.dynamicsControl.compressorGraph.RatioMin = 1.0;
-      this.dynamicsControl.compressorGraph.ThresholdMax = 0.0;
-      this.dynamicsControl.compressorGraph.ThresholdMin = -40.0;
-      this.dynamicsControl.compressorGraph.PostGainMax = 24.0;
-      this.dynamicsControl.compressorGraph.PostGainMin = -24.0;
+      this.dynamicsControl.compressorGraph.RatioMax = CompressorBlock.RATIO_MAX;
+      this.dynamicsControl.compressorGraph.RatioMin = CompressorBlock.RATIO_MIN;
+      this.dynamicsControl.compressorGraph.ThresholdMax = CompressorBlock.THRESHOLD_MAX;
+      this.dynamicsControl.compressorGraph.ThresholdMin = CompressorBlock.THRESHOLD_MIN;
+      this.dynamicsControl.compressorGraph.PostGainMax = CompressorBlock.OUTPUTGAIN_MAX;
+      this.dynamicsControl.compressorGraph.PostGainMin = CompressorBlock.OUTPUTGAIN_MIN;
 
       StCompressorBlock comp = new StCompressorBlock();
 
-      comp.Ratio = 2.0;
-      comp.Threshold = -20.0;
-      comp.OutputGain = 0.0;
+      comp.Ratio = CompressorBlock.RATIO_DEFAULT;
+      comp.Threshold = CompressorBlock.THRESHOLD_DEFAULT;
+      comp.OutputGain = CompressorBlock.OUTPUTGAIN_DEFAULT;
 
       this.dynamicsControl.compressorGraph.UpdateGraph( comp );
     }

@@ -148,67 +148,67 @@ namespace AM.Gui.Controls
 
         void SetupControls()
         {
-            knobFreq1.MaxValue = 20000.0;
-            knobFreq1.MinValue = 20.0;
-            knobFreq1.Value = 1000.0;
+            knobFreq1.MaxValue = FilterBlock.FREQUENCY_MAX;
+            knobFreq1.MinValue = FilterBlock.FREQUENCY_MIN;
+            knobFreq1.Value = FilterBlock.FREQUENCY_DEFAULT;
             knobFreq1.KnobRounding = 0;
 
-            knobFreq2.MaxValue = 20000.0;
-            knobFreq2.MinValue = 20.0;
-            knobFreq2.Value = 1000.0;
+            knobFreq2.MaxValue = FilterBlock.FREQUENCY_MAX;
+            knobFreq2.MinValue = FilterBlock.FREQUENCY_MIN;
+            knobFreq2.Value = FilterBlock.FREQUENCY_DEFAULT;
             knobFreq2.KnobRounding = 0;
 
-            knobFreq3.MaxValue = 20000.0;
-            knobFreq3.MinValue = 20.0;
-            knobFreq3.Value = 1000.0;
+            knobFreq3.MaxValue = FilterBlock.FREQUENCY_MAX;
+            knobFreq3.MinValue = FilterBlock.FREQUENCY_MIN;
+            knobFreq3.Value = FilterBlock.FREQUENCY_DEFAULT;
             knobFreq3.KnobRounding = 0;
 
-            knobFreq4.MaxValue = 20000.0;
-            knobFreq4.MinValue = 20.0;
-            knobFreq4.Value = 1000.0;
+            knobFreq4.MaxValue = FilterBlock.FREQUENCY_MAX;
+            knobFreq4.MinValue = FilterBlock.FREQUENCY_MIN;
+            knobFreq4.Value = FilterBlock.FREQUENCY_DEFAULT;
             knobFreq4.KnobRounding = 0;
 
-            knobGain1.MaxValue = 18.0;
-            knobGain1.MinValue = -18.0;
-            knobGain1.Value = 0.0;
+            knobGain1.MaxValue = FilterBlock.GAIN_MAX;
+            knobGain1.MinValue = FilterBlock.GAIN_MIN;
+            knobGain1.Value = FilterBlock.GAIN_DEFAULT;
             knobGain1.KnobRounding = 1;
 
-            knobGain2.MaxValue = 18.0;
-            knobGain2.MinValue = -18.0;
-            knobGain2.Value = 0.0;
+            knobGain2.MaxValue = FilterBlock.GAIN_MAX;
+            knobGain2.MinValue = FilterBlock.GAIN_MIN;
+            knobGain2.Value = FilterBlock.GAIN_DEFAULT;
             knobGain2.KnobRounding = 1;
 
-            knobGain3.MaxValue = 18.0;
-            knobGain3.MinValue = -18.0;
-            knobGain3.Value = 0.0;
+            knobGain3.MaxValue = FilterBlock.GAIN_MAX;
+            knobGain3.MinValue = FilterBlock.GAIN_MIN;
+            knobGain3.Value = FilterBlock.GAIN_DEFAULT;
             knobGain3.KnobRounding = 1;
 
-            knobGain4.MaxValue = 18.0;
-            knobGain4.MinValue = -18.0;
-            knobGain4.Value = 0.0;
+            knobGain4.MaxValue = FilterBlock.GAIN_MAX;
+            knobGain4.MinValue = FilterBlock.GAIN_MIN;
+            knobGain4.Value = FilterBlock.GAIN_DEFAULT;
             knobGain4.KnobRounding = 1;
 
             //Q is not available at the moment, we are using a fixed value
-            knobQ1.MaxValue = 10.0;
-            knobQ1.MinValue = 0.1;
-            knobQ1.Value = 1.4142;
+            knobQ1.MaxValue = FilterBlock.Q_MAX;
+            knobQ1.MinValue = FilterBlock.Q_MIN;
+            knobQ1.Value = FilterBlock.Q_DEFAULT;
             knobQ1.KnobRounding = 2;
             knobQ1.Visible = false;
 
-            knobQ2.MaxValue = 10.0;
-            knobQ2.MinValue = 0.1;
-            knobQ2.Value = 1.4142;
+            knobQ2.MaxValue = FilterBlock.Q_MAX;
+            knobQ2.MinValue = FilterBlock.Q_MIN;
+            knobQ2.Value = FilterBlock.Q_DEFAULT;
             knobQ2.KnobRounding = 2;
 
-            knobQ3.MaxValue = 10.0;
-            knobQ3.MinValue = 0.1;
-            knobQ3.Value = 1.4142;
+            knobQ3.MaxValue = FilterBlock.Q_MAX;
+            knobQ3.MinValue = FilterBlock.Q_MIN;
+            knobQ3.Value = FilterBlock.Q_DEFAULT;
             knobQ3.KnobRounding = 2;
 
             //Q is not available at the moment, we are using a fixed value
-            knobQ4.MaxValue = 10.0;
-            knobQ4.MinValue = 0.1;
-            knobQ4.Value = 1.4142;
+            knobQ4.MaxValue = FilterBlock.Q_MAX;
+            knobQ4.MinValue = FilterBlock.Q_MIN;
+            knobQ4.Value = FilterBlock.Q_DEFAULT;
             knobQ4.KnobRounding = 2;
             knobQ4.Visible = false;
 

@@ -110,25 +110,25 @@ namespace AM.Gui.Controls
 
 		private void SetupControls()
 		{
-			knobFreq1.MaxValue = 20000;
-			knobFreq1.MinValue = 20;
-			knobFreq1.Value = 1000;
+			knobFreq1.MaxValue = FilterBlock.FREQUENCY_MAX;
+			knobFreq1.MinValue = FilterBlock.FREQUENCY_MIN;
+			knobFreq1.Value = FilterBlock.FREQUENCY_DEFAULT;
 			knobFreq1.KnobRounding = 0;
 			
 		
-			knobFreq4.MaxValue = 20000;
-			knobFreq4.MinValue = 20;
-			knobFreq4.Value = 1000;
+			knobFreq4.MaxValue = FilterBlock.FREQUENCY_MAX;
+			knobFreq4.MinValue = FilterBlock.FREQUENCY_MIN;
+			knobFreq4.Value = FilterBlock.FREQUENCY_DEFAULT;
 			knobFreq4.KnobRounding = 0;
 
-			knobGain1.MaxValue = 18;
-			knobGain1.MinValue = -18;
-			knobGain1.Value = 0;
+			knobGain1.MaxValue = FilterBlock.GAIN_MAX;
+			knobGain1.MinValue = FilterBlock.GAIN_MIN;
+			knobGain1.Value = FilterBlock.GAIN_DEFAULT;
 			knobGain1.KnobRounding = 1;
 			
-			knobGain4.MaxValue = 18;
-			knobGain4.MinValue = -18;
-			knobGain4.Value = 0;
+			knobGain4.MaxValue = FilterBlock.GAIN_MAX;
+			knobGain4.MinValue = FilterBlock.GAIN_MIN;
+			knobGain4.Value = FilterBlock.GAIN_DEFAULT;
 			knobGain4.KnobRounding = 1;
 
 			bypassButton.Activated = false;
