@@ -364,29 +364,29 @@ namespace AM.Gui.Controls.Audio
 
         private void DrawCompressionCurve(Graphics g)
         {
-            double p1 = this._clThreshold;
-            double p2 = this._clThreshold + this._clPostGain;
+            double kneeX = this._clThreshold;
+            double kneeY = this._clThreshold + this._clPostGain;
 
-            double p3 = X_START_VALUE;
+            double startX = X_START_VALUE;
             if (this._clPostGain < 0.0)
-                p3 -= this._clPostGain;
+                startX -= this._clPostGain;
 
-            double p4 = X_START_VALUE + this._clPostGain;
-            double p5 = Y_END_VALUE;
-            double pX = this._clThreshold + this._clPostGain + (Y_END_VALUE - this._clThreshold) / this._clRatio;
-            if (pX > Y_END_VALUE)
+            double startY = X_START_VALUE + this._clPostGain;
+            double endX = Y_END_VALUE;
+            double endY = this._clThreshold + this._clPostGain + (Y_END_VALUE - this._clThreshold) / this._clRatio;
+            if (endY > Y_END_VALUE)
             {
-                pX = Y_END_VALUE;
-                p5 = this._clRatio * (Y_END_VALUE - p2) + this._clThreshold;
+                endY = Y_END_VALUE;
+                endX = this._clRatio * (Y_END_VALUE - kneeY) + this._clThreshold;
             }
 
             Pen p = new Pen(Color.FromArgb(CL_LINE_TRANSPARENCY, Color.White), 4.0f);
 
             // draw pretty target courve
-            g.DrawLine(p, this.ConvertValueToX(p3), this.ConvertValueToY(p4), 
-                          this.ConvertValueToX(p1), this.ConvertValueToY(p2));
-            g.DrawLine(p, this.ConvertValueToX(p1), this.ConvertValueToY(p2), 
-                          this.ConvertValueToX(p5), this.ConvertValueToY(pX));
+            g.DrawLine(p, this.ConvertValueToX(startX), this.ConvertValueToY(startY), 
+                          this.ConvertValueToX(kneeX), this.ConvertValueToY(kneeY));
+            g.DrawLine(p, this.ConvertValueToX(kneeX), this.ConvertValueToY(kneeY), 
+                          this.ConvertValueToX(endX), this.ConvertValueToY(endY));
 
             RectangleF rect = this.GetTargetCircleBounds();
 
@@ -398,11 +398,11 @@ namespace AM.Gui.Controls.Audio
             p.Width = 2.0f;
             p.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
 
-            g.DrawLine(p, this.ConvertValueToX(p1), this.ConvertValueToY(Y_START_VALUE),
-                          this.ConvertValueToX(p1), this.ConvertValueToY(p2));
+            g.DrawLine(p, this.ConvertValueToX(kneeX), this.ConvertValueToY(Y_START_VALUE),
+                          this.ConvertValueToX(kneeX), this.ConvertValueToY(kneeY));
 
-            g.DrawLine(p, this.ConvertValueToX(X_START_VALUE), this.ConvertValueToY(p2),
-                          this.ConvertValueToX(p1), this.ConvertValueToY(p2));
+            g.DrawLine(p, this.ConvertValueToX(X_START_VALUE), this.ConvertValueToY(kneeY),
+                          this.ConvertValueToX(kneeX), this.ConvertValueToY(kneeY));
 
             p.Dispose();
         }
