@@ -47,7 +47,7 @@ namespace AM.Gui.Controls
       AM.Protocol.Config.AM am = (AM.Protocol.Config.AM)Document;
       int chanIndx = chanIndex - 1;
 
-      CompressorBlock comp = ((BasicChannelAM)am.OutputChannels[chanIndx]).CompressorBlocks[0];
+      CompressorBlock comp = am.OutputChannels[chanIndx].CompressorBlocks[0];
 
       this.blockUpdateFlag = true;
 
@@ -80,7 +80,7 @@ namespace AM.Gui.Controls
 
       for ( int i = 0; i < numChannelsToSave; i++ )
       {
-        CompressorBlock comp = ((BasicChannelAM)am.OutputChannels[ chanIndx + i ]).CompressorBlocks[0];
+        CompressorBlock comp = am.OutputChannels[ chanIndx + i ].CompressorBlocks[0];
 
         comp.GateRatio = 1.0;
         comp.GateThreshold = -90.0;
@@ -98,45 +98,45 @@ namespace AM.Gui.Controls
 
     private void SetupControls( )
     {
-      this.dynamicsControl.compAttack.MaxValue = 100;
-      this.dynamicsControl.compAttack.MinValue = 10.0;
-      this.dynamicsControl.compAttack.Value = 10.0;
+      this.dynamicsControl.compAttack.MaxValue = CompressorBlock.ATTACK_MAX;
+      this.dynamicsControl.compAttack.MinValue = CompressorBlock.ATTACK_MIN;
+      this.dynamicsControl.compAttack.Value = CompressorBlock.ATTACK_DEFAULT;
       this.dynamicsControl.compAttack.KnobRounding = 1;
 
-      this.dynamicsControl.compRelease.MaxValue = 2000;
-      this.dynamicsControl.compRelease.MinValue = 200.0;
-      this.dynamicsControl.compRelease.Value = 500;
+      this.dynamicsControl.compRelease.MaxValue = CompressorBlock.RELEASE_MAX;
+      this.dynamicsControl.compRelease.MinValue = CompressorBlock.RELEASE_MIN;
+      this.dynamicsControl.compRelease.Value = CompressorBlock.RELEASE_DEFAULT;
       this.dynamicsControl.compRelease.KnobRounding = 1;
 
-      this.dynamicsControl.compRatio.MaxValue = 20.0;
-      this.dynamicsControl.compRatio.MinValue = 1;
-      this.dynamicsControl.compRatio.Value = 2.0;
+      this.dynamicsControl.compRatio.MaxValue = CompressorBlock.RATIO_MAX;
+      this.dynamicsControl.compRatio.MinValue = CompressorBlock.RATIO_MIN;
+      this.dynamicsControl.compRatio.Value = CompressorBlock.RATIO_DEFAULT;
       this.dynamicsControl.compRatio.KnobRounding = 1;
       
-      this.dynamicsControl.compThreshold.MaxValue = 0.0;
-      this.dynamicsControl.compThreshold.MinValue = -40.0;
-      this.dynamicsControl.compThreshold.Value = -20.0;
+      this.dynamicsControl.compThreshold.MaxValue = CompressorBlock.THRESHOLD_MAX;
+      this.dynamicsControl.compThreshold.MinValue = CompressorBlock.THRESHOLD_MIN;
+      this.dynamicsControl.compThreshold.Value = CompressorBlock.THRESHOLD_DEFAULT;
       this.dynamicsControl.compThreshold.KnobRounding = 1;
 
-      this.dynamicsControl.compOutputGain.MaxValue = 24.0;
-      this.dynamicsControl.compOutputGain.MinValue = -24.0;
-      this.dynamicsControl.compOutputGain.Value = 0.0;
+      this.dynamicsControl.compOutputGain.MaxValue = CompressorBlock.OUTPUTGAIN_MAX;
+      this.dynamicsControl.compOutputGain.MinValue = CompressorBlock.OUTPUTGAIN_MIN;
+      this.dynamicsControl.compOutputGain.Value = CompressorBlock.OUTPUTGAIN_DEFAULT;
       this.dynamicsControl.compOutputGain.KnobRounding = 2;
 
       this.dynamicsControl.bypassButton.Activated = true;
 
-      this.dynamicsControl.compressorGraph.RatioMax = 20.0;
-      this.dynamicsControl.compressorGraph.RatioMin = 1.0;
-      this.dynamicsControl.compressorGraph.ThresholdMax = 0.0;
-      this.dynamicsControl.compressorGraph.ThresholdMin = -40.0;
-      this.dynamicsControl.compressorGraph.PostGainMax = 24.0;
-      this.dynamicsControl.compressorGraph.PostGainMin = -24.0;
+      this.dynamicsControl.compressorGraph.RatioMax = CompressorBlock.RATIO_MAX;
+      this.dynamicsControl.compressorGraph.RatioMin = CompressorBlock.RATIO_MIN;
+      this.dynamicsControl.compressorGraph.ThresholdMax = CompressorBlock.THRESHOLD_MAX;
+      this.dynamicsControl.compressorGraph.ThresholdMin = CompressorBlock.THRESHOLD_MIN;
+      this.dynamicsControl.compressorGraph.PostGainMax = CompressorBlock.OUTPUTGAIN_MAX;
+      this.dynamicsControl.compressorGraph.PostGainMin = CompressorBlock.OUTPUTGAIN_MIN;
 
       CompressorBlock comp = new CompressorBlock();
 
-      comp.Ratio = 2.0;
-      comp.Threshold = -20.0;
-      comp.OutputGain = 0.0;
+      comp.Ratio = CompressorBlock.RATIO_DEFAULT;
+      comp.Threshold = CompressorBlock.THRESHOLD_DEFAULT;
+      comp.OutputGain = CompressorBlock.OUTPUTGAIN_DEFAULT;
 
       this.dynamicsControl.compressorGraph.UpdateGraph( comp );
     }
@@ -161,28 +161,28 @@ namespace AM.Gui.Controls
 
       double newValue = 0.0;  
 
-      double lowRaw = 0.0;
+      double rawLevel = 0.0;
 
       switch ( chanIndex )
       {
         case 1:
         case 2:
           if ( packet.MonitorLineOutRightCompIn > packet.MonitorLineOutLeftCompIn )
-            lowRaw = packet.MonitorLineOutRightCompIn;
+            rawLevel = packet.MonitorLineOutRightCompIn;
           else
-            lowRaw = packet.MonitorLineOutLeftCompIn;
+            rawLevel = packet.MonitorLineOutLeftCompIn;
 
           break;
         case 3:
-          lowRaw = packet.MonitorAmpOutMonoCompIn;
+          rawLevel = packet.MonitorAmpOutMonoCompIn;
           break;
       }
 
-      newValue = MetreControl.ScaleInto40( lowRaw );
+      newValue = MetreControl.ScaleInto40( rawLevel );
       this.dynamicsControl.metreIn.Value = newValue;
       this.dynamicsControl.metreIn.UpdatePeak();
       AM.Protocol.Config.AM am = (AM.Protocol.Config.AM)this.Document;
-      this.dynamicsControl.metreGR.Value = this.dynamicsControl.GetGainReductionMeterPercentage( lowRaw, ((BasicChannelAM)am.OutputChannels[ chanIndex - 1 ]).CompressorBlocks[0] );
+      this.dynamicsControl.metreGR.Value = this.dynamicsControl.GetGainReductionMeterLevel( rawLevel, am.OutputChannels[ chanIndex - 1 ].CompressorBlocks[0] );
       this.dynamicsControl.metreGR.UpdatePeak();
     }
 
@@ -208,7 +208,7 @@ namespace AM.Gui.Controls
 
       for ( int i = 0; i < numChannelsToSave; i++ )
       {
-        comp = ((BasicChannelAM)am.OutputChannels[ chanIndx + i ]).CompressorBlocks[0];
+        comp = am.OutputChannels[ chanIndx + i ].CompressorBlocks[0];
 
         comp.Attack = this.dynamicsControl.compAttack.Value;
         comp.Release = this.dynamicsControl.compRelease.Value;

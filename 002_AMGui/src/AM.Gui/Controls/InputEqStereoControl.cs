@@ -61,13 +61,13 @@ namespace AM.Gui.Controls
 
             blockUpdateFlag = true;
 
-            knobFreq1.Value = ((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[0].Frequency;
-            knobFreq4.Value = ((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[1].Frequency;
+            knobFreq1.Value = document.StereoChannels[chan].FilterBlocks[0].Frequency;
+            knobFreq4.Value = document.StereoChannels[chan].FilterBlocks[1].Frequency;
 
-            knobGain1.Value = ((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[0].Gain;
-            knobGain4.Value = ((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[1].Gain;
+            knobGain1.Value = document.StereoChannels[chan].FilterBlocks[0].Gain;
+            knobGain4.Value = document.StereoChannels[chan].FilterBlocks[1].Gain;
 
-            bypassButton.Activated = ((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[0].Bypass;
+            bypassButton.Activated = document.StereoChannels[chan].FilterBlocks[0].Bypass;
 
             blockUpdateFlag = false;
 
@@ -84,25 +84,25 @@ namespace AM.Gui.Controls
 			AM.Protocol.Config.AM document  = (AM.Protocol.Config.AM)Document;
 			int              chan = chanIndex - 1;
 
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[0].EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[1].EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[2].EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[3].EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
+			document.StereoChannels[chan].FilterBlocks[0].EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
+			document.StereoChannels[chan].FilterBlocks[1].EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
+			document.StereoChannels[chan].FilterBlocks[2].EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
+			document.StereoChannels[chan].FilterBlocks[3].EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
 
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[0].Frequency = knobFreq1.Value;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[1].Frequency = knobFreq4.Value;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[2].Frequency = knobFreq1.Value;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[3].Frequency = knobFreq4.Value;
+			document.StereoChannels[chan].FilterBlocks[0].Frequency = knobFreq1.Value;
+			document.StereoChannels[chan].FilterBlocks[1].Frequency = knobFreq4.Value;
+			document.StereoChannels[chan].FilterBlocks[2].Frequency = knobFreq1.Value;
+			document.StereoChannels[chan].FilterBlocks[3].Frequency = knobFreq4.Value;
 
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[0].Gain = knobGain1.Value;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[1].Gain = knobGain4.Value;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[2].Gain = knobGain1.Value;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[3].Gain = knobGain4.Value;
+			document.StereoChannels[chan].FilterBlocks[0].Gain = knobGain1.Value;
+			document.StereoChannels[chan].FilterBlocks[1].Gain = knobGain4.Value;
+			document.StereoChannels[chan].FilterBlocks[2].Gain = knobGain1.Value;
+			document.StereoChannels[chan].FilterBlocks[3].Gain = knobGain4.Value;
 
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[0].Bypass = bypassButton.Activated;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[1].Bypass = bypassButton.Activated;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[2].Bypass = bypassButton.Activated;
-			((BasicChannelAM)document.StereoChannels[chan]).FilterBlocks[3].Bypass = bypassButton.Activated;
+			document.StereoChannels[chan].FilterBlocks[0].Bypass = bypassButton.Activated;
+			document.StereoChannels[chan].FilterBlocks[1].Bypass = bypassButton.Activated;
+			document.StereoChannels[chan].FilterBlocks[2].Bypass = bypassButton.Activated;
+			document.StereoChannels[chan].FilterBlocks[3].Bypass = bypassButton.Activated;
 
 			return true;
 		}
@@ -110,25 +110,25 @@ namespace AM.Gui.Controls
 
 		private void SetupControls()
 		{
-			knobFreq1.MaxValue = 20000;
-			knobFreq1.MinValue = 20;
-			knobFreq1.Value = 1000;
+			knobFreq1.MaxValue = FilterBlock.FREQUENCY_MAX;
+			knobFreq1.MinValue = FilterBlock.FREQUENCY_MIN;
+			knobFreq1.Value = FilterBlock.FREQUENCY_DEFAULT;
 			knobFreq1.KnobRounding = 0;
 			
 		
-			knobFreq4.MaxValue = 20000;
-			knobFreq4.MinValue = 20;
-			knobFreq4.Value = 1000;
+			knobFreq4.MaxValue = FilterBlock.FREQUENCY_MAX;
+			knobFreq4.MinValue = FilterBlock.FREQUENCY_MIN;
+			knobFreq4.Value = FilterBlock.FREQUENCY_DEFAULT;
 			knobFreq4.KnobRounding = 0;
 
-			knobGain1.MaxValue = 18;
-			knobGain1.MinValue = -18;
-			knobGain1.Value = 0;
+			knobGain1.MaxValue = FilterBlock.GAIN_MAX;
+			knobGain1.MinValue = FilterBlock.GAIN_MIN;
+			knobGain1.Value = FilterBlock.GAIN_DEFAULT;
 			knobGain1.KnobRounding = 1;
 			
-			knobGain4.MaxValue = 18;
-			knobGain4.MinValue = -18;
-			knobGain4.Value = 0;
+			knobGain4.MaxValue = FilterBlock.GAIN_MAX;
+			knobGain4.MinValue = FilterBlock.GAIN_MIN;
+			knobGain4.Value = FilterBlock.GAIN_DEFAULT;
 			knobGain4.KnobRounding = 1;
 
 			bypassButton.Activated = false;
@@ -155,8 +155,8 @@ namespace AM.Gui.Controls
             }
 
             AM.Protocol.Config.AM document = (AM.Protocol.Config.AM)Document;
-            FilterBlock filter1LeftChan = ((BasicChannelAM)document.StereoChannels[chanIndex - 1]).FilterBlocks[0];
-            FilterBlock filter1RightChan = ((BasicChannelAM)document.StereoChannels[chanIndex - 1]).FilterBlocks[2];
+            FilterBlock filter1LeftChan = document.StereoChannels[chanIndex - 1].FilterBlocks[0];
+            FilterBlock filter1RightChan = document.StereoChannels[chanIndex - 1].FilterBlocks[2];
             
             filter1LeftChan.EqType = FilterBlock.GeneralFilterType.ShelvingLow2;
             filter1LeftChan.Gain = knobGain1.Value;
@@ -183,8 +183,8 @@ namespace AM.Gui.Controls
             }
 
             AM.Protocol.Config.AM document = (AM.Protocol.Config.AM)Document;
-            FilterBlock filter4LeftChan = ((BasicChannelAM)document.StereoChannels[chanIndex - 1]).FilterBlocks[1];
-            FilterBlock filter4RightChan = ((BasicChannelAM)document.StereoChannels[chanIndex - 1]).FilterBlocks[3];
+            FilterBlock filter4LeftChan = document.StereoChannels[chanIndex - 1].FilterBlocks[1];
+            FilterBlock filter4RightChan = document.StereoChannels[chanIndex - 1].FilterBlocks[3];
 
             filter4LeftChan.EqType = FilterBlock.GeneralFilterType.ShelvingHigh2;
             filter4LeftChan.Gain = knobGain4.Value;
