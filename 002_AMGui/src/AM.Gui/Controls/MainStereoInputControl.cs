@@ -213,7 +213,7 @@ namespace AM.Gui.Controls
       // 
       this.AutoScaleDimensions = new System.Drawing.SizeF(6, 13);
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-      this.BackgroundImage = ((System.Drawing.Image)(AM.Gui.Properties.Resources.ControlBackground));
+      this.BackgroundImage = AM.Gui.Properties.Resources.ControlBackground;
       this.Controls.Add(this.stereoOffButton);
       this.Controls.Add(this.stereoInputButton4);
       this.Controls.Add(this.stereoInputButton3);

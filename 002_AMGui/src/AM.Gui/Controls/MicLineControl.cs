@@ -237,7 +237,7 @@ namespace AM.Gui.Controls
       this.AutoScaleDimensions = new System.Drawing.SizeF(6, 13);
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.BackColor = System.Drawing.SystemColors.Control;
-      this.BackgroundImage = ((System.Drawing.Image)(AM.Gui.Properties.Resources.ControlBackground));
+      this.BackgroundImage = AM.Gui.Properties.Resources.ControlBackground;
       this.Controls.Add(this.metre);
       this.Controls.Add(this.slider);
       this.Controls.Add(this.muteButton);

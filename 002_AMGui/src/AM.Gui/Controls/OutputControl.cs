@@ -54,12 +54,12 @@ namespace AM.Gui.Controls
 		    blockUpdateFlag = true;
 
 			// trim
-			VolumeBlock volumeBlock = ((BasicChannelAM)doc.OutputChannels[index]).VolumeBlocks[0];
+			VolumeBlock volumeBlock = doc.OutputChannels[index].VolumeBlocks[0];
 			knobTrim.Value = volumeBlock.Volume;
 			muteButton.Activated = volumeBlock.Muted;
 
 			// invert
-			InvertBlock invertBlock = ((BasicChannelAM)doc.OutputChannels[index]).InvertBlocks[0];
+			InvertBlock invertBlock = doc.OutputChannels[index].InvertBlocks[0];
 			polarityButton.Activated = invertBlock.Invert;
 
 			blockUpdateFlag = false;
@@ -80,11 +80,11 @@ namespace AM.Gui.Controls
 
 			if ((chanIndex == 1) || (chanIndex == 2))
 			{
-				VolumeBlock volumeBlockLeft = ((BasicChannelAM)doc.OutputChannels[0]).VolumeBlocks[0];
-				VolumeBlock volumeBlockRight = ((BasicChannelAM)doc.OutputChannels[1]).VolumeBlocks[0];
+				VolumeBlock volumeBlockLeft = doc.OutputChannels[0].VolumeBlocks[0];
+				VolumeBlock volumeBlockRight = doc.OutputChannels[1].VolumeBlocks[0];
 
-				InvertBlock invertBlockLeft = ((BasicChannelAM)doc.OutputChannels[0]).InvertBlocks[0];
-				InvertBlock invertBlockRight = ((BasicChannelAM)doc.OutputChannels[1]).InvertBlocks[0];
+				InvertBlock invertBlockLeft = doc.OutputChannels[0].InvertBlocks[0];
+				InvertBlock invertBlockRight = doc.OutputChannels[1].InvertBlocks[0];
 
 				volumeBlockLeft.Volume = knobTrim.Value;
 				volumeBlockRight.Volume = knobTrim.Value;
@@ -100,11 +100,11 @@ namespace AM.Gui.Controls
 			{
 				int index = chanIndex - 1;
 
-				VolumeBlock volumeBlock = ((BasicChannelAM)doc.OutputChannels[index]).VolumeBlocks[0];
+				VolumeBlock volumeBlock = doc.OutputChannels[index].VolumeBlocks[0];
 				volumeBlock.Volume = knobTrim.Value;
 				volumeBlock.Muted = muteButton.Activated;
 
-				InvertBlock invertBlock = ((BasicChannelAM)doc.OutputChannels[index]).InvertBlocks[0];
+				InvertBlock invertBlock = doc.OutputChannels[index].InvertBlocks[0];
 				invertBlock.Invert = polarityButton.Activated;
 			}
 
@@ -135,8 +135,8 @@ namespace AM.Gui.Controls
 			// which side?
 			if ((chanIndex == 1) || (chanIndex == 2))
 			{
-				leftBlock = ((BasicChannelAM)doc.OutputChannels[0]).InvertBlocks[0];
-				rightBlock = ((BasicChannelAM)doc.OutputChannels[1]).InvertBlocks[0];
+				leftBlock = doc.OutputChannels[0].InvertBlocks[0];
+				rightBlock = doc.OutputChannels[1].InvertBlocks[0];
 
 				leftBlock.Invert = polarityButton.Activated;
 				rightBlock.Invert = polarityButton.Activated;
@@ -147,7 +147,7 @@ namespace AM.Gui.Controls
 			else
 			{
 				// Mono Channel
-				InvertBlock invertBlock = ((BasicChannelAM)doc.OutputChannels[chanIndex - 1]).InvertBlocks[0];
+				InvertBlock invertBlock = doc.OutputChannels[chanIndex - 1].InvertBlocks[0];
 
 				invertBlock.Invert = polarityButton.Activated;
 
@@ -163,8 +163,8 @@ namespace AM.Gui.Controls
 			// which side?
 			if ((chanIndex == 1) || (chanIndex == 2))
 			{
-				VolumeBlock leftBlock = ((BasicChannelAM)doc.OutputChannels[0]).VolumeBlocks[0];
-				VolumeBlock rightBlock = ((BasicChannelAM)doc.OutputChannels[1]).VolumeBlocks[0];
+				VolumeBlock leftBlock = doc.OutputChannels[0].VolumeBlocks[0];
+				VolumeBlock rightBlock = doc.OutputChannels[1].VolumeBlocks[0];
 
 				leftBlock.Volume = knobTrim.Value;
 				leftBlock.Muted = muteButton.Activated;
@@ -177,7 +177,7 @@ namespace AM.Gui.Controls
 			}
 			else
 			{
-				VolumeBlock volumeBlock = ((BasicChannelAM)doc.OutputChannels[chanIndex - 1]).VolumeBlocks[0];
+				VolumeBlock volumeBlock = doc.OutputChannels[chanIndex - 1].VolumeBlocks[0];
 
 				volumeBlock.Volume = knobTrim.Value;
 				volumeBlock.Muted = muteButton.Activated;

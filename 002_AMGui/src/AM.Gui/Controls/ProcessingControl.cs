@@ -428,7 +428,7 @@ namespace AM.Gui.Controls
                     break;
 
                 case DspBlockTypes.StCompressor:
-                    if (((CompressorBlock)doc.StereoChannels[index - 1].StCompressorBlocks[0]).CompressorEnabled)
+                    if (doc.StereoChannels[index - 1].StCompressorBlocks[0].CompressorEnabled)
                         state = ProcessingButton.ProcessingState.Active;
                     else
                         state = ProcessingButton.ProcessingState.Bypassed;

@@ -91,7 +91,7 @@ namespace AM.Gui.Controls
 			// SerialPortSettingsControl
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.BackgroundImage = ((System.Drawing.Image)(AM.Gui.Properties.Resources.ControlBackground));
+			this.BackgroundImage = AM.Gui.Properties.Resources.ControlBackground;
 			this.Controls.Add(this.comboUSBPort);
 			this.Controls.Add(this.labelUsbPort);
 			this.Name = "SerialPortSettingsControl";

@@ -64,7 +64,7 @@ namespace AM.Gui.Controls
             AM_Configuration amConfiguration = (AM_Configuration)this.Document;
             int index = chanIndex - 1;
             blockUpdateFlag = true;
-            TrimBlock trimBlock = ((BasicChannelAM)amConfiguration.StereoChannels[index]).TrimBlocks[0];
+            TrimBlock trimBlock = amConfiguration.StereoChannels[index].TrimBlocks[0];
 
             knobTrim.Value = trimBlock.LevelTrim;
 
@@ -83,8 +83,8 @@ namespace AM.Gui.Controls
 
             AM_Configuration amConfiguration = (AM_Configuration)this.Document;
             int index = chanIndex - 1;
-            TrimBlock trimBlockLeft = ((BasicChannelAM)amConfiguration.StereoChannels[index]).TrimBlocks[0];
-            TrimBlock trimBlockRight = ((BasicChannelAM)amConfiguration.StereoChannels[index]).TrimBlocks[1];
+            TrimBlock trimBlockLeft = amConfiguration.StereoChannels[index].TrimBlocks[0];
+            TrimBlock trimBlockRight = amConfiguration.StereoChannels[index].TrimBlocks[1];
 
             trimBlockLeft.LevelTrim = knobTrim.Value;
             trimBlockRight.LevelTrim = knobTrim.Value;
@@ -113,8 +113,8 @@ namespace AM.Gui.Controls
             }
             AM_Configuration amConfiguration = (AM_Configuration)this.Document;
 
-            TrimBlock trimBlockLeft = ((BasicChannelAM)amConfiguration.StereoChannels[chanIndex - 1]).TrimBlocks[0];
-            TrimBlock trimBlockRight = ((BasicChannelAM)amConfiguration.StereoChannels[chanIndex - 1]).TrimBlocks[1];
+            TrimBlock trimBlockLeft = amConfiguration.StereoChannels[chanIndex - 1].TrimBlocks[0];
+            TrimBlock trimBlockRight = amConfiguration.StereoChannels[chanIndex - 1].TrimBlocks[1];
 
             trimBlockLeft.LevelTrim = knobTrim.Value;
             trimBlockRight.LevelTrim = knobTrim.Value;
