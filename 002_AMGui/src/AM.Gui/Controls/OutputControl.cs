@@ -115,9 +115,9 @@ namespace AM.Gui.Controls
 
 		private void SetupControls()
 		{
-			knobTrim.MaxValue = 12.0;
-			knobTrim.MinValue = -96.0;
-			knobTrim.Value = 0.0;
+			knobTrim.MaxValue = VolumeBlock.VOLUME_MAX;
+			knobTrim.MinValue = VolumeBlock.VOLUME_MIN;
+			knobTrim.Value = VolumeBlock.VOLUME_DEFAULT;
 			
 			polarityButton.Activated = false;
 

@@ -235,118 +235,118 @@ namespace AM.Gui.Controls
 
         private void SetupControls()
         {
-            knobFreq1.MaxValue = 20000;
-            knobFreq1.MinValue = 20;
-            knobFreq1.Value = 1000;
+            knobFreq1.MaxValue = FilterBlock.FREQUENCY_MAX;
+            knobFreq1.MinValue = FilterBlock.FREQUENCY_MIN;
+            knobFreq1.Value = FilterBlock.FREQUENCY_DEFAULT;
             knobFreq1.KnobRounding = 0;
             
-            knobFreq2.MaxValue = 20000;
-            knobFreq2.MinValue = 20;
-            knobFreq2.Value = 1000;
+            knobFreq2.MaxValue = FilterBlock.FREQUENCY_MAX;
+            knobFreq2.MinValue = FilterBlock.FREQUENCY_MIN;
+            knobFreq2.Value = FilterBlock.FREQUENCY_DEFAULT;
             knobFreq2.KnobRounding = 0;
 
-            knobFreq3.MaxValue = 20000;
-            knobFreq3.MinValue = 20;
-            knobFreq3.Value = 1000;
+            knobFreq3.MaxValue = FilterBlock.FREQUENCY_MAX;
+            knobFreq3.MinValue = FilterBlock.FREQUENCY_MIN;
+            knobFreq3.Value = FilterBlock.FREQUENCY_DEFAULT;
             knobFreq3.KnobRounding = 0;
 
-            knobFreq4.MaxValue = 20000;
-            knobFreq4.MinValue = 20;
-            knobFreq4.Value = 1000;
+            knobFreq4.MaxValue = FilterBlock.FREQUENCY_MAX;
+            knobFreq4.MinValue = FilterBlock.FREQUENCY_MIN;
+            knobFreq4.Value = FilterBlock.FREQUENCY_DEFAULT;
             knobFreq4.KnobRounding = 0;
 
-            knobFreq5.MaxValue = 20000;
-            knobFreq5.MinValue = 20;
-            knobFreq5.Value = 1000;
+            knobFreq5.MaxValue = FilterBlock.FREQUENCY_MAX;
+            knobFreq5.MinValue = FilterBlock.FREQUENCY_MIN;
+            knobFreq5.Value = FilterBlock.FREQUENCY_DEFAULT;
             knobFreq5.KnobRounding = 0;
 
-            knobFreq6.MaxValue = 20000;
-            knobFreq6.MinValue = 20;
-            knobFreq6.Value = 1000;
+            knobFreq6.MaxValue = FilterBlock.FREQUENCY_MAX;
+            knobFreq6.MinValue = FilterBlock.FREQUENCY_MIN;
+            knobFreq6.Value = FilterBlock.FREQUENCY_DEFAULT;
             knobFreq6.KnobRounding = 0;
 
-            knobGain1.MaxValue = 18;
-            knobGain1.MinValue = -18;
-            knobGain1.Value = 0;
+            knobGain1.MaxValue = FilterBlock.GAIN_MAX;
+            knobGain1.MinValue = FilterBlock.GAIN_MIN;
+            knobGain1.Value = FilterBlock.GAIN_DEFAULT;
             knobGain1.KnobRounding = 1;
 
-            knobGain2.MaxValue = 18;
-            knobGain2.MinValue = -18;
-            knobGain2.Value = 0;
+            knobGain2.MaxValue = FilterBlock.GAIN_MAX;
+            knobGain2.MinValue = FilterBlock.GAIN_MIN;
+            knobGain2.Value = FilterBlock.GAIN_DEFAULT;
             knobGain2.KnobRounding = 1;
 
-            knobGain3.MaxValue = 18;
-            knobGain3.MinValue = -18;
-            knobGain3.Value = 0;
+            knobGain3.MaxValue = FilterBlock.GAIN_MAX;
+            knobGain3.MinValue = FilterBlock.GAIN_MIN;
+            knobGain3.Value = FilterBlock.GAIN_DEFAULT;
             knobGain3.KnobRounding = 1;
 
-            knobGain4.MaxValue = 18;
-            knobGain4.MinValue = -18;
-            knobGain4.Value = 0;
+            knobGain4.MaxValue = FilterBlock.GAIN_MAX;
+            knobGain4.MinValue = FilterBlock.GAIN_MIN;
+            knobGain4.Value = FilterBlock.GAIN_DEFAULT;
             knobGain4.KnobRounding = 1;
 
-            knobGain5.MaxValue = 18;
-            knobGain5.MinValue = -18;
-            knobGain5.Value = 0;
+            knobGain5.MaxValue = FilterBlock.GAIN_MAX;
+            knobGain5.MinValue = FilterBlock.GAIN_MIN;
+            knobGain5.Value = FilterBlock.GAIN_DEFAULT;
             knobGain5.KnobRounding = 1;
 
-            knobGain6.MaxValue = 18;
-            knobGain6.MinValue = -18;
-            knobGain6.Value = 0;
+            knobGain6.MaxValue = FilterBlock.GAIN_MAX;
+            knobGain6.MinValue = FilterBlock.GAIN_MIN;
+            knobGain6.Value = FilterBlock.GAIN_DEFAULT;
             knobGain6.KnobRounding = 1;
 
-            knobQ1.MaxValue = 10.0;
-            knobQ1.MinValue = 0.1;
-            knobQ1.Value = 1.4142;
+            knobQ1.MaxValue = FilterBlock.Q_MAX;
+            knobQ1.MinValue = FilterBlock.Q_MIN;
+            knobQ1.Value = FilterBlock.Q_DEFAULT;
             knobQ1.KnobRounding = 2;
             knobQ1.Visible = false;
 
-            knobQ2.MaxValue = 10.0;
-            knobQ2.MinValue = 0.1;
-            knobQ2.Value = 1.4142;
+            knobQ2.MaxValue = FilterBlock.Q_MAX;
+            knobQ2.MinValue = FilterBlock.Q_MIN;
+            knobQ2.Value = FilterBlock.Q_DEFAULT;
             knobQ2.KnobRounding = 2;
 
-            knobQ3.MaxValue = 10.0;
-            knobQ3.MinValue = 0.1;
-            knobQ3.Value = 1.4142;
+            knobQ3.MaxValue = FilterBlock.Q_MAX;
+            knobQ3.MinValue = FilterBlock.Q_MIN;
+            knobQ3.Value = FilterBlock.Q_DEFAULT;
             knobQ3.KnobRounding = 2;
 
-            knobQ4.MaxValue = 10.0;
-            knobQ4.MinValue = 0.1;
-            knobQ4.Value = 1.4142;
+            knobQ4.MaxValue = FilterBlock.Q_MAX;
+            knobQ4.MinValue = FilterBlock.Q_MIN;
+            knobQ4.Value = FilterBlock.Q_DEFAULT;
             knobQ4.KnobRounding = 2;
 
-            knobQ5.MaxValue = 10.0;
-            knobQ5.MinValue = 0.1;
-            knobQ5.Value = 1.4142;
+            knobQ5.MaxValue = FilterBlock.Q_MAX;
+            knobQ5.MinValue = FilterBlock.Q_MIN;
+            knobQ5.Value = FilterBlock.Q_DEFAULT;
             knobQ5.KnobRounding = 2;
 
-            knobQ6.MaxValue = 10.0;
-            knobQ6.MinValue = 0.1;
-            knobQ6.Value = 1.4142;
+            knobQ6.MaxValue = FilterBlock.Q_MAX;
+            knobQ6.MinValue = FilterBlock.Q_MIN;
+            knobQ6.Value = FilterBlock.Q_DEFAULT;
             knobQ6.KnobRounding = 2;
             knobQ6.Visible = false;
 
             buttonBypassEq.Activated = false;
 
-            knobHpF.MaxValue = 20000;
-            knobHpF.MinValue = 20;
-            knobHpF.Value = 1000;
+            knobHpF.MaxValue = CrossoverBlock.FREQUENCY_MAX;
+            knobHpF.MinValue = CrossoverBlock.FREQUENCY_MIN;
+            knobHpF.Value = CrossoverBlock.FREQUENCY_DEFAULT;
             knobHpF.KnobRounding = 0;
 
-            knobLpF.MaxValue = 20000;
-            knobLpF.MinValue = 20;
-            knobLpF.Value = 1000;
+            knobLpF.MaxValue = CrossoverBlock.FREQUENCY_MAX;
+            knobLpF.MinValue = CrossoverBlock.FREQUENCY_MIN;
+            knobLpF.Value = CrossoverBlock.FREQUENCY_DEFAULT;
             knobLpF.KnobRounding = 0;
 
-            knobApF.MaxValue = 20000;
-            knobApF.MinValue = 20;
-            knobApF.Value = 1000;
+            knobApF.MaxValue = FilterBlock.FREQUENCY_MAX;
+            knobApF.MinValue = FilterBlock.FREQUENCY_MIN;
+            knobApF.Value = FilterBlock.FREQUENCY_DEFAULT;
             knobApF.KnobRounding = 0;
 
-            knobApQ.MaxValue = 10.0;
-            knobApQ.MinValue = 0.1;
-            knobApQ.Value = 1.4142;
+            knobApQ.MaxValue = FilterBlock.Q_MAX;
+            knobApQ.MinValue = FilterBlock.Q_MIN;
+            knobApQ.Value = FilterBlock.Q_DEFAULT;
             knobApQ.KnobRounding = 2;
 
             buttonBypassLpf.Activated = true;

@@ -82,9 +82,9 @@ namespace AM.Gui.Controls
 			comboBell.SelectedIndex = 0;
 			comboChimes.SelectedIndex = 0;
 
-			prioThreshold.MinValue = -60.0;
-			prioThreshold.MaxValue = -10.0;
-			prioThreshold.Value = -35.0;
+			prioThreshold.MinValue = ParamPriorityMonitorSigLevel.PRIORITY_MONITOR_SIGLEVEL_MIN;
+			prioThreshold.MaxValue = ParamPriorityMonitorSigLevel.PRIORITY_MONITOR_SIGLEVEL_MAX;
+			prioThreshold.Value = ParamPriorityMonitorSigLevel.PRIORITY_MONITOR_SIGLEVEL_DEFAULT;
 			prioThreshold.ValueChanged += new System.EventHandler( OnPrioThresholdChanged );
 			comboMicLine1.IndexChanged += new System.EventHandler(this.OnMicLinePrioChanged);
 			comboMicLine2.IndexChanged += new System.EventHandler(this.OnMicLinePrioChanged);

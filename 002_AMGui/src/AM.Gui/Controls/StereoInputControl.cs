@@ -98,9 +98,9 @@ namespace AM.Gui.Controls
         /// </summary>
         private void SetupControls()
         {
-            this.knobTrim.MaxValue = 12.0;
-            this.knobTrim.MinValue = -96.0;
-            this.knobTrim.Value = 0.0;
+            this.knobTrim.MaxValue = TrimBlock.TRIM_MAX;
+            this.knobTrim.MinValue = TrimBlock.TRIM_MIN;
+            this.knobTrim.Value = TrimBlock.TRIM_DEFAULT;
         }
 
         /// <param name="sender"></param>

@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 
+using AM.Protocol.Parameters;
+
 namespace AM.Gui.Controls
 {
 	public class TonesControl : AM.Gui.Controls.BaseParamControl
@@ -39,21 +41,21 @@ namespace AM.Gui.Controls
 		public override void OnInitialUpdate()
 		{
 			base.OnInitialUpdate();
-			this.bellVolume.MinValue = -60;
-			this.bellVolume.MaxValue = 0;
-			bellVolume.Value = -12;
+			this.bellVolume.MinValue = ParamToneVolume.TONE_VOLUME_SIGLEVEL_MIN;
+			this.bellVolume.MaxValue = ParamToneVolume.TONE_VOLUME_SIGLEVEL_MAX;
+			bellVolume.Value = ParamToneVolume.TONE_VOLUME_SIGLEVEL_DEFAULT;
 
-			this.chimesVolume.MinValue = -60;
-			this.chimesVolume.MaxValue = 0;
-			this.chimesVolume.Value = -12;
+			this.chimesVolume.MinValue = ParamToneVolume.TONE_VOLUME_SIGLEVEL_MIN;
+			this.chimesVolume.MaxValue = ParamToneVolume.TONE_VOLUME_SIGLEVEL_MAX;
+			this.chimesVolume.Value = ParamToneVolume.TONE_VOLUME_SIGLEVEL_DEFAULT;
 
-			this.alertVolume.MinValue = -60;
-			this.alertVolume.MaxValue = 0;
-			this.alertVolume.Value = -12;
+			this.alertVolume.MinValue = ParamToneVolume.TONE_VOLUME_SIGLEVEL_MIN;
+			this.alertVolume.MaxValue = ParamToneVolume.TONE_VOLUME_SIGLEVEL_MAX;
+			this.alertVolume.Value = ParamToneVolume.TONE_VOLUME_SIGLEVEL_DEFAULT;
 
-			this.evacVolume.MinValue = -60;
-			this.evacVolume.MaxValue = 0;
-			this.evacVolume.Value = -12;
+			this.evacVolume.MinValue = ParamToneVolume.TONE_VOLUME_SIGLEVEL_MIN;
+			this.evacVolume.MaxValue = ParamToneVolume.TONE_VOLUME_SIGLEVEL_MAX;
+			this.evacVolume.Value = ParamToneVolume.TONE_VOLUME_SIGLEVEL_DEFAULT;
 
 			bellVolume.ValueChanged += new EventHandler(OnBellVolumeChanged);
 			chimesVolume.ValueChanged += new EventHandler(OnChimesVolumeChanged);

@@ -54,9 +54,9 @@ namespace AM.Gui.Controls
             micLine7.Click += new System.EventHandler(OnMicLineClick);
             micLine8.Click += new System.EventHandler(OnMicLineClick);
 
-            voxThreshold.MinValue = -60;
-            voxThreshold.MaxValue = -10;
-            voxThreshold.Value = -35;
+            voxThreshold.MinValue = ParamVoxMonitorSigLevel.VOX_MONITOR_SIGLEVEL_MIN;
+            voxThreshold.MaxValue = ParamVoxMonitorSigLevel.VOX_MONITOR_SIGLEVEL_MAX;
+            voxThreshold.Value = ParamVoxMonitorSigLevel.VOX_MONITOR_SIGLEVEL_DEFAULT;
             voxThreshold.ValueChanged += new EventHandler(OnVoxThresholdChanged);
         }
 
