@@ -86,14 +86,14 @@ namespace AM.Gui.Controls
             voxThreshold.Value = doc.Parameters.VoxMonitorSigLevel.VoxMonitorSignalLevel;
 
             byte voxMask = doc.Parameters.VoxMonitorChannels.VoxMonitorChannels;
-            micLine1.Activated = (voxMask & 0x01) != 0;
-            micLine2.Activated = (voxMask & 0x02) != 0;
-            micLine3.Activated = (voxMask & 0x04) != 0;
-            micLine4.Activated = (voxMask & 0x08) != 0;
-            micLine5.Activated = (voxMask & 0x10) != 0;
-            micLine6.Activated = (voxMask & 0x20) != 0;
-            micLine7.Activated = (voxMask & 0x40) != 0;
-            micLine8.Activated = (voxMask & 0x80) != 0;
+            micLine1.Activated = (voxMask & ParamVoxMonitorChannels.VOX_MONITOR_CHAN1) != 0;
+            micLine2.Activated = (voxMask & ParamVoxMonitorChannels.VOX_MONITOR_CHAN2) != 0;
+            micLine3.Activated = (voxMask & ParamVoxMonitorChannels.VOX_MONITOR_CHAN3) != 0;
+            micLine4.Activated = (voxMask & ParamVoxMonitorChannels.VOX_MONITOR_CHAN4) != 0;
+            micLine5.Activated = (voxMask & ParamVoxMonitorChannels.VOX_MONITOR_CHAN5) != 0;
+            micLine6.Activated = (voxMask & ParamVoxMonitorChannels.VOX_MONITOR_CHAN6) != 0;
+            micLine7.Activated = (voxMask & ParamVoxMonitorChannels.VOX_MONITOR_CHAN7) != 0;
+            micLine8.Activated = (voxMask & ParamVoxMonitorChannels.VOX_MONITOR_CHAN8) != 0;
 
             base.OnUpdate();
         }
@@ -111,14 +111,14 @@ namespace AM.Gui.Controls
         private byte GetVoxMask()
         {
             byte mask = 0;
-            if (micLine1.Activated) mask |= (1 << 0);
-            if (micLine2.Activated) mask |= (1 << 1);
-            if (micLine3.Activated) mask |= (1 << 2);
-            if (micLine4.Activated) mask |= (1 << 3);
-            if (micLine5.Activated) mask |= (1 << 4);
-            if (micLine6.Activated) mask |= (1 << 5);
-            if (micLine7.Activated) mask |= (1 << 6);
-            if (micLine8.Activated) mask |= (1 << 7);
+            if (micLine1.Activated) mask |= ParamVoxMonitorChannels.VOX_MONITOR_CHAN1;
+            if (micLine2.Activated) mask |= ParamVoxMonitorChannels.VOX_MONITOR_CHAN2;
+            if (micLine3.Activated) mask |= ParamVoxMonitorChannels.VOX_MONITOR_CHAN3;
+            if (micLine4.Activated) mask |= ParamVoxMonitorChannels.VOX_MONITOR_CHAN4;
+            if (micLine5.Activated) mask |= ParamVoxMonitorChannels.VOX_MONITOR_CHAN5;
+            if (micLine6.Activated) mask |= ParamVoxMonitorChannels.VOX_MONITOR_CHAN6;
+            if (micLine7.Activated) mask |= ParamVoxMonitorChannels.VOX_MONITOR_CHAN7;
+            if (micLine8.Activated) mask |= ParamVoxMonitorChannels.VOX_MONITOR_CHAN8;
             return mask;
         }
 
