@@ -216,31 +216,19 @@ namespace AM.Gui.Controls
         /// </summary>
         public override void OnMonitorOutputPacketReceived(UsbPacketMoo packet)
         {
-            double d;
-            double value;
-
             switch (chanIndex)
             {
                 case 1:
                 case 2:
-                    d = packet.MonitorLineOutLeft;
-                    value = MetreControl.ScaleInto40(d);
-
-                    this.meterControlLeft.Value = value;
+                    this.meterControlLeft.Value = MetreControl.ScaleInto40(packet.MonitorLineOutLeft);
                     this.meterControlLeft.UpdatePeak();
 
-                    d = packet.MonitorLineOutRight;
-                    value = MetreControl.ScaleInto40(d);
-
-                    this.meterControlRight.Value = value;
+                    this.meterControlRight.Value = MetreControl.ScaleInto40(packet.MonitorLineOutRight);
                     this.meterControlRight.UpdatePeak();
                     break;
 
                 case 3:
-                    d = packet.MonitorAmpOutMono;
-                    value = MetreControl.ScaleInto40(d);
-
-                    this.meterControlLeft.Value = value;
+                    this.meterControlLeft.Value = MetreControl.ScaleInto40(packet.MonitorAmpOutMono);
                     this.meterControlLeft.UpdatePeak();
                     break;
             }

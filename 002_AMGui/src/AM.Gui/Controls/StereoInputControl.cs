@@ -160,9 +160,7 @@ namespace AM.Gui.Controls
                 lastReading = -100;
             }
 
-            double reading = MetreControl.ScaleInto40(lastReading);
-
-            this.meterControl.Value = reading;
+            this.meterControl.Value = MetreControl.ScaleInto40(lastReading);
 
             this.meterControl.UpdatePeak();
         }
