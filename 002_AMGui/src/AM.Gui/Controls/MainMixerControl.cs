@@ -43,7 +43,7 @@ namespace AM.Gui.Controls {
 		}
 
 		private void OnZoneTextKeyDown(object sender, KeyEventArgs e) {
-			if (e.KeyData == Keys.Return || e.KeyData == Keys.Return) {
+			if (e.KeyData == Keys.Return) {
 				this.ActiveControl = mainStereoInputControl1;
 			}
 		}

@@ -42,7 +42,7 @@ namespace AM.Gui.Controls
       get {return this.bgmChannel;}
       set
       {
-        if ( (bgmChannel == value)) return;
+        if (bgmChannel == value) return;
         bgmChannel = value;
         this.stereoInputButton1.Activated = false;
         this.stereoInputButton2.Activated = false;
