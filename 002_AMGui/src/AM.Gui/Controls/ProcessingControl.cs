@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using AM.Protocol.Dsp;
 using AM.Protocol.Config;
 using AM.Services;
-using T = AM.Gui.Dialogs;
 using AMDocument = AM.Protocol.Config.AM;
 
 namespace AM.Gui.Controls
@@ -545,7 +544,7 @@ namespace AM.Gui.Controls
 
             #region Input Dialog
 
-            T.MicLineInputDialog iDialog = new AM.Gui.Dialogs.MicLineInputDialog(cIndex);
+            Dialogs.MicLineInputDialog iDialog = new AM.Gui.Dialogs.MicLineInputDialog(cIndex);
             iDialog.ShowDialog();
             iDialog.Dispose();
 
@@ -575,7 +574,7 @@ namespace AM.Gui.Controls
 
             #region Dynamics Dialog
 
-            T.DynamicsMicLineDialog dDialog =
+            Dialogs.DynamicsMicLineDialog dDialog =
                 new AM.Gui.Dialogs.DynamicsMicLineDialog(cIndex);
             dDialog.ShowDialog();
             dDialog.Dispose();
@@ -605,7 +604,7 @@ namespace AM.Gui.Controls
 
             #region EQ Dialog
 
-            T.InputEqMicLineDialog eDialog = new AM.Gui.Dialogs.InputEqMicLineDialog(cIndex);
+            Dialogs.InputEqMicLineDialog eDialog = new AM.Gui.Dialogs.InputEqMicLineDialog(cIndex);
             eDialog.ShowDialog();
             eDialog.Dispose();
 
@@ -620,7 +619,7 @@ namespace AM.Gui.Controls
 
             #region Dialog
 
-            T.StereoInputDialog ssDialog = new AM.Gui.Dialogs.StereoInputDialog(cIndex);
+            Dialogs.StereoInputDialog ssDialog = new AM.Gui.Dialogs.StereoInputDialog(cIndex);
             ssDialog.ShowDialog();
             ssDialog.Dispose();
             #endregion
@@ -646,7 +645,7 @@ namespace AM.Gui.Controls
             }
             #region Dynamics Dialog
 
-            T.DynamicsStereoInputDialog dsDialog = new 
+            Dialogs.DynamicsStereoInputDialog dsDialog = new 
                 AM.Gui.Dialogs.DynamicsStereoInputDialog(cIndex);
             dsDialog.ShowDialog();
             dsDialog.Dispose();
@@ -673,7 +672,7 @@ namespace AM.Gui.Controls
             }
             #region EQ Dialog
 
-            T.InputEqStereoDialog seDialog = new
+            Dialogs.InputEqStereoDialog seDialog = new
                 AM.Gui.Dialogs.InputEqStereoDialog(cIndex);
             seDialog.ShowDialog();
             seDialog.Dispose();
@@ -725,7 +724,7 @@ namespace AM.Gui.Controls
             }
             #region EQ Dialog
 
-            T.OutputEqDialog oeDialog = new AM.Gui.Dialogs.OutputEqDialog(cIndex);
+            Dialogs.OutputEqDialog oeDialog = new AM.Gui.Dialogs.OutputEqDialog(cIndex);
             oeDialog.ShowDialog();
             oeDialog.Dispose();
 
@@ -760,7 +759,7 @@ namespace AM.Gui.Controls
             }
             #region Dialog
 
-           T.DelayDialog dDialog = new AM.Gui.Dialogs.DelayDialog(cIndex);
+           Dialogs.DelayDialog dDialog = new AM.Gui.Dialogs.DelayDialog(cIndex);
             dDialog.ShowDialog();
             dDialog.Dispose();
 
@@ -795,7 +794,7 @@ namespace AM.Gui.Controls
             }
             #region Dialog
 
-            T.DynamicsOutputDialog doDialog = new
+            Dialogs.DynamicsOutputDialog doDialog = new
                 AM.Gui.Dialogs.DynamicsOutputDialog(cIndex);
             doDialog.ShowDialog();
             doDialog.Dispose();
@@ -831,7 +830,7 @@ namespace AM.Gui.Controls
             }
             #region Dialog
 
-            T.OutputDialog oDialog = new AM.Gui.Dialogs.OutputDialog(cIndex);
+            Dialogs.OutputDialog oDialog = new AM.Gui.Dialogs.OutputDialog(cIndex);
             oDialog.ShowDialog();
             oDialog.Dispose();
             #endregion
