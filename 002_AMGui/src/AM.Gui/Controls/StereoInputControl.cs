@@ -64,7 +64,7 @@ namespace AM.Gui.Controls
             AM_Configuration amConfiguration = (AM_Configuration)this.Document;
             int index = chanIndex - 1;
             blockUpdateFlag = true;
-            TrimBlock trimBlock = ((BasicChannelAM)amConfiguration.StereoChannels[index]).TrimBlocks[0];
+            TrimBlock trimBlock = amConfiguration.StereoChannels[index].TrimBlocks[0];
 
             knobTrim.Value = trimBlock.LevelTrim;
 
@@ -83,8 +83,8 @@ namespace AM.Gui.Controls
 
             AM_Configuration amConfiguration = (AM_Configuration)this.Document;
             int index = chanIndex - 1;
-            TrimBlock trimBlockLeft = ((BasicChannelAM)amConfiguration.StereoChannels[index]).TrimBlocks[0];
-            TrimBlock trimBlockRight = ((BasicChannelAM)amConfiguration.StereoChannels[index]).TrimBlocks[1];
+            TrimBlock trimBlockLeft = amConfiguration.StereoChannels[index].TrimBlocks[0];
+            TrimBlock trimBlockRight = amConfiguration.StereoChannels[index].TrimBlocks[1];
 
             trimBlockLeft.LevelTrim = knobTrim.Value;
             trimBlockRight.LevelTrim = knobTrim.Value;
@@ -98,9 +98,9 @@ namespace AM.Gui.Controls
         /// </summary>
         private void SetupControls()
         {
-            this.knobTrim.MaxValue = 12.0;
-            this.knobTrim.MinValue = -96.0;
-            this.knobTrim.Value = 0.0;
+            this.knobTrim.MaxValue = TrimBlock.TRIM_MAX;
+            this.knobTrim.MinValue = TrimBlock.TRIM_MIN;
+            this.knobTrim.Value = TrimBlock.TRIM_DEFAULT;
         }
 
         /// <param name="sender"></param>
@@ -113,8 +113,8 @@ namespace AM.Gui.Controls
             }
             AM_Configuration amConfiguration = (AM_Configuration)this.Document;
 
-            TrimBlock trimBlockLeft = ((BasicChannelAM)amConfiguration.StereoChannels[chanIndex - 1]).TrimBlocks[0];
-            TrimBlock trimBlockRight = ((BasicChannelAM)amConfiguration.StereoChannels[chanIndex - 1]).TrimBlocks[1];
+            TrimBlock trimBlockLeft = amConfiguration.StereoChannels[chanIndex - 1].TrimBlocks[0];
+            TrimBlock trimBlockRight = amConfiguration.StereoChannels[chanIndex - 1].TrimBlocks[1];
 
             trimBlockLeft.LevelTrim = knobTrim.Value;
             trimBlockRight.LevelTrim = knobTrim.Value;
@@ -160,9 +160,7 @@ namespace AM.Gui.Controls
                 lastReading = -100;
             }
 
-            double reading = MetreControl.ScaleInto40(lastReading);
-
-            this.meterControl.Value = reading;
+            this.meterControl.Value = MetreControl.ScaleInto40(lastReading);
 
             this.meterControl.UpdatePeak();
         }
