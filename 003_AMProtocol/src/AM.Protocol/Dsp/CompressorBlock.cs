@@ -97,15 +97,15 @@ namespace AM.Protocol.Dsp
 			}
 			set
 			{
-				if (value > -50.0)
+				if (value > GATETHRESHOLD_MAX)
 				{
-					this._gateThreshold = -50.0;
+					this._gateThreshold = GATETHRESHOLD_MAX;
 				}
 				else
 				{
-					if (value < -90.0)
+					if (value < GATETHRESHOLD_MIN)
 					{
-						this._gateThreshold = -90.0;
+						this._gateThreshold = GATETHRESHOLD_MIN;
 					}
 					else
 					{
@@ -123,15 +123,15 @@ namespace AM.Protocol.Dsp
 			}
 			set
 			{
-				if (value > 10.0)
+				if (value > GATERATIO_MAX)
 				{
-					this._gateRatio = 10.0;
+					this._gateRatio = GATERATIO_MAX;
 				}
 				else
 				{
-					if (value < 1.0)
+					if (value < GATERATIO_MIN)
 					{
-						this._gateRatio = 1.0;
+						this._gateRatio = GATERATIO_MIN;
 					}
 					else
 					{
@@ -149,15 +149,15 @@ namespace AM.Protocol.Dsp
 			}
 			set
 			{
-				if (value > 100.0)
+				if (value > ATTACK_MAX)
 				{
-					this._attack = 100.0;
+					this._attack = ATTACK_MAX;
 				}
 				else
 				{
-					if (value < 10.0)
+					if (value < ATTACK_MIN)
 					{
-						this._attack = 10.0;
+						this._attack = ATTACK_MIN;
 					}
 					else
 					{
@@ -175,15 +175,15 @@ namespace AM.Protocol.Dsp
 			}
 			set
 			{
-				if (value > 2000.0)
+				if (value > RELEASE_MAX)
 				{
-					this._release = 2000.0;
+					this._release = RELEASE_MAX;
 				}
 				else
 				{
-					if (value < 200.0)
+					if (value < RELEASE_MIN)
 					{
-						this._release = 200.0;
+						this._release = RELEASE_MIN;
 					}
 					else
 					{
@@ -201,15 +201,15 @@ namespace AM.Protocol.Dsp
 			}
 			set
 			{
-				if (value > 0.0)
+				if (value > THRESHOLD_MAX)
 				{
-					this._threshold = 0.0;
+					this._threshold = THRESHOLD_MAX;
 				}
 				else
 				{
-					if (value < -40.0)
+					if (value < THRESHOLD_MIN)
 					{
-						this._threshold = -40.0;
+						this._threshold = THRESHOLD_MIN;
 					}
 					else
 					{
@@ -227,15 +227,15 @@ namespace AM.Protocol.Dsp
 			}
 			set
 			{
-				if (value > 20.0)
+				if (value > RATIO_MAX)
 				{
-					this._ratio = 20.0;
+					this._ratio = RATIO_MAX;
 				}
 				else
 				{
-					if (value < 1.0)
+					if (value < RATIO_MIN)
 					{
-						this._ratio = 1.0;
+						this._ratio = RATIO_MIN;
 					}
 					else
 					{
@@ -253,15 +253,15 @@ namespace AM.Protocol.Dsp
 			}
 			set
 			{
-				if (value > 24.0)
+				if (value > OUTPUTGAIN_MAX)
 				{
-					this._gain = 24.0;
+					this._gain = OUTPUTGAIN_MAX;
 				}
 				else
 				{
-					if (value < -24.0)
+					if (value < OUTPUTGAIN_MIN)
 					{
-						this._gain = -24.0;
+						this._gain = OUTPUTGAIN_MIN;
 					}
 					else
 					{
@@ -273,14 +273,14 @@ namespace AM.Protocol.Dsp
 
 		public CompressorBlock()
 		{
-			this.GateThreshold = -80.0;
-			this.GateRatio = 2.0;
-			this.Attack = 10.0;
-			this.Release = 500.0;
-			this.Threshold = -20.0;
-			this.Ratio = 2.0;
-			this.OutputGain = 0.0;
-			this.CompressorEnabled = false;
+			this.GateThreshold = GATETHRESHOLD_DEFAULT;
+			this.GateRatio = GATERATIO_DEFAULT;
+			this.Attack = ATTACK_DEFAULT;
+			this.Release = RELEASE_DEFAULT;
+			this.Threshold = THRESHOLD_DEFAULT;
+			this.Ratio = RATIO_DEFAULT;
+			this.OutputGain = OUTPUTGAIN_DEFAULT;
+			this.CompressorEnabled = COMP_ENABLED_DEFAULT;
 		}
 
 		public CompressorBlock(double gt, double gr, double a, double r, double t, double ra, double g, bool ce)
@@ -310,123 +310,123 @@ namespace AM.Protocol.Dsp
 			this.Release = dbr.GetReturnedDspData(12) / 10.0;
 			this.Threshold = -(dbr.GetReturnedDspData(16) / 100.0);
 			this.Ratio = dbr.GetReturnedDspData(20) / 100.0;
-			this.OutputGain = dbr.GetReturnedDspData(24) / 100.0 + -24.0;
-			this.CompressorEnabled = Convert.ToBoolean((long)((ulong)dbr.GetReturnedDspData(28)));
+			this.OutputGain = dbr.GetReturnedDspData(24) / 100.0 + OUTPUTGAIN_MIN;
+			this.CompressorEnabled = Convert.ToBoolean(dbr.GetReturnedDspData(28));
 		}
 
 		private uint[] GetCompressorTransferCurve()
 		{
-			uint[] array = new uint[34];
-			double[] array2 = new double[34];
-			array2[0] = -90.0;
-			array2[1] = -90.0;
-			double num = array2[0] + 3.0;
-			for (int i = 2; i < 34; i++)
+			uint[] curve = new uint[NUM_TRANSFER_POINTS];
+			double[] inputLevels = new double[NUM_TRANSFER_POINTS];
+			inputLevels[0] = -90.0;
+			inputLevels[1] = -90.0;
+			double level = inputLevels[0] + 3.0;
+			for (int i = 2; i < NUM_TRANSFER_POINTS; i++)
 			{
-				array2[i] = num;
-				num += 3.0;
+				inputLevels[i] = level;
+				level += 3.0;
 			}
-			for (int j = 0; j < 34; j++)
+			for (int j = 0; j < NUM_TRANSFER_POINTS; j++)
 			{
-				if (array2[j] < this._gateThreshold && this._compressorEnabled)
+				if (inputLevels[j] < this._gateThreshold && this._compressorEnabled)
 				{
-					double num2 = (this._gateThreshold - array2[j]) * this._gateRatio;
-					double num3 = this._gateThreshold - num2;
-					array[j] = AdavConverters.ConvertDecibelsTo5_23(-(array2[j] - num3));
+					double gateDrop = (this._gateThreshold - inputLevels[j]) * this._gateRatio;
+					double gatedLevel = this._gateThreshold - gateDrop;
+					curve[j] = AdavConverters.ConvertDecibelsTo5_23(-(inputLevels[j] - gatedLevel));
 				}
 				else
 				{
-					if (array2[j] > this._threshold && this._compressorEnabled)
+					if (inputLevels[j] > this._threshold && this._compressorEnabled)
 					{
-						double num4 = (array2[j] - this._threshold) / this._ratio;
-						double num5 = this._threshold + num4;
-						array[j] = AdavConverters.ConvertDecibelsTo5_23(-(array2[j] - num5));
+						double excess = (inputLevels[j] - this._threshold) / this._ratio;
+						double compressedLevel = this._threshold + excess;
+						curve[j] = AdavConverters.ConvertDecibelsTo5_23(-(inputLevels[j] - compressedLevel));
 					}
 					else
 					{
-						array[j] = AdavConverters.ConvertFracTo5_23(1.0);
+						curve[j] = AdavConverters.ConvertFracTo5_23(1.0);
 					}
 				}
 			}
-			return array;
+			return curve;
 		}
 
 		private uint ConvertRmsTime(double rms)
 		{
-			double num = 48000.0 * (rms / 1000.0);
-			double fraction = 1.0 - Math.Exp(-2.0 / num);
+			double samples = DspDefines.SystemSampleRate * (rms / 1000.0);
+			double fraction = 1.0 - Math.Exp(-2.0 / samples);
 			return AdavConverters.ConvertFracTo5_23(fraction);
 		}
 
 		public override BaseUsbPacket[] GetBlockWritePackets(bool doNvWrite)
 		{
-			UsbPacketDbw[] array = new UsbPacketDbw[4];
-			UsbPacketDbw usbPacketDbw = new UsbPacketDbw();
-			usbPacketDbw.CompileHeader(this, doNvWrite, 255);
-			UsbPacketDbw usbPacketDbw2 = new UsbPacketDbw();
-			usbPacketDbw2.CompileHeader(this, doNvWrite, 254);
-			UsbPacketDbw usbPacketDbw3 = new UsbPacketDbw();
-			usbPacketDbw3.CompileHeader(this, doNvWrite, 254);
-			UsbPacketDbw usbPacketDbw4 = new UsbPacketDbw();
-			usbPacketDbw4.CompileHeader(this, doNvWrite, 1);
+			UsbPacketDbw[] packets = new UsbPacketDbw[4];
+			UsbPacketDbw packet1 = new UsbPacketDbw();
+			packet1.CompileHeader(this, doNvWrite, UsbPacketDbw.DBW_MULTI_SEGMENT_START);
+			UsbPacketDbw packet2 = new UsbPacketDbw();
+			packet2.CompileHeader(this, doNvWrite, UsbPacketDbw.DBW_MULTI_SEGMENT_CONTINUE);
+			UsbPacketDbw packet3 = new UsbPacketDbw();
+			packet3.CompileHeader(this, doNvWrite, UsbPacketDbw.DBW_MULTI_SEGMENT_CONTINUE);
+			UsbPacketDbw packet4 = new UsbPacketDbw();
+			packet4.CompileHeader(this, doNvWrite, UsbPacketDbw.DBW_MULTI_SEGMENT_END);
 			uint[] compressorTransferCurve = this.GetCompressorTransferCurve();
-			List<byte> list = new List<byte>();
-			List<byte> list2 = new List<byte>();
-			List<byte> list3 = new List<byte>();
-			List<byte> list4 = new List<byte>();
-			for (int i = 0; i < 34; i++)
+			List<byte> data1 = new List<byte>();
+			List<byte> data2 = new List<byte>();
+			List<byte> data3 = new List<byte>();
+			List<byte> data4 = new List<byte>();
+			for (int i = 0; i < NUM_TRANSFER_POINTS; i++)
 			{
 				if (i < 15)
 				{
-					list.AddRange(UsbDataStream.ConvertUInt32ToBytes(compressorTransferCurve[i]));
+					data1.AddRange(UsbDataStream.ConvertUInt32ToBytes(compressorTransferCurve[i]));
 				}
 				else
 				{
 					if (i < 30)
 					{
-						list2.AddRange(UsbDataStream.ConvertUInt32ToBytes(compressorTransferCurve[i]));
+						data2.AddRange(UsbDataStream.ConvertUInt32ToBytes(compressorTransferCurve[i]));
 					}
 					else
 					{
-						list3.AddRange(UsbDataStream.ConvertUInt32ToBytes(compressorTransferCurve[i]));
+						data3.AddRange(UsbDataStream.ConvertUInt32ToBytes(compressorTransferCurve[i]));
 					}
 				}
 			}
-			list3.AddRange(UsbDataStream.ConvertUInt32ToBytes(1730u));
-			list3.AddRange(UsbDataStream.ConvertUInt32ToBytes(this.ConvertRmsTime(this._attack)));
-			list3.AddRange(UsbDataStream.ConvertUInt32ToBytes(AdavConverters.ConvertDecibelsTo5_23(this._gain / 2.0)));
-			list3.AddRange(UsbDataStream.ConvertUInt32ToBytes(0u));
-			list3.AddRange(UsbDataStream.ConvertUInt32ToBytes(this.ConvertRmsTime(this._release)));
-			uint num = (uint)(Math.Round(-this._gateThreshold, 2) * 100.0);
-			list3.AddRange(UsbDataStream.ConvertUInt32ToBytes(num));
-			uint num2 = (uint)(Math.Round(this._gateRatio, 2) * 100.0);
-			list3.AddRange(UsbDataStream.ConvertUInt32ToBytes(num2));
-			uint num3 = (uint)(Math.Round(this._attack, 1) * 10.0);
-			list3.AddRange(UsbDataStream.ConvertUInt32ToBytes(num3));
-			uint num4 = (uint)(Math.Round(this._release, 1) * 10.0);
-			list3.AddRange(UsbDataStream.ConvertUInt32ToBytes(num4));
-			uint num5 = (uint)(Math.Round(-this._threshold, 2) * 100.0);
-			list3.AddRange(UsbDataStream.ConvertUInt32ToBytes(num5));
-			uint num6 = (uint)(Math.Round(this._ratio, 2) * 100.0);
-			list3.AddRange(UsbDataStream.ConvertUInt32ToBytes(num6));
-			double num7 = Math.Round(this._gain, 2);
-			uint num8 = (uint)(num7 * 100.0 - -2400.0);
-			list4.AddRange(UsbDataStream.ConvertUInt32ToBytes(num8));
-			list4.AddRange(UsbDataStream.ConvertUInt32ToBytes(Convert.ToUInt32(this._compressorEnabled)));
-			byte b = BasicBlock.GetCrc8Multi(list, BasicBlock.Crc8MultiFlag.Start, 0);
-			b = BasicBlock.GetCrc8Multi(list2, BasicBlock.Crc8MultiFlag.Continue, b);
-			b = BasicBlock.GetCrc8Multi(list3, BasicBlock.Crc8MultiFlag.Continue, b);
-			b = BasicBlock.GetCrc8Multi(list4, BasicBlock.Crc8MultiFlag.End, b);
-			list4.Add(b);
-			usbPacketDbw.Data = list.ToArray();
-			usbPacketDbw2.Data = list2.ToArray();
-			usbPacketDbw3.Data = list3.ToArray();
-			usbPacketDbw4.Data = list4.ToArray();
-			array[0] = usbPacketDbw;
-			array[1] = usbPacketDbw2;
-			array[2] = usbPacketDbw3;
-			array[3] = usbPacketDbw4;
-			return array;
+			data3.AddRange(UsbDataStream.ConvertUInt32ToBytes(1730u));
+			data3.AddRange(UsbDataStream.ConvertUInt32ToBytes(this.ConvertRmsTime(this._attack)));
+			data3.AddRange(UsbDataStream.ConvertUInt32ToBytes(AdavConverters.ConvertDecibelsTo5_23(this._gain / 2.0)));
+			data3.AddRange(UsbDataStream.ConvertUInt32ToBytes(0u));
+			data3.AddRange(UsbDataStream.ConvertUInt32ToBytes(this.ConvertRmsTime(this._release)));
+			uint gateThreshold = (uint)(Math.Round(-this._gateThreshold, 2) * 100.0);
+			data3.AddRange(UsbDataStream.ConvertUInt32ToBytes(gateThreshold));
+			uint gateRatio = (uint)(Math.Round(this._gateRatio, 2) * 100.0);
+			data3.AddRange(UsbDataStream.ConvertUInt32ToBytes(gateRatio));
+			uint attack = (uint)(Math.Round(this._attack, 1) * 10.0);
+			data3.AddRange(UsbDataStream.ConvertUInt32ToBytes(attack));
+			uint release = (uint)(Math.Round(this._release, 1) * 10.0);
+			data3.AddRange(UsbDataStream.ConvertUInt32ToBytes(release));
+			uint threshold = (uint)(Math.Round(-this._threshold, 2) * 100.0);
+			data3.AddRange(UsbDataStream.ConvertUInt32ToBytes(threshold));
+			uint ratio = (uint)(Math.Round(this._ratio, 2) * 100.0);
+			data3.AddRange(UsbDataStream.ConvertUInt32ToBytes(ratio));
+			double roundedGain = Math.Round(this._gain, 2);
+			uint gain = (uint)(roundedGain * 100.0 - OUTPUTGAIN_MIN * 100.0);
+			data4.AddRange(UsbDataStream.ConvertUInt32ToBytes(gain));
+			data4.AddRange(UsbDataStream.ConvertUInt32ToBytes(Convert.ToUInt32(this._compressorEnabled)));
+			byte crc = BasicBlock.GetCrc8Multi(data1, BasicBlock.Crc8MultiFlag.Start, 0);
+			crc = BasicBlock.GetCrc8Multi(data2, BasicBlock.Crc8MultiFlag.Continue, crc);
+			crc = BasicBlock.GetCrc8Multi(data3, BasicBlock.Crc8MultiFlag.Continue, crc);
+			crc = BasicBlock.GetCrc8Multi(data4, BasicBlock.Crc8MultiFlag.End, crc);
+			data4.Add(crc);
+			packet1.Data = data1.ToArray();
+			packet2.Data = data2.ToArray();
+			packet3.Data = data3.ToArray();
+			packet4.Data = data4.ToArray();
+			packets[0] = packet1;
+			packets[1] = packet2;
+			packets[2] = packet3;
+			packets[3] = packet4;
+			return packets;
 		}
 	}
 }
