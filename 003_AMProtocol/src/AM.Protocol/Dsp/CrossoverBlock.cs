@@ -88,15 +88,15 @@ namespace AM.Protocol.Dsp
 			}
 			set
 			{
-				if (value > 20000.0)
+				if (value > FREQUENCY_MAX)
 				{
-					this._frequency = 20000.0;
+					this._frequency = FREQUENCY_MAX;
 				}
 				else
 				{
-					if (value < 20.0)
+					if (value < FREQUENCY_MIN)
 					{
-						this._frequency = 20.0;
+						this._frequency = FREQUENCY_MIN;
 					}
 					else
 					{
@@ -125,10 +125,10 @@ namespace AM.Protocol.Dsp
 
 		public CrossoverBlock()
 		{
-			this.EqType = CrossoverBlock.CrossoverFilterType.Butterworth2;
-			this.EqPassType = CrossoverBlock.CrossoverFilterPassType.LowPass;
-			this.Frequency = 1000.0;
-			this.Bypass = true;
+			this.EqType = EQTYPE_DEFAULT;
+			this.EqPassType = EQPASSTYPE_DEFAULT;
+			this.Frequency = FREQUENCY_DEFAULT;
+			this.Bypass = BYPASS_DEFAULT;
 		}
 
 		public CrossoverBlock(CrossoverBlock.CrossoverFilterType type, CrossoverBlock.CrossoverFilterPassType p, double f, bool b)
@@ -151,57 +151,57 @@ namespace AM.Protocol.Dsp
 			this.EqType = (CrossoverBlock.CrossoverFilterType)dbr.GetReturnedDspData(0);
 			this.EqPassType = (CrossoverBlock.CrossoverFilterPassType)dbr.GetReturnedDspData(4);
 			this.Frequency = dbr.GetReturnedDspData(8) / 10.0;
-			this.Bypass = Convert.ToBoolean((long)((ulong)dbr.GetReturnedDspData(12)));
+			this.Bypass = Convert.ToBoolean(dbr.GetReturnedDspData(12));
 		}
 
 		public override BaseUsbPacket[] GetBlockWritePackets(bool doNvWrite)
 		{
-			UsbPacketDbw[] array = new UsbPacketDbw[1];
-			UsbPacketDbw usbPacketDbw = new UsbPacketDbw();
-			usbPacketDbw.CompileHeader(this, doNvWrite, 0);
-			List<byte> list = new List<byte>();
-			SecondOrderCoefficients[] array2 = CrossoverFilterCalculator.Process(this, 48000.0, false);
-			uint num = AdavConverters.ConvertFilterCoeffTo5_23(-array2[0].A1);
-			uint num2 = AdavConverters.ConvertFilterCoeffTo5_23(-array2[0].A2);
-			uint num3 = AdavConverters.ConvertFilterCoeffTo5_23(array2[0].B0);
-			uint num4 = AdavConverters.ConvertFilterCoeffTo5_23(array2[0].B1);
-			uint num5 = AdavConverters.ConvertFilterCoeffTo5_23(array2[0].B2);
-			list.AddRange(UsbDataStream.ConvertUInt32ToBytes(num));
-			list.AddRange(UsbDataStream.ConvertUInt32ToBytes(num2));
-			list.AddRange(UsbDataStream.ConvertUInt32ToBytes(num3));
-			list.AddRange(UsbDataStream.ConvertUInt32ToBytes(num4));
-			list.AddRange(UsbDataStream.ConvertUInt32ToBytes(num5));
-			if (array2.Length == 2)
+			UsbPacketDbw[] packets = new UsbPacketDbw[1];
+			UsbPacketDbw packet = new UsbPacketDbw();
+			packet.CompileHeader(this, doNvWrite, 0);
+			List<byte> dataList = new List<byte>();
+			SecondOrderCoefficients[] sections = CrossoverFilterCalculator.Process(this, 48000.0, false);
+			uint a1 = AdavConverters.ConvertFilterCoeffTo5_23(-sections[0].A1);
+			uint a2 = AdavConverters.ConvertFilterCoeffTo5_23(-sections[0].A2);
+			uint b0 = AdavConverters.ConvertFilterCoeffTo5_23(sections[0].B0);
+			uint b1 = AdavConverters.ConvertFilterCoeffTo5_23(sections[0].B1);
+			uint b2 = AdavConverters.ConvertFilterCoeffTo5_23(sections[0].B2);
+			dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(a1));
+			dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(a2));
+			dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(b0));
+			dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(b1));
+			dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(b2));
+			if (sections.Length == 2)
 			{
-				num = AdavConverters.ConvertFilterCoeffTo5_23(-array2[1].A1);
-				num2 = AdavConverters.ConvertFilterCoeffTo5_23(-array2[1].A2);
-				num3 = AdavConverters.ConvertFilterCoeffTo5_23(array2[1].B0);
-				num4 = AdavConverters.ConvertFilterCoeffTo5_23(array2[1].B1);
-				num5 = AdavConverters.ConvertFilterCoeffTo5_23(array2[1].B2);
+				a1 = AdavConverters.ConvertFilterCoeffTo5_23(-sections[1].A1);
+				a2 = AdavConverters.ConvertFilterCoeffTo5_23(-sections[1].A2);
+				b0 = AdavConverters.ConvertFilterCoeffTo5_23(sections[1].B0);
+				b1 = AdavConverters.ConvertFilterCoeffTo5_23(sections[1].B1);
+				b2 = AdavConverters.ConvertFilterCoeffTo5_23(sections[1].B2);
 			}
 			else
 			{
-				num = 0u;
-				num2 = 0u;
-				num3 = AdavConverters.ConvertFilterCoeffTo5_23(1.0);
-				num4 = 0u;
-				num5 = 0u;
+				a1 = 0u;
+				a2 = 0u;
+				b0 = AdavConverters.ConvertFilterCoeffTo5_23(1.0);
+				b1 = 0u;
+				b2 = 0u;
 			}
-			list.AddRange(UsbDataStream.ConvertUInt32ToBytes(num));
-			list.AddRange(UsbDataStream.ConvertUInt32ToBytes(num2));
-			list.AddRange(UsbDataStream.ConvertUInt32ToBytes(num3));
-			list.AddRange(UsbDataStream.ConvertUInt32ToBytes(num4));
-			list.AddRange(UsbDataStream.ConvertUInt32ToBytes(num5));
-			list.AddRange(UsbDataStream.ConvertUInt32ToBytes((uint)this.EqType));
-			list.AddRange(UsbDataStream.ConvertUInt32ToBytes((uint)this.EqPassType));
-			double num6 = Math.Round(this.Frequency, 1);
-			uint num7 = (uint)(num6 * 10.0);
-			list.AddRange(UsbDataStream.ConvertUInt32ToBytes(num7));
-			list.AddRange(UsbDataStream.ConvertUInt32ToBytes(Convert.ToUInt32(this.Bypass)));
-			list.Add(BasicBlock.GetCrc8(list));
-			usbPacketDbw.Data = list.ToArray();
-			array[0] = usbPacketDbw;
-			return array;
+			dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(a1));
+			dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(a2));
+			dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(b0));
+			dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(b1));
+			dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(b2));
+			dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes((uint)this.EqType));
+			dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes((uint)this.EqPassType));
+			double roundedFreq = Math.Round(this.Frequency, 1);
+			uint freq = (uint)(roundedFreq * 10.0);
+			dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(freq));
+			dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(Convert.ToUInt32(this.Bypass)));
+			dataList.Add(BasicBlock.GetCrc8(dataList));
+			packet.Data = dataList.ToArray();
+			packets[0] = packet;
+			return packets;
 		}
 	}
 }
