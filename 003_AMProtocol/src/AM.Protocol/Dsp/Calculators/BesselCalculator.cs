@@ -10,20 +10,20 @@ namespace AM.Protocol.Dsp.Calculators
 		private static SecondOrderCoefficients FirstOrder(double freq, double alpha, bool isHighPass, double sampleRate, bool preventNyquistWarp)
 		{
 			SecondOrderCoefficients result = new SecondOrderCoefficients();
-			double num;
+			double designRate;
 			if (preventNyquistWarp)
 			{
-				num = sampleRate * 8.0;
+				designRate = sampleRate * NYQUIST_WARP_PREVENTION_FACTOR;
 			}
 			else
 			{
-				num = sampleRate;
+				designRate = sampleRate;
 			}
 			if (isHighPass)
 			{
-				double num2 = Math.Tan(freq * (3.1415926535897931 / num)) / alpha;
-				result.A0 = 1.0 + num2;
-				result.A1 = num2 - 1.0;
+				double k = Math.Tan(freq * (Math.PI / designRate)) / alpha;
+				result.A0 = 1.0 + k;
+				result.A1 = k - 1.0;
 				result.A2 = 0.0;
 				result.B0 = 1.0;
 				result.B1 = -1.0;
@@ -31,12 +31,12 @@ namespace AM.Protocol.Dsp.Calculators
 			}
 			else
 			{
-				double num2 = Math.Tan(freq * (3.1415926535897931 / num)) * alpha;
-				result.A0 = 1.0 + num2;
-				result.A1 = num2 - 1.0;
+				double k = Math.Tan(freq * (Math.PI / designRate)) * alpha;
+				result.A0 = 1.0 + k;
+				result.A1 = k - 1.0;
 				result.A2 = 0.0;
-				result.B0 = num2;
-				result.B1 = num2;
+				result.B0 = k;
+				result.B1 = k;
 				result.B2 = 0.0;
 			}
 			SecondOrderNormalizer.Normalize(ref result);
@@ -46,38 +46,38 @@ namespace AM.Protocol.Dsp.Calculators
 		private static SecondOrderCoefficients SecondOrder(double freq, double alpha, double q, bool isHighPass, double sampleRate, bool preventNyquistWarp)
 		{
 			SecondOrderCoefficients result = new SecondOrderCoefficients();
-			double num;
+			double designRate;
 			if (preventNyquistWarp)
 			{
-				num = sampleRate * 8.0;
+				designRate = sampleRate * NYQUIST_WARP_PREVENTION_FACTOR;
 			}
 			else
 			{
-				num = sampleRate;
+				designRate = sampleRate;
 			}
 			if (isHighPass)
 			{
-				double num2 = Math.Tan(freq * (3.1415926535897931 / num)) / alpha;
-				double num3 = num2 * num2;
-				double num4 = num2 / q;
-				result.A0 = 1.0 + num4 + num3;
-				result.A1 = 2.0 * num3 - 2.0;
-				result.A2 = 1.0 - num4 + num3;
+				double k = Math.Tan(freq * (Math.PI / designRate)) / alpha;
+				double kSquared = k * k;
+				double kOverQ = k / q;
+				result.A0 = 1.0 + kOverQ + kSquared;
+				result.A1 = 2.0 * kSquared - 2.0;
+				result.A2 = 1.0 - kOverQ + kSquared;
 				result.B0 = 1.0;
 				result.B1 = -2.0;
 				result.B2 = 1.0;
 			}
 			else
 			{
-				double num2 = Math.Tan(freq * (3.1415926535897931 / num)) * alpha;
-				double num3 = num2 * num2;
-				double num4 = num2 / q;
-				result.A0 = 1.0 + num4 + num3;
-				result.A1 = 2.0 * num3 - 2.0;
-				result.A2 = 1.0 - num4 + num3;
-				result.B0 = num3;
-				result.B1 = 2.0 * num3;
-				result.B2 = num3;
+				double k = Math.Tan(freq * (Math.PI / designRate)) * alpha;
+				double kSquared = k * k;
+				double kOverQ = k / q;
+				result.A0 = 1.0 + kOverQ + kSquared;
+				result.A1 = 2.0 * kSquared - 2.0;
+				result.A2 = 1.0 - kOverQ + kSquared;
+				result.B0 = kSquared;
+				result.B1 = 2.0 * kSquared;
+				result.B2 = kSquared;
 			}
 			SecondOrderNormalizer.Normalize(ref result);
 			return result;

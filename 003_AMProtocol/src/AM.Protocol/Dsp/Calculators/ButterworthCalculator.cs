@@ -10,37 +10,37 @@ namespace AM.Protocol.Dsp.Calculators
 		private static SecondOrderCoefficients FirstOrder(double freq, bool isHighPass, double sampleRate, bool preventNyquistWarp)
 		{
 			SecondOrderCoefficients result = new SecondOrderCoefficients();
-			double num;
+			double designRate;
 			if (preventNyquistWarp)
 			{
-				num = sampleRate * 8.0;
+				designRate = sampleRate * NYQUIST_WARP_PREVENTION_FACTOR;
 			}
 			else
 			{
-				num = sampleRate;
+				designRate = sampleRate;
 			}
 			if (isHighPass)
 			{
-				double num2 = 6.2831853071795862 * freq / num;
-				double num3 = Math.Cos(num2) / (1.0 + Math.Sin(num2));
-				double num4 = (1.0 + num3) / 2.0;
+				double omega = 2.0 * Math.PI * freq / designRate;
+				double pole = Math.Cos(omega) / (1.0 + Math.Sin(omega));
+				double scale = (1.0 + pole) / 2.0;
 				result.A0 = 1.0;
-				result.A1 = -num3;
+				result.A1 = -pole;
 				result.A2 = 0.0;
-				result.B0 = num4;
-				result.B1 = -num4;
+				result.B0 = scale;
+				result.B1 = -scale;
 				result.B2 = 0.0;
 			}
 			else
 			{
-				double num2 = 6.2831853071795862 * freq / num;
-				double num3 = Math.Cos(num2) / (1.0 + Math.Sin(num2));
-				double num4 = (1.0 - num3) / 2.0;
+				double omega = 2.0 * Math.PI * freq / designRate;
+				double pole = Math.Cos(omega) / (1.0 + Math.Sin(omega));
+				double scale = (1.0 - pole) / 2.0;
 				result.A0 = 1.0;
-				result.A1 = -num3;
+				result.A1 = -pole;
 				result.A2 = 0.0;
-				result.B0 = num4;
-				result.B1 = num4;
+				result.B0 = scale;
+				result.B1 = scale;
 				result.B2 = 0.0;
 			}
 			SecondOrderNormalizer.Normalize(ref result);
@@ -53,54 +53,54 @@ namespace AM.Protocol.Dsp.Calculators
 			{
 				throw new ArgumentException("ButterworthCalculator::Even::Order is not even.");
 			}
-			double num;
+			double designRate;
 			if (preventNyquistWarp)
 			{
-				num = sampleRate * 8.0;
+				designRate = sampleRate * NYQUIST_WARP_PREVENTION_FACTOR;
 			}
 			else
 			{
-				num = sampleRate;
+				designRate = sampleRate;
 			}
 			List<SecondOrderCoefficients> list = new List<SecondOrderCoefficients>();
-			int num2 = order / 2;
-			double num3 = 6.2831853071795862 * freq / num;
+			int sectionCount = order / 2;
+			double omega = 2.0 * Math.PI * freq / designRate;
 			if (isHighPass)
 			{
-				for (int i = 1; i <= num2; i++)
+				for (int i = 1; i <= sectionCount; i++)
 				{
-					double num4 = 2.0 * Math.Sin((double)(2 * i - 1) * 3.1415926535897931 / (double)(4 * num2));
-					double num5 = 0.5 * ((1.0 - 0.5 * num4 * Math.Sin(num3)) / (1.0 + 0.5 * num4 * Math.Sin(num3)));
-					double num6 = (0.5 + num5) * Math.Cos(num3);
-					double num7 = (0.5 + num5 + num6) / 4.0;
-					SecondOrderCoefficients secondOrderCoefficients = new SecondOrderCoefficients();
-					secondOrderCoefficients.B0 = 2.0 * num7;
-					secondOrderCoefficients.B1 = -4.0 * num7;
-					secondOrderCoefficients.B2 = 2.0 * num7;
-					secondOrderCoefficients.A0 = 1.0;
-					secondOrderCoefficients.A1 = -(2.0 * num6);
-					secondOrderCoefficients.A2 = 2.0 * num5;
-					SecondOrderNormalizer.Normalize(ref secondOrderCoefficients);
-					list.Add(secondOrderCoefficients);
+					double damping = 2.0 * Math.Sin((double)(2 * i - 1) * Math.PI / (double)(4 * sectionCount));
+					double beta = 0.5 * ((1.0 - 0.5 * damping * Math.Sin(omega)) / (1.0 + 0.5 * damping * Math.Sin(omega)));
+					double gamma = (0.5 + beta) * Math.Cos(omega);
+					double alpha = (0.5 + beta + gamma) / 4.0;
+					SecondOrderCoefficients section = new SecondOrderCoefficients();
+					section.B0 = 2.0 * alpha;
+					section.B1 = -4.0 * alpha;
+					section.B2 = 2.0 * alpha;
+					section.A0 = 1.0;
+					section.A1 = -(2.0 * gamma);
+					section.A2 = 2.0 * beta;
+					SecondOrderNormalizer.Normalize(ref section);
+					list.Add(section);
 				}
 			}
 			else
 			{
-				for (int j = 1; j <= num2; j++)
+				for (int j = 1; j <= sectionCount; j++)
 				{
-					double num8 = 2.0 * Math.Sin((double)(2 * j - 1) * 3.1415926535897931 / (double)(4 * num2));
-					double num9 = 0.5 * ((1.0 - 0.5 * num8 * Math.Sin(num3)) / (1.0 + 0.5 * num8 * Math.Sin(num3)));
-					double num10 = (0.5 + num9) * Math.Cos(num3);
-					double num11 = (0.5 + num9 - num10) / 4.0;
-					SecondOrderCoefficients secondOrderCoefficients = new SecondOrderCoefficients();
-					secondOrderCoefficients.B0 = 2.0 * num11;
-					secondOrderCoefficients.B1 = 4.0 * num11;
-					secondOrderCoefficients.B2 = 2.0 * num11;
-					secondOrderCoefficients.A0 = 1.0;
-					secondOrderCoefficients.A1 = -(2.0 * num10);
-					secondOrderCoefficients.A2 = 2.0 * num9;
-					SecondOrderNormalizer.Normalize(ref secondOrderCoefficients);
-					list.Add(secondOrderCoefficients);
+					double damping = 2.0 * Math.Sin((double)(2 * j - 1) * Math.PI / (double)(4 * sectionCount));
+					double beta = 0.5 * ((1.0 - 0.5 * damping * Math.Sin(omega)) / (1.0 + 0.5 * damping * Math.Sin(omega)));
+					double gamma = (0.5 + beta) * Math.Cos(omega);
+					double alpha = (0.5 + beta - gamma) / 4.0;
+					SecondOrderCoefficients section = new SecondOrderCoefficients();
+					section.B0 = 2.0 * alpha;
+					section.B1 = 4.0 * alpha;
+					section.B2 = 2.0 * alpha;
+					section.A0 = 1.0;
+					section.A1 = -(2.0 * gamma);
+					section.A2 = 2.0 * beta;
+					SecondOrderNormalizer.Normalize(ref section);
+					list.Add(section);
 				}
 			}
 			return list.ToArray();
@@ -112,56 +112,56 @@ namespace AM.Protocol.Dsp.Calculators
 			{
 				throw new ArgumentException("ButterworthCalculator::Even::Order is not odd.");
 			}
-			double num;
+			double designRate;
 			if (preventNyquistWarp)
 			{
-				num = sampleRate * 8.0;
+				designRate = sampleRate * NYQUIST_WARP_PREVENTION_FACTOR;
 			}
 			else
 			{
-				num = sampleRate;
+				designRate = sampleRate;
 			}
 			List<SecondOrderCoefficients> list = new List<SecondOrderCoefficients>();
-			int num2 = (order - 1) / 2;
-			double num3 = 6.2831853071795862 * freq / num;
+			int sectionCount = (order - 1) / 2;
+			double omega = 2.0 * Math.PI * freq / designRate;
 			if (isHighPass)
 			{
 				list.Add(ButterworthCalculator.FirstOrder(freq, true, sampleRate, preventNyquistWarp));
-				for (int i = 1; i <= num2; i++)
+				for (int i = 1; i <= sectionCount; i++)
 				{
-					double num4 = 2.0 * Math.Sin((double)(2 * i - 1) * 3.1415926535897931 / (double)(4.0 * ((double)num2 + 0.5)));
-					double num5 = 0.5 * ((1.0 - 0.5 * num4 * Math.Sin(num3)) / (1.0 + 0.5 * num4 * Math.Sin(num3)));
-					double num6 = (0.5 + num5) * Math.Cos(num3);
-					double num7 = (0.5 + num5 + num6) / 4.0;
-					SecondOrderCoefficients secondOrderCoefficients = new SecondOrderCoefficients();
-					secondOrderCoefficients.B0 = 2.0 * num7;
-					secondOrderCoefficients.B1 = -4.0 * num7;
-					secondOrderCoefficients.B2 = 2.0 * num7;
-					secondOrderCoefficients.A0 = 1.0;
-					secondOrderCoefficients.A1 = -(2.0 * num6);
-					secondOrderCoefficients.A2 = 2.0 * num5;
-					SecondOrderNormalizer.Normalize(ref secondOrderCoefficients);
-					list.Add(secondOrderCoefficients);
+					double damping = 2.0 * Math.Sin((double)(2 * i - 1) * Math.PI / (4.0 * ((double)sectionCount + 0.5)));
+					double beta = 0.5 * ((1.0 - 0.5 * damping * Math.Sin(omega)) / (1.0 + 0.5 * damping * Math.Sin(omega)));
+					double gamma = (0.5 + beta) * Math.Cos(omega);
+					double alpha = (0.5 + beta + gamma) / 4.0;
+					SecondOrderCoefficients section = new SecondOrderCoefficients();
+					section.B0 = 2.0 * alpha;
+					section.B1 = -4.0 * alpha;
+					section.B2 = 2.0 * alpha;
+					section.A0 = 1.0;
+					section.A1 = -(2.0 * gamma);
+					section.A2 = 2.0 * beta;
+					SecondOrderNormalizer.Normalize(ref section);
+					list.Add(section);
 				}
 			}
 			else
 			{
 				list.Add(ButterworthCalculator.FirstOrder(freq, false, sampleRate, preventNyquistWarp));
-				for (int j = 1; j <= num2; j++)
+				for (int j = 1; j <= sectionCount; j++)
 				{
-					double num8 = 2.0 * Math.Sin((double)(2 * j - 1) * 3.1415926535897931 / (double)(4.0 * ((double)num2 + 0.5)));
-					double num9 = 0.5 * ((1.0 - 0.5 * num8 * Math.Sin(num3)) / (1.0 + 0.5 * num8 * Math.Sin(num3)));
-					double num10 = (0.5 + num9) * Math.Cos(num3);
-					double num11 = (0.5 + num9 - num10) / 4.0;
-					SecondOrderCoefficients secondOrderCoefficients = new SecondOrderCoefficients();
-					secondOrderCoefficients.B0 = 2.0 * num11;
-					secondOrderCoefficients.B1 = 4.0 * num11;
-					secondOrderCoefficients.B2 = 2.0 * num11;
-					secondOrderCoefficients.A0 = 1.0;
-					secondOrderCoefficients.A1 = -(2.0 * num10);
-					secondOrderCoefficients.A2 = 2.0 * num9;
-					SecondOrderNormalizer.Normalize(ref secondOrderCoefficients);
-					list.Add(secondOrderCoefficients);
+					double damping = 2.0 * Math.Sin((double)(2 * j - 1) * Math.PI / (4.0 * ((double)sectionCount + 0.5)));
+					double beta = 0.5 * ((1.0 - 0.5 * damping * Math.Sin(omega)) / (1.0 + 0.5 * damping * Math.Sin(omega)));
+					double gamma = (0.5 + beta) * Math.Cos(omega);
+					double alpha = (0.5 + beta - gamma) / 4.0;
+					SecondOrderCoefficients section = new SecondOrderCoefficients();
+					section.B0 = 2.0 * alpha;
+					section.B1 = 4.0 * alpha;
+					section.B2 = 2.0 * alpha;
+					section.A0 = 1.0;
+					section.A1 = -(2.0 * gamma);
+					section.A2 = 2.0 * beta;
+					SecondOrderNormalizer.Normalize(ref section);
+					list.Add(section);
 				}
 			}
 			return list.ToArray();
