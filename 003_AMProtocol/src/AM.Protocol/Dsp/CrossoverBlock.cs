@@ -158,7 +158,7 @@ namespace AM.Protocol.Dsp
 		{
 			UsbPacketDbw[] packets = new UsbPacketDbw[1];
 			UsbPacketDbw packet = new UsbPacketDbw();
-			packet.CompileHeader(this, doNvWrite, 0);
+			packet.CompileHeader(this, doNvWrite, UsbPacketDbw.DBW_SINGLE_SEGMENT);
 			List<byte> dataList = new List<byte>();
 			SecondOrderCoefficients[] sections = CrossoverFilterCalculator.Process(this, 48000.0, false);
 			uint a1 = AdavConverters.ConvertFilterCoeffTo5_23(-sections[0].A1);

@@ -225,7 +225,7 @@ namespace AM.Protocol.Dsp
 
 			// Single packet configuration
 			UsbPacketDbw packet = new UsbPacketDbw();
-			packet.CompileHeader(this, doNvWrite, 0);
+			packet.CompileHeader(this, doNvWrite, UsbPacketDbw.DBW_SINGLE_SEGMENT);
 
 			List<byte> dataList = new List<byte>();
 

@@ -75,7 +75,7 @@ namespace AM.Protocol.Dsp
 			BaseUsbPacket[] packets = new BaseUsbPacket[1];
 
 			UsbPacketDbw packet = new UsbPacketDbw();
-			packet.CompileHeader(this, doNvWrite, 0);
+			packet.CompileHeader(this, doNvWrite, UsbPacketDbw.DBW_SINGLE_SEGMENT);
 			
 			List<byte> dataList = new List<byte>();
 			uint trim = AdavConverters.ConvertDecibelsTo5_23(LevelTrim);
