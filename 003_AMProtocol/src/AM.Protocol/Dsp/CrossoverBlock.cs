@@ -160,7 +160,7 @@ namespace AM.Protocol.Dsp
 			UsbPacketDbw packet = new UsbPacketDbw();
 			packet.CompileHeader(this, doNvWrite, UsbPacketDbw.DBW_SINGLE_SEGMENT);
 			List<byte> dataList = new List<byte>();
-			SecondOrderCoefficients[] sections = CrossoverFilterCalculator.Process(this, 48000.0, false);
+			SecondOrderCoefficients[] sections = CrossoverFilterCalculator.Process(this, DspDefines.SystemSampleRate, false);
 			uint a1 = AdavConverters.ConvertFilterCoeffTo5_23(-sections[0].A1);
 			uint a2 = AdavConverters.ConvertFilterCoeffTo5_23(-sections[0].A2);
 			uint b0 = AdavConverters.ConvertFilterCoeffTo5_23(sections[0].B0);

@@ -163,12 +163,12 @@ namespace AM.Protocol.Dsp
 
         public static double ConvertSamplesDelayToMillisecs(int samplesDelay)
             {
-            return (Convert.ToDouble(samplesDelay) / 48000) * 1000.0;
+            return (Convert.ToDouble(samplesDelay) / DspDefines.SystemSampleRate) * 1000.0;
             }
 
         public static int ConvertMillisecsToSamplesDelay(double delay)
             {
-            return Convert.ToInt32(delay * 48000.0 / 1000.0);
+            return Convert.ToInt32(delay * DspDefines.SystemSampleRate / 1000.0);
             }
 
         public static double ConvertSamplesDelayToMetres(int samplesDelay, double temperature)

@@ -230,7 +230,7 @@ namespace AM.Protocol.Dsp
 			List<byte> dataList = new List<byte>();
 
             // NOTE for 2nd order filters the order of the numbers below is A1, A2, B0, B1, B2
-            SecondOrderCoefficients c1 = SecondOrderFilterCalculator.Process(this, 48000.0, false);
+            SecondOrderCoefficients c1 = SecondOrderFilterCalculator.Process(this, DspDefines.SystemSampleRate, false);
             uint a1 = AdavConverters.ConvertFilterCoeffTo5_23(-c1.A1);     // reverse the negation going into the DSP
             uint a2 = AdavConverters.ConvertFilterCoeffTo5_23(-c1.A2);     // reverse the negation going into the DSP
             uint b0 = AdavConverters.ConvertFilterCoeffTo5_23(c1.B0);
