@@ -211,7 +211,7 @@ namespace AM.Protocol.Dsp
 			ChannelType = dbr.ChannelType;
 			ChannelIndex = dbr.ChannelIndex;
 			DspBlockIndex = dbr.DspBlockIndex;
-			Frequency = (double)dbr.GetReturnedDspData(0) / Q_MAX;
+			Frequency = (double)dbr.GetReturnedDspData(0) / 10.0;
 			Gain = ((double)dbr.GetReturnedDspData(4)/100.0) + GAIN_MIN;
 			QFactor = ((double)dbr.GetReturnedDspData(8) / 100.0);
 			EqType = (GeneralFilterType)dbr.GetReturnedDspData(12);
@@ -244,7 +244,7 @@ namespace AM.Protocol.Dsp
 
 			// now frequency
 			double roundedFreq = Math.Round(Frequency, 1);
-			uint freq = (uint)((roundedFreq * Q_MAX));
+			uint freq = (uint)((roundedFreq * 10.0));
 			dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(freq));
 
 			// Gain 
