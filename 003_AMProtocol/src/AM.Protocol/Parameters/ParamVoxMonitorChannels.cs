@@ -27,7 +27,7 @@ namespace AM.Protocol.Parameters
 
         public override byte GetParameterIndex()
         {
-            return 5;
+            return (byte)AppParams.PARAM_VOX_MONITOR_CHANNELS;
         }
 
         public ParamVoxMonitorChannels(Usb.UsbPacketPar par)

@@ -39,7 +39,7 @@ namespace AM.Protocol.Parameters
 
         public override byte GetParameterIndex()
         {
-            return 4;
+            return (byte)AppParams.PARAM_VOX_MONITOR_SIGLEVEL;
         }
 
         public ParamVoxMonitorSigLevel(Usb.UsbPacketPar par)

@@ -36,7 +36,7 @@ namespace AM.Protocol.Parameters
 
         public override byte GetParameterIndex()
         {
-            return 17;
+            return (byte)AppParams.PARAM_ZONE_NAME;
         }
 
         public ParamZoneName(Usb.UsbPacketPar par)
