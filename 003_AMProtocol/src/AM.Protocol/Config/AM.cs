@@ -918,29 +918,29 @@ namespace AM.Protocol.Config
 
             foreach (MicLineChannelAM chan in _micLineChannels)
             {
-                chan.FilterBlocks[0].Frequency = (double)200.0;
-                chan.FilterBlocks[1].Frequency = (double)800.0;
-                chan.FilterBlocks[2].Frequency = (double)1600.0;
-                chan.FilterBlocks[3].Frequency = (double)6400.0;
+                chan.FilterBlocks[0].Frequency = 200.0;
+                chan.FilterBlocks[1].Frequency = 800.0;
+                chan.FilterBlocks[2].Frequency = 1600.0;
+                chan.FilterBlocks[3].Frequency = 6400.0;
 
             }
 
             foreach (StereoInputChannelAM chan in _stereoChannels)
             {
-                chan.FilterBlocks[0].Frequency = (double)200.0;
-                chan.FilterBlocks[1].Frequency = (double)6400.0;
+                chan.FilterBlocks[0].Frequency = 200.0;
+                chan.FilterBlocks[1].Frequency = 6400.0;
             }
 
             foreach (OutputChannelAM chan in _outputChannels)
             {
-                chan.FilterBlocks[0].Frequency = (double)200.0;
-                chan.FilterBlocks[1].Frequency = (double)400.0;
-                chan.FilterBlocks[2].Frequency = (double)800.0;
-                chan.FilterBlocks[3].Frequency = (double)1600.0;
-                chan.FilterBlocks[4].Frequency = (double)3200.0;
-                chan.FilterBlocks[5].Frequency = (double)6400.0;
-                chan.CrossoverBlocks[0].Frequency = (double)200.0;
-                chan.CrossoverBlocks[1].Frequency = (double)200.0;
+                chan.FilterBlocks[0].Frequency = 200.0;
+                chan.FilterBlocks[1].Frequency = 400.0;
+                chan.FilterBlocks[2].Frequency = 800.0;
+                chan.FilterBlocks[3].Frequency = 1600.0;
+                chan.FilterBlocks[4].Frequency = 3200.0;
+                chan.FilterBlocks[5].Frequency = 6400.0;
+                chan.CrossoverBlocks[0].Frequency = 200.0;
+                chan.CrossoverBlocks[1].Frequency = 200.0;
                 chan.CrossoverBlocks[0].Bypass = true;
                 chan.CrossoverBlocks[1].Bypass = true;
                 chan.FilterBlocks[6].Bypass = true;

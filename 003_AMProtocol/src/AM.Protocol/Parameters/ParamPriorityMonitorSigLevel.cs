@@ -81,7 +81,7 @@ namespace AM.Protocol.Parameters
             packet.WriteParamToNVMemory = this.WriteParamToNvMemory;
             
             byte[] temp = new byte[4];
-            UInt32 intermediateData = (UInt32)AdavConverters.ConvertDecibelsToReadbackValueType2(this.PriorityMonitorSignalLevel);
+            UInt32 intermediateData = AdavConverters.ConvertDecibelsToReadbackValueType2(this.PriorityMonitorSignalLevel);
             temp[0] = (Byte)((intermediateData & 0xFF000000) >> 24);
             temp[1] = (Byte)((intermediateData & 0x00FF0000) >> 16);
             temp[2] = (Byte)((intermediateData & 0x0000FF00) >> 8);
