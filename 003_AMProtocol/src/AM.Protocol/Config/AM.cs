@@ -11,31 +11,18 @@ namespace AM.Protocol.Config
     [XmlInclude(typeof(AM))]
     public class AM : BaseConfigDocument
     {
-
         public const int NUM_MIC_LINE_CHANNELS = 8;
         public const int NUM_STEREO_CHANNELS = 4;
         public const int NUM_OUTPUT_CHANNELS = 3;
-
-
-
-
-
 
         private List<MicLineChannelAM> _micLineChannels = new List<MicLineChannelAM>();
         private List<StereoInputChannelAM> _stereoChannels = new List<StereoInputChannelAM>();
         private List<OutputChannelAM> _outputChannels = new List<OutputChannelAM>();
 
-
-
-
         private AMParameters _parameters = new AMParameters();
-
-
-
 
         public AM()
         {
-
         }
 
         public override void DeleteContents()
@@ -45,29 +32,16 @@ namespace AM.Protocol.Config
             _outputChannels.Clear();
         }
 
-
-
-
-
-
         public override bool OnNewDocument()
         {
             UsbPacketVpr v = new UsbPacketVpr();
             if (!base.OnNewDocument())
                 return false;
 
-
-
-
-
-
-
-
             int i;
             _micLineChannels = new List<MicLineChannelAM>();
             for (i = 0; i < NUM_MIC_LINE_CHANNELS; i++)
             {
-
                 MicLineChannelAM chan = new MicLineChannelAM();
                 chan.BuildDefaultBlockList(i + 1, ChannelTypes.MicLineInput);
                 _micLineChannels.Add(chan);
@@ -96,20 +70,6 @@ namespace AM.Protocol.Config
             return true;
         }
 
-
-
-
-
-
-
-
-
-
-
-
-
-
-
         public List<MicLineChannelAM> MicLineChannels
         {
             get { return _micLineChannels; }
@@ -133,17 +93,6 @@ namespace AM.Protocol.Config
             get { return _parameters; }
             set { _parameters = value; }
         }
-
-
-
-
-
-
-
-
-
-
-
 
         public List<BaseUsbPacket> GetAllWritePackets()
         {
@@ -193,7 +142,6 @@ namespace AM.Protocol.Config
             packets.Add(_parameters.VoxMonitorChannels.GetParamWritePacket());
             packets.Add(_parameters.VoxMonitorSigLevel.GetParamWritePacket());
             packets.Add(_parameters.ZoneName.GetParamWritePacket());
-
 
             for (int c = 0; c < _micLineChannels.Count; c++)
             {
@@ -261,7 +209,6 @@ namespace AM.Protocol.Config
                     }
                 }
             }
-
 
             for (int c = 0; c < _stereoChannels.Count; c++)
             {
@@ -397,22 +344,7 @@ namespace AM.Protocol.Config
                 }
             }
             return packets;
-
         }
-
-
-
-
-
-
-
-
-
-
-
-
-
-
 
         public List<BaseUsbPacket> GetAllReadPackets()
         {
@@ -462,7 +394,6 @@ namespace AM.Protocol.Config
             packets.Add(_parameters.VoxMonitorChannels.GetParamReadPacket());
             packets.Add(_parameters.VoxMonitorSigLevel.GetParamReadPacket());
             packets.Add(_parameters.ZoneName.GetParamReadPacket());
-
 
             for (int c = 0; c < _micLineChannels.Count; c++)
             {
@@ -530,7 +461,6 @@ namespace AM.Protocol.Config
                     }
                 }
             }
-
 
             for (int c = 0; c < _stereoChannels.Count; c++)
             {
@@ -667,19 +597,7 @@ namespace AM.Protocol.Config
             }
 
             return packets;
-
         }
-
-
-
-
-
-
-
-
-
-
-
 
         public void SetParameter(BaseParameter bp)
         {
@@ -825,17 +743,6 @@ namespace AM.Protocol.Config
             }
         }
 
-
-
-
-
-
-
-
-
-
-
-
         public void SetDspBlock(BasicBlock dsp)
         {
             switch (dsp.ChannelType)
@@ -853,15 +760,6 @@ namespace AM.Protocol.Config
                     throw new System.Exception("Unexpected channel type in SetDspBlock.");
             }
         }
-
-
-
-
-
-
-
-
-
 
         private void SetDspBlockInChannel(BasicChannelAM[] chanList, BasicBlock dsp)
         {
@@ -908,21 +806,14 @@ namespace AM.Protocol.Config
             }
         }
 
-
-
         private void SetInitialConfigValues()
         {
-
-
-
-
             foreach (MicLineChannelAM chan in _micLineChannels)
             {
                 chan.FilterBlocks[0].Frequency = 200.0;
                 chan.FilterBlocks[1].Frequency = 800.0;
                 chan.FilterBlocks[2].Frequency = 1600.0;
                 chan.FilterBlocks[3].Frequency = 6400.0;
-
             }
 
             foreach (StereoInputChannelAM chan in _stereoChannels)
@@ -944,14 +835,7 @@ namespace AM.Protocol.Config
                 chan.CrossoverBlocks[0].Bypass = true;
                 chan.CrossoverBlocks[1].Bypass = true;
                 chan.FilterBlocks[6].Bypass = true;
-
             }
-
-
-
-
-
         }
-
     }
 }
