@@ -34,7 +34,6 @@ namespace AM.Protocol.Config
 
         public override bool OnNewDocument()
         {
-            UsbPacketVpr v = new UsbPacketVpr();
             if (!base.OnNewDocument())
                 return false;
 
@@ -147,65 +146,65 @@ namespace AM.Protocol.Config
             {
                 if (_micLineChannels[c].CompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].CompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].CompressorBlocks.Count; b++)
                     {
-                        packets.AddRange(_micLineChannels[c].CompressorBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_micLineChannels[c].CompressorBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_micLineChannels[c].CrossoverBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].CrossoverBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].CrossoverBlocks.Count; b++)
                     {
-                        packets.AddRange(_micLineChannels[c].CrossoverBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_micLineChannels[c].CrossoverBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_micLineChannels[c].DelayBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].DelayBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].DelayBlocks.Count; b++)
                     {
-                        packets.AddRange(_micLineChannels[c].DelayBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_micLineChannels[c].DelayBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_micLineChannels[c].FilterBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].FilterBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].FilterBlocks.Count; b++)
                     {
-                        packets.AddRange(_micLineChannels[c].FilterBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_micLineChannels[c].FilterBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_micLineChannels[c].InvertBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].InvertBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].InvertBlocks.Count; b++)
                     {
-                        packets.AddRange(_micLineChannels[c].InvertBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_micLineChannels[c].InvertBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_micLineChannels[c].PanBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].PanBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].PanBlocks.Count; b++)
                     {
-                        packets.AddRange(_micLineChannels[c].PanBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_micLineChannels[c].PanBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_micLineChannels[c].StCompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].StCompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].StCompressorBlocks.Count; b++)
                     {
-                        packets.AddRange(_micLineChannels[c].StCompressorBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_micLineChannels[c].StCompressorBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_micLineChannels[c].TrimBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].TrimBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].TrimBlocks.Count; b++)
                     {
-                        packets.AddRange(_micLineChannels[c].TrimBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_micLineChannels[c].TrimBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_micLineChannels[c].VolumeBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].VolumeBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].VolumeBlocks.Count; b++)
                     {
-                        packets.AddRange(_micLineChannels[c].VolumeBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_micLineChannels[c].VolumeBlocks[b].GetBlockWritePackets(true));
                     }
                 }
             }
@@ -214,65 +213,65 @@ namespace AM.Protocol.Config
             {
                 if (_stereoChannels[c].CompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].CompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].CompressorBlocks.Count; b++)
                     {
-                        packets.AddRange(_stereoChannels[c].CompressorBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_stereoChannels[c].CompressorBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_stereoChannels[c].CrossoverBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].CrossoverBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].CrossoverBlocks.Count; b++)
                     {
-                        packets.AddRange(_stereoChannels[c].CrossoverBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_stereoChannels[c].CrossoverBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_stereoChannels[c].DelayBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].DelayBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].DelayBlocks.Count; b++)
                     {
-                        packets.AddRange(_stereoChannels[c].DelayBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_stereoChannels[c].DelayBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_stereoChannels[c].FilterBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].FilterBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].FilterBlocks.Count; b++)
                     {
-                        packets.AddRange(_stereoChannels[c].FilterBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_stereoChannels[c].FilterBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_stereoChannels[c].InvertBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].InvertBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].InvertBlocks.Count; b++)
                     {
-                        packets.AddRange(_stereoChannels[c].InvertBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_stereoChannels[c].InvertBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_stereoChannels[c].PanBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].PanBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].PanBlocks.Count; b++)
                     {
-                        packets.AddRange(_stereoChannels[c].PanBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_stereoChannels[c].PanBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_stereoChannels[c].StCompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].StCompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].StCompressorBlocks.Count; b++)
                     {
-                        packets.AddRange(_stereoChannels[c].StCompressorBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_stereoChannels[c].StCompressorBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_stereoChannels[c].TrimBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].TrimBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].TrimBlocks.Count; b++)
                     {
-                        packets.AddRange(_stereoChannels[c].TrimBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_stereoChannels[c].TrimBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_stereoChannels[c].VolumeBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].VolumeBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].VolumeBlocks.Count; b++)
                     {
-                        packets.AddRange(_stereoChannels[c].VolumeBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_stereoChannels[c].VolumeBlocks[b].GetBlockWritePackets(true));
                     }
                 }
             }
@@ -281,65 +280,65 @@ namespace AM.Protocol.Config
             {
                 if (_outputChannels[c].CompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].CompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].CompressorBlocks.Count; b++)
                     {
-                        packets.AddRange(_outputChannels[c].CompressorBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_outputChannels[c].CompressorBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_outputChannels[c].CrossoverBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].CrossoverBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].CrossoverBlocks.Count; b++)
                     {
-                        packets.AddRange(_outputChannels[c].CrossoverBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_outputChannels[c].CrossoverBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_outputChannels[c].DelayBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].DelayBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].DelayBlocks.Count; b++)
                     {
-                        packets.AddRange(_outputChannels[c].DelayBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_outputChannels[c].DelayBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_outputChannels[c].FilterBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].FilterBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].FilterBlocks.Count; b++)
                     {
-                        packets.AddRange(_outputChannels[c].FilterBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_outputChannels[c].FilterBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_outputChannels[c].InvertBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].InvertBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].InvertBlocks.Count; b++)
                     {
-                        packets.AddRange(_outputChannels[c].InvertBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_outputChannels[c].InvertBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_outputChannels[c].PanBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].PanBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].PanBlocks.Count; b++)
                     {
-                        packets.AddRange(_outputChannels[c].PanBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_outputChannels[c].PanBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_outputChannels[c].StCompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].StCompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].StCompressorBlocks.Count; b++)
                     {
-                        packets.AddRange(_outputChannels[c].StCompressorBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_outputChannels[c].StCompressorBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_outputChannels[c].TrimBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].TrimBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].TrimBlocks.Count; b++)
                     {
-                        packets.AddRange(_outputChannels[c].TrimBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_outputChannels[c].TrimBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_outputChannels[c].VolumeBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].VolumeBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].VolumeBlocks.Count; b++)
                     {
-                        packets.AddRange(_outputChannels[c].VolumeBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_outputChannels[c].VolumeBlocks[b].GetBlockWritePackets(true));
                     }
                 }
             }
@@ -399,65 +398,65 @@ namespace AM.Protocol.Config
             {
                 if (_micLineChannels[c].CompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].CompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].CompressorBlocks.Count; b++)
                     {
-                        packets.Add(_micLineChannels[c].CompressorBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_micLineChannels[c].CompressorBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_micLineChannels[c].CrossoverBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].CrossoverBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].CrossoverBlocks.Count; b++)
                     {
-                        packets.Add(_micLineChannels[c].CrossoverBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_micLineChannels[c].CrossoverBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_micLineChannels[c].DelayBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].DelayBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].DelayBlocks.Count; b++)
                     {
-                        packets.Add(_micLineChannels[c].DelayBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_micLineChannels[c].DelayBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_micLineChannels[c].FilterBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].FilterBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].FilterBlocks.Count; b++)
                     {
-                        packets.Add(_micLineChannels[c].FilterBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_micLineChannels[c].FilterBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_micLineChannels[c].InvertBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].InvertBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].InvertBlocks.Count; b++)
                     {
-                        packets.Add(_micLineChannels[c].InvertBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_micLineChannels[c].InvertBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_micLineChannels[c].PanBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].PanBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].PanBlocks.Count; b++)
                     {
-                        packets.Add(_micLineChannels[c].PanBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_micLineChannels[c].PanBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_micLineChannels[c].StCompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].StCompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].StCompressorBlocks.Count; b++)
                     {
-                        packets.Add(_micLineChannels[c].StCompressorBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_micLineChannels[c].StCompressorBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_micLineChannels[c].TrimBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].TrimBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].TrimBlocks.Count; b++)
                     {
-                        packets.Add(_micLineChannels[c].TrimBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_micLineChannels[c].TrimBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_micLineChannels[c].VolumeBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].VolumeBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].VolumeBlocks.Count; b++)
                     {
-                        packets.Add(_micLineChannels[c].VolumeBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_micLineChannels[c].VolumeBlocks[b].GetBlockReadPacket());
                     }
                 }
             }
@@ -466,65 +465,65 @@ namespace AM.Protocol.Config
             {
                 if (_stereoChannels[c].CompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].CompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].CompressorBlocks.Count; b++)
                     {
-                        packets.Add(_stereoChannels[c].CompressorBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_stereoChannels[c].CompressorBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_stereoChannels[c].CrossoverBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].CrossoverBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].CrossoverBlocks.Count; b++)
                     {
-                        packets.Add(_stereoChannels[c].CrossoverBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_stereoChannels[c].CrossoverBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_stereoChannels[c].DelayBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].DelayBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].DelayBlocks.Count; b++)
                     {
-                        packets.Add(_stereoChannels[c].DelayBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_stereoChannels[c].DelayBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_stereoChannels[c].FilterBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].FilterBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].FilterBlocks.Count; b++)
                     {
-                        packets.Add(_stereoChannels[c].FilterBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_stereoChannels[c].FilterBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_stereoChannels[c].InvertBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].InvertBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].InvertBlocks.Count; b++)
                     {
-                        packets.Add(_stereoChannels[c].InvertBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_stereoChannels[c].InvertBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_stereoChannels[c].PanBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].PanBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].PanBlocks.Count; b++)
                     {
-                        packets.Add(_stereoChannels[c].PanBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_stereoChannels[c].PanBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_stereoChannels[c].StCompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].StCompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].StCompressorBlocks.Count; b++)
                     {
-                        packets.Add(_stereoChannels[c].StCompressorBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_stereoChannels[c].StCompressorBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_stereoChannels[c].TrimBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].TrimBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].TrimBlocks.Count; b++)
                     {
-                        packets.Add(_stereoChannels[c].TrimBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_stereoChannels[c].TrimBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_stereoChannels[c].VolumeBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].VolumeBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].VolumeBlocks.Count; b++)
                     {
-                        packets.Add(_stereoChannels[c].VolumeBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_stereoChannels[c].VolumeBlocks[b].GetBlockReadPacket());
                     }
                 }
             }
@@ -533,65 +532,65 @@ namespace AM.Protocol.Config
             {
                 if (_outputChannels[c].CompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].CompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].CompressorBlocks.Count; b++)
                     {
-                        packets.Add(_outputChannels[c].CompressorBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_outputChannels[c].CompressorBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_outputChannels[c].CrossoverBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].CrossoverBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].CrossoverBlocks.Count; b++)
                     {
-                        packets.Add(_outputChannels[c].CrossoverBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_outputChannels[c].CrossoverBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_outputChannels[c].DelayBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].DelayBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].DelayBlocks.Count; b++)
                     {
-                        packets.Add(_outputChannels[c].DelayBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_outputChannels[c].DelayBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_outputChannels[c].FilterBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].FilterBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].FilterBlocks.Count; b++)
                     {
-                        packets.Add(_outputChannels[c].FilterBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_outputChannels[c].FilterBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_outputChannels[c].InvertBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].InvertBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].InvertBlocks.Count; b++)
                     {
-                        packets.Add(_outputChannels[c].InvertBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_outputChannels[c].InvertBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_outputChannels[c].PanBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].PanBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].PanBlocks.Count; b++)
                     {
-                        packets.Add(_outputChannels[c].PanBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_outputChannels[c].PanBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_outputChannels[c].StCompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].StCompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].StCompressorBlocks.Count; b++)
                     {
-                        packets.Add(_outputChannels[c].StCompressorBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_outputChannels[c].StCompressorBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_outputChannels[c].TrimBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].TrimBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].TrimBlocks.Count; b++)
                     {
-                        packets.Add(_outputChannels[c].TrimBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_outputChannels[c].TrimBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_outputChannels[c].VolumeBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].VolumeBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].VolumeBlocks.Count; b++)
                     {
-                        packets.Add(_outputChannels[c].VolumeBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_outputChannels[c].VolumeBlocks[b].GetBlockReadPacket());
                     }
                 }
             }
