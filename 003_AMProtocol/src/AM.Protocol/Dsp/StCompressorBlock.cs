@@ -39,7 +39,7 @@ namespace AM.Protocol.Dsp
 			Release = (double)dbr.GetReturnedDspData(12) / 10.0;
 			Threshold = -((double)dbr.GetReturnedDspData(16) / 100.0);
 			Ratio = (double)dbr.GetReturnedDspData(20) / 100.0;
-			OutputGain = ((double)dbr.GetReturnedDspData(24) / 100.0) + -24.0;
+			OutputGain = ((double)dbr.GetReturnedDspData(24) / 100.0) + OUTPUTGAIN_MIN;
 			CompressorEnabled = Convert.ToBoolean(dbr.GetReturnedDspData(28));
 		}
 	}

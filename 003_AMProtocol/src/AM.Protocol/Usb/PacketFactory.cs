@@ -15,7 +15,7 @@ namespace AM.Protocol.Usb
             if (rawStream.Length < 11)
                 return null;
 
-            if (rawStream[0] != 0x7B)
+            if (rawStream[0] != UsbDataStream.START_BYTE)
                 return null;
 
             byte[] binaryPacket = ConvertToBinaryPacket(rawStream);
@@ -72,7 +72,7 @@ namespace AM.Protocol.Usb
 
                 while (index < asciiData.Length)
                 {
-                    if (asciiData[index] == 0x7D)
+                    if (asciiData[index] == UsbDataStream.END_BYTE)
                     {
                         packetData.Add(asciiData[index]);
                         break;
