@@ -60,11 +60,10 @@ namespace AM.Protocol.Firmware
 
             char[] currChars = new char[2];
             string currLine;
-            int currIdx = 0;
-            int currIdx2 = 0;
-            int currIdx3 = 0;
+            int lowerIdx = 0;
+            int hexIdx = 0;
+            int upperIdx = 0;
             bool done;
-            string tmp;
 
             while (!file.EndOfStream)
             {
@@ -74,38 +73,36 @@ namespace AM.Protocol.Firmware
                 //Parse the line for "0x"
                 while (done == false)
                 {
-                    currIdx = currLine.IndexOf("0x", 0);
+                    lowerIdx = currLine.IndexOf("0x", 0);
 
-                    if (currIdx == -1)
+                    if (lowerIdx == -1)
                     {
-                        currIdx3 = currLine.IndexOf("0X", 0);
+                        upperIdx = currLine.IndexOf("0X", 0);
 
-                        if (currIdx3 == -1)
+                        if (upperIdx == -1)
                         {
                             done = true;
                             break;
                         }
                         else
                         {
-                            currIdx2 = currIdx3;
+                            hexIdx = upperIdx;
                         }
                     }
                     else
                     {
-                        currIdx2 = currIdx;
+                        hexIdx = lowerIdx;
                     }
 
                     //Grab the two characters
-                    currChars[0] = currLine[currIdx2 + 2];
-                    currChars[1] = currLine[currIdx2 + 3];
+                    currChars[0] = currLine[hexIdx + 2];
+                    currChars[1] = currLine[hexIdx + 3];
 
                     //Attempt to convert the ascii pair to data byte.
                     paramData.Add(UsbDataStream.ConvertAsciiPairToBinary(currChars));
 
                     //Remove the part that we just looked at
-                    tmp = currLine.Remove(currIdx2, 4);
-
-                    currLine = tmp;
+                    currLine = currLine.Remove(hexIdx, 4);
 
                     //Try again.
                 }
