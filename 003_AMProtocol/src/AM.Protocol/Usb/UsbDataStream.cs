@@ -217,23 +217,23 @@ namespace AM.Protocol.Usb {
             return rVal;
         }
 
-        public static byte ConvertDigitToChar(byte num) {
-            if (num < 10) {
-                return (byte)(ASCII_NUM_BASE + num);
-            } else if (num < 16) {
-                return (byte)(ASCII_LETTER_BASE_UC + (num - 10));
+        public static byte ConvertDigitToChar(byte digit) {
+            if (digit < 10) {
+                return (byte)(ASCII_NUM_BASE + digit);
+            } else if (digit < 16) {
+                return (byte)(ASCII_LETTER_BASE_UC + (digit - 10));
             } else {
                 return 0x3f; // character code for '?'
             }
         }
 
-        public static byte ConvertCharToDigit(char num) {
-            if ((num >= '0') && (num <= '9')) {
-                return (byte)(num - ASCII_NUM_BASE);
-            } else if ((num >= 'A') && (num <= 'F')) {
-                return (byte)((num + 0xA) - ASCII_LETTER_BASE_UC);
-            } else if ((num >= 'a') && (num <= 'f')) {
-                return (byte)((num + 0xA) - ASCII_LETTER_BASE_LC);
+        public static byte ConvertCharToDigit(char ch) {
+            if ((ch >= '0') && (ch <= '9')) {
+                return (byte)(ch - ASCII_NUM_BASE);
+            } else if ((ch >= 'A') && (ch <= 'F')) {
+                return (byte)((ch + 0xA) - ASCII_LETTER_BASE_UC);
+            } else if ((ch >= 'a') && (ch <= 'f')) {
+                return (byte)((ch + 0xA) - ASCII_LETTER_BASE_LC);
             } else {
                 return 0;
             }
