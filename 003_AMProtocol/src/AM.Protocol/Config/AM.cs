@@ -11,31 +11,18 @@ namespace AM.Protocol.Config
     [XmlInclude(typeof(AM))]
     public class AM : BaseConfigDocument
     {
-
         public const int NUM_MIC_LINE_CHANNELS = 8;
         public const int NUM_STEREO_CHANNELS = 4;
         public const int NUM_OUTPUT_CHANNELS = 3;
-
-
-
-
-
 
         private List<MicLineChannelAM> _micLineChannels = new List<MicLineChannelAM>();
         private List<StereoInputChannelAM> _stereoChannels = new List<StereoInputChannelAM>();
         private List<OutputChannelAM> _outputChannels = new List<OutputChannelAM>();
 
-
-
-
         private AMParameters _parameters = new AMParameters();
-
-
-
 
         public AM()
         {
-
         }
 
         public override void DeleteContents()
@@ -45,29 +32,15 @@ namespace AM.Protocol.Config
             _outputChannels.Clear();
         }
 
-
-
-
-
-
         public override bool OnNewDocument()
         {
-            UsbPacketVpr v = new UsbPacketVpr();
             if (!base.OnNewDocument())
                 return false;
-
-
-
-
-
-
-
 
             int i;
             _micLineChannels = new List<MicLineChannelAM>();
             for (i = 0; i < NUM_MIC_LINE_CHANNELS; i++)
             {
-
                 MicLineChannelAM chan = new MicLineChannelAM();
                 chan.BuildDefaultBlockList(i + 1, ChannelTypes.MicLineInput);
                 _micLineChannels.Add(chan);
@@ -96,20 +69,6 @@ namespace AM.Protocol.Config
             return true;
         }
 
-
-
-
-
-
-
-
-
-
-
-
-
-
-
         public List<MicLineChannelAM> MicLineChannels
         {
             get { return _micLineChannels; }
@@ -133,17 +92,6 @@ namespace AM.Protocol.Config
             get { return _parameters; }
             set { _parameters = value; }
         }
-
-
-
-
-
-
-
-
-
-
-
 
         public List<BaseUsbPacket> GetAllWritePackets()
         {
@@ -194,138 +142,136 @@ namespace AM.Protocol.Config
             packets.Add(_parameters.VoxMonitorSigLevel.GetParamWritePacket());
             packets.Add(_parameters.ZoneName.GetParamWritePacket());
 
-
             for (int c = 0; c < _micLineChannels.Count; c++)
             {
                 if (_micLineChannels[c].CompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].CompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].CompressorBlocks.Count; b++)
                     {
-                        packets.AddRange(_micLineChannels[c].CompressorBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_micLineChannels[c].CompressorBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_micLineChannels[c].CrossoverBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].CrossoverBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].CrossoverBlocks.Count; b++)
                     {
-                        packets.AddRange(_micLineChannels[c].CrossoverBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_micLineChannels[c].CrossoverBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_micLineChannels[c].DelayBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].DelayBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].DelayBlocks.Count; b++)
                     {
-                        packets.AddRange(_micLineChannels[c].DelayBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_micLineChannels[c].DelayBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_micLineChannels[c].FilterBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].FilterBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].FilterBlocks.Count; b++)
                     {
-                        packets.AddRange(_micLineChannels[c].FilterBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_micLineChannels[c].FilterBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_micLineChannels[c].InvertBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].InvertBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].InvertBlocks.Count; b++)
                     {
-                        packets.AddRange(_micLineChannels[c].InvertBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_micLineChannels[c].InvertBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_micLineChannels[c].PanBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].PanBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].PanBlocks.Count; b++)
                     {
-                        packets.AddRange(_micLineChannels[c].PanBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_micLineChannels[c].PanBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_micLineChannels[c].StCompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].StCompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].StCompressorBlocks.Count; b++)
                     {
-                        packets.AddRange(_micLineChannels[c].StCompressorBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_micLineChannels[c].StCompressorBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_micLineChannels[c].TrimBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].TrimBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].TrimBlocks.Count; b++)
                     {
-                        packets.AddRange(_micLineChannels[c].TrimBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_micLineChannels[c].TrimBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_micLineChannels[c].VolumeBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].VolumeBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].VolumeBlocks.Count; b++)
                     {
-                        packets.AddRange(_micLineChannels[c].VolumeBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_micLineChannels[c].VolumeBlocks[b].GetBlockWritePackets(true));
                     }
                 }
             }
-
 
             for (int c = 0; c < _stereoChannels.Count; c++)
             {
                 if (_stereoChannels[c].CompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].CompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].CompressorBlocks.Count; b++)
                     {
-                        packets.AddRange(_stereoChannels[c].CompressorBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_stereoChannels[c].CompressorBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_stereoChannels[c].CrossoverBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].CrossoverBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].CrossoverBlocks.Count; b++)
                     {
-                        packets.AddRange(_stereoChannels[c].CrossoverBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_stereoChannels[c].CrossoverBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_stereoChannels[c].DelayBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].DelayBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].DelayBlocks.Count; b++)
                     {
-                        packets.AddRange(_stereoChannels[c].DelayBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_stereoChannels[c].DelayBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_stereoChannels[c].FilterBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].FilterBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].FilterBlocks.Count; b++)
                     {
-                        packets.AddRange(_stereoChannels[c].FilterBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_stereoChannels[c].FilterBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_stereoChannels[c].InvertBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].InvertBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].InvertBlocks.Count; b++)
                     {
-                        packets.AddRange(_stereoChannels[c].InvertBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_stereoChannels[c].InvertBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_stereoChannels[c].PanBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].PanBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].PanBlocks.Count; b++)
                     {
-                        packets.AddRange(_stereoChannels[c].PanBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_stereoChannels[c].PanBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_stereoChannels[c].StCompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].StCompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].StCompressorBlocks.Count; b++)
                     {
-                        packets.AddRange(_stereoChannels[c].StCompressorBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_stereoChannels[c].StCompressorBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_stereoChannels[c].TrimBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].TrimBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].TrimBlocks.Count; b++)
                     {
-                        packets.AddRange(_stereoChannels[c].TrimBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_stereoChannels[c].TrimBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_stereoChannels[c].VolumeBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].VolumeBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].VolumeBlocks.Count; b++)
                     {
-                        packets.AddRange(_stereoChannels[c].VolumeBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_stereoChannels[c].VolumeBlocks[b].GetBlockWritePackets(true));
                     }
                 }
             }
@@ -334,85 +280,70 @@ namespace AM.Protocol.Config
             {
                 if (_outputChannels[c].CompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].CompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].CompressorBlocks.Count; b++)
                     {
-                        packets.AddRange(_outputChannels[c].CompressorBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_outputChannels[c].CompressorBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_outputChannels[c].CrossoverBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].CrossoverBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].CrossoverBlocks.Count; b++)
                     {
-                        packets.AddRange(_outputChannels[c].CrossoverBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_outputChannels[c].CrossoverBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_outputChannels[c].DelayBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].DelayBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].DelayBlocks.Count; b++)
                     {
-                        packets.AddRange(_outputChannels[c].DelayBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_outputChannels[c].DelayBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_outputChannels[c].FilterBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].FilterBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].FilterBlocks.Count; b++)
                     {
-                        packets.AddRange(_outputChannels[c].FilterBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_outputChannels[c].FilterBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_outputChannels[c].InvertBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].InvertBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].InvertBlocks.Count; b++)
                     {
-                        packets.AddRange(_outputChannels[c].InvertBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_outputChannels[c].InvertBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_outputChannels[c].PanBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].PanBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].PanBlocks.Count; b++)
                     {
-                        packets.AddRange(_outputChannels[c].PanBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_outputChannels[c].PanBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_outputChannels[c].StCompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].StCompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].StCompressorBlocks.Count; b++)
                     {
-                        packets.AddRange(_outputChannels[c].StCompressorBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_outputChannels[c].StCompressorBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_outputChannels[c].TrimBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].TrimBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].TrimBlocks.Count; b++)
                     {
-                        packets.AddRange(_outputChannels[c].TrimBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_outputChannels[c].TrimBlocks[b].GetBlockWritePackets(true));
                     }
                 }
                 if (_outputChannels[c].VolumeBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].VolumeBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].VolumeBlocks.Count; b++)
                     {
-                        packets.AddRange(_outputChannels[c].VolumeBlocks[m_index].GetBlockWritePackets(true));
+                        packets.AddRange(_outputChannels[c].VolumeBlocks[b].GetBlockWritePackets(true));
                     }
                 }
             }
             return packets;
-
         }
-
-
-
-
-
-
-
-
-
-
-
-
-
-
 
         public List<BaseUsbPacket> GetAllReadPackets()
         {
@@ -463,138 +394,136 @@ namespace AM.Protocol.Config
             packets.Add(_parameters.VoxMonitorSigLevel.GetParamReadPacket());
             packets.Add(_parameters.ZoneName.GetParamReadPacket());
 
-
             for (int c = 0; c < _micLineChannels.Count; c++)
             {
                 if (_micLineChannels[c].CompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].CompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].CompressorBlocks.Count; b++)
                     {
-                        packets.Add(_micLineChannels[c].CompressorBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_micLineChannels[c].CompressorBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_micLineChannels[c].CrossoverBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].CrossoverBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].CrossoverBlocks.Count; b++)
                     {
-                        packets.Add(_micLineChannels[c].CrossoverBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_micLineChannels[c].CrossoverBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_micLineChannels[c].DelayBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].DelayBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].DelayBlocks.Count; b++)
                     {
-                        packets.Add(_micLineChannels[c].DelayBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_micLineChannels[c].DelayBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_micLineChannels[c].FilterBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].FilterBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].FilterBlocks.Count; b++)
                     {
-                        packets.Add(_micLineChannels[c].FilterBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_micLineChannels[c].FilterBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_micLineChannels[c].InvertBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].InvertBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].InvertBlocks.Count; b++)
                     {
-                        packets.Add(_micLineChannels[c].InvertBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_micLineChannels[c].InvertBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_micLineChannels[c].PanBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].PanBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].PanBlocks.Count; b++)
                     {
-                        packets.Add(_micLineChannels[c].PanBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_micLineChannels[c].PanBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_micLineChannels[c].StCompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].StCompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].StCompressorBlocks.Count; b++)
                     {
-                        packets.Add(_micLineChannels[c].StCompressorBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_micLineChannels[c].StCompressorBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_micLineChannels[c].TrimBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].TrimBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].TrimBlocks.Count; b++)
                     {
-                        packets.Add(_micLineChannels[c].TrimBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_micLineChannels[c].TrimBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_micLineChannels[c].VolumeBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _micLineChannels[c].VolumeBlocks.Count; m_index++)
+                    for (int b = 0; b < _micLineChannels[c].VolumeBlocks.Count; b++)
                     {
-                        packets.Add(_micLineChannels[c].VolumeBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_micLineChannels[c].VolumeBlocks[b].GetBlockReadPacket());
                     }
                 }
             }
-
 
             for (int c = 0; c < _stereoChannels.Count; c++)
             {
                 if (_stereoChannels[c].CompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].CompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].CompressorBlocks.Count; b++)
                     {
-                        packets.Add(_stereoChannels[c].CompressorBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_stereoChannels[c].CompressorBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_stereoChannels[c].CrossoverBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].CrossoverBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].CrossoverBlocks.Count; b++)
                     {
-                        packets.Add(_stereoChannels[c].CrossoverBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_stereoChannels[c].CrossoverBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_stereoChannels[c].DelayBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].DelayBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].DelayBlocks.Count; b++)
                     {
-                        packets.Add(_stereoChannels[c].DelayBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_stereoChannels[c].DelayBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_stereoChannels[c].FilterBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].FilterBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].FilterBlocks.Count; b++)
                     {
-                        packets.Add(_stereoChannels[c].FilterBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_stereoChannels[c].FilterBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_stereoChannels[c].InvertBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].InvertBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].InvertBlocks.Count; b++)
                     {
-                        packets.Add(_stereoChannels[c].InvertBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_stereoChannels[c].InvertBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_stereoChannels[c].PanBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].PanBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].PanBlocks.Count; b++)
                     {
-                        packets.Add(_stereoChannels[c].PanBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_stereoChannels[c].PanBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_stereoChannels[c].StCompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].StCompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].StCompressorBlocks.Count; b++)
                     {
-                        packets.Add(_stereoChannels[c].StCompressorBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_stereoChannels[c].StCompressorBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_stereoChannels[c].TrimBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].TrimBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].TrimBlocks.Count; b++)
                     {
-                        packets.Add(_stereoChannels[c].TrimBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_stereoChannels[c].TrimBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_stereoChannels[c].VolumeBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _stereoChannels[c].VolumeBlocks.Count; m_index++)
+                    for (int b = 0; b < _stereoChannels[c].VolumeBlocks.Count; b++)
                     {
-                        packets.Add(_stereoChannels[c].VolumeBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_stereoChannels[c].VolumeBlocks[b].GetBlockReadPacket());
                     }
                 }
             }
@@ -603,83 +532,71 @@ namespace AM.Protocol.Config
             {
                 if (_outputChannels[c].CompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].CompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].CompressorBlocks.Count; b++)
                     {
-                        packets.Add(_outputChannels[c].CompressorBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_outputChannels[c].CompressorBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_outputChannels[c].CrossoverBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].CrossoverBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].CrossoverBlocks.Count; b++)
                     {
-                        packets.Add(_outputChannels[c].CrossoverBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_outputChannels[c].CrossoverBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_outputChannels[c].DelayBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].DelayBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].DelayBlocks.Count; b++)
                     {
-                        packets.Add(_outputChannels[c].DelayBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_outputChannels[c].DelayBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_outputChannels[c].FilterBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].FilterBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].FilterBlocks.Count; b++)
                     {
-                        packets.Add(_outputChannels[c].FilterBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_outputChannels[c].FilterBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_outputChannels[c].InvertBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].InvertBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].InvertBlocks.Count; b++)
                     {
-                        packets.Add(_outputChannels[c].InvertBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_outputChannels[c].InvertBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_outputChannels[c].PanBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].PanBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].PanBlocks.Count; b++)
                     {
-                        packets.Add(_outputChannels[c].PanBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_outputChannels[c].PanBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_outputChannels[c].StCompressorBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].StCompressorBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].StCompressorBlocks.Count; b++)
                     {
-                        packets.Add(_outputChannels[c].StCompressorBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_outputChannels[c].StCompressorBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_outputChannels[c].TrimBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].TrimBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].TrimBlocks.Count; b++)
                     {
-                        packets.Add(_outputChannels[c].TrimBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_outputChannels[c].TrimBlocks[b].GetBlockReadPacket());
                     }
                 }
                 if (_outputChannels[c].VolumeBlocks != null)
                 {
-                    for (int m_index = 0; m_index < _outputChannels[c].VolumeBlocks.Count; m_index++)
+                    for (int b = 0; b < _outputChannels[c].VolumeBlocks.Count; b++)
                     {
-                        packets.Add(_outputChannels[c].VolumeBlocks[m_index].GetBlockReadPacket());
+                        packets.Add(_outputChannels[c].VolumeBlocks[b].GetBlockReadPacket());
                     }
                 }
             }
 
             return packets;
-
         }
-
-
-
-
-
-
-
-
-
-
-
 
         public void SetParameter(BaseParameter bp)
         {
@@ -825,17 +742,6 @@ namespace AM.Protocol.Config
             }
         }
 
-
-
-
-
-
-
-
-
-
-
-
         public void SetDspBlock(BasicBlock dsp)
         {
             switch (dsp.ChannelType)
@@ -853,15 +759,6 @@ namespace AM.Protocol.Config
                     throw new System.Exception("Unexpected channel type in SetDspBlock.");
             }
         }
-
-
-
-
-
-
-
-
-
 
         private void SetDspBlockInChannel(BasicChannelAM[] chanList, BasicBlock dsp)
         {
@@ -908,50 +805,36 @@ namespace AM.Protocol.Config
             }
         }
 
-
-
         private void SetInitialConfigValues()
         {
-
-
-
-
             foreach (MicLineChannelAM chan in _micLineChannels)
             {
-                chan.FilterBlocks[0].Frequency = (double)200.0;
-                chan.FilterBlocks[1].Frequency = (double)800.0;
-                chan.FilterBlocks[2].Frequency = (double)1600.0;
-                chan.FilterBlocks[3].Frequency = (double)6400.0;
-
+                chan.FilterBlocks[0].Frequency = 200.0;
+                chan.FilterBlocks[1].Frequency = 800.0;
+                chan.FilterBlocks[2].Frequency = 1600.0;
+                chan.FilterBlocks[3].Frequency = 6400.0;
             }
 
             foreach (StereoInputChannelAM chan in _stereoChannels)
             {
-                chan.FilterBlocks[0].Frequency = (double)200.0;
-                chan.FilterBlocks[1].Frequency = (double)6400.0;
+                chan.FilterBlocks[0].Frequency = 200.0;
+                chan.FilterBlocks[1].Frequency = 6400.0;
             }
 
             foreach (OutputChannelAM chan in _outputChannels)
             {
-                chan.FilterBlocks[0].Frequency = (double)200.0;
-                chan.FilterBlocks[1].Frequency = (double)400.0;
-                chan.FilterBlocks[2].Frequency = (double)800.0;
-                chan.FilterBlocks[3].Frequency = (double)1600.0;
-                chan.FilterBlocks[4].Frequency = (double)3200.0;
-                chan.FilterBlocks[5].Frequency = (double)6400.0;
-                chan.CrossoverBlocks[0].Frequency = (double)200.0;
-                chan.CrossoverBlocks[1].Frequency = (double)200.0;
+                chan.FilterBlocks[0].Frequency = 200.0;
+                chan.FilterBlocks[1].Frequency = 400.0;
+                chan.FilterBlocks[2].Frequency = 800.0;
+                chan.FilterBlocks[3].Frequency = 1600.0;
+                chan.FilterBlocks[4].Frequency = 3200.0;
+                chan.FilterBlocks[5].Frequency = 6400.0;
+                chan.CrossoverBlocks[0].Frequency = 200.0;
+                chan.CrossoverBlocks[1].Frequency = 200.0;
                 chan.CrossoverBlocks[0].Bypass = true;
                 chan.CrossoverBlocks[1].Bypass = true;
                 chan.FilterBlocks[6].Bypass = true;
-
             }
-
-
-
-
-
         }
-
     }
 }

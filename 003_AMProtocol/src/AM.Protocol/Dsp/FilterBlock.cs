@@ -211,7 +211,7 @@ namespace AM.Protocol.Dsp
 			ChannelType = dbr.ChannelType;
 			ChannelIndex = dbr.ChannelIndex;
 			DspBlockIndex = dbr.DspBlockIndex;
-			Frequency = (double)dbr.GetReturnedDspData(0) / Q_MAX;
+			Frequency = (double)dbr.GetReturnedDspData(0) / 10.0;
 			Gain = ((double)dbr.GetReturnedDspData(4)/100.0) + GAIN_MIN;
 			QFactor = ((double)dbr.GetReturnedDspData(8) / 100.0);
 			EqType = (GeneralFilterType)dbr.GetReturnedDspData(12);
@@ -225,12 +225,12 @@ namespace AM.Protocol.Dsp
 
 			// Single packet configuration
 			UsbPacketDbw packet = new UsbPacketDbw();
-			packet.CompileHeader(this, doNvWrite, 0);
+			packet.CompileHeader(this, doNvWrite, UsbPacketDbw.DBW_SINGLE_SEGMENT);
 
 			List<byte> dataList = new List<byte>();
 
             // NOTE for 2nd order filters the order of the numbers below is A1, A2, B0, B1, B2
-            SecondOrderCoefficients c1 = SecondOrderFilterCalculator.Process(this, 48000.0, false);
+            SecondOrderCoefficients c1 = SecondOrderFilterCalculator.Process(this, DspDefines.SystemSampleRate, false);
             uint a1 = AdavConverters.ConvertFilterCoeffTo5_23(-c1.A1);     // reverse the negation going into the DSP
             uint a2 = AdavConverters.ConvertFilterCoeffTo5_23(-c1.A2);     // reverse the negation going into the DSP
             uint b0 = AdavConverters.ConvertFilterCoeffTo5_23(c1.B0);
@@ -244,7 +244,7 @@ namespace AM.Protocol.Dsp
 
 			// now frequency
 			double roundedFreq = Math.Round(Frequency, 1);
-			uint freq = (uint)((roundedFreq * Q_MAX));
+			uint freq = (uint)((roundedFreq * 10.0));
 			dataList.AddRange(UsbDataStream.ConvertUInt32ToBytes(freq));
 
 			// Gain 
